@@ -54,12 +54,6 @@ namespace DAPLibrary
         public static extern Int32 GetShortPathName([MarshalAs(UnmanagedType.LPTStr)] string path, [MarshalAs(UnmanagedType.LPTStr)] StringBuilder shortPath, int shortPathLength);
 
         /// <summary>
-        /// The buffer must be large enough for the formatted text, or nothing is written to it.
-        /// </summary>
-        [DllImport("shlwapi.dll", CharSet = CharSet.Auto)]
-        public static extern long StrFormatByteSize(long fileSize, [MarshalAs(UnmanagedType.LPTStr)] StringBuilder buffer, int bufferSize);
-
-        /// <summary>
         /// CharSet.Unicode binds this to the wide-character entry point, so WIN32_FIND_DATA must
         /// use the matching Unicode layout.
         /// </summary>

@@ -10,7 +10,6 @@ using DiskAnalyzerPro.Extensions;
 using DiskAnalyzerPro.Forms;
 using DiskAnalyzerPro.Objects;
 using DiskAnalyzerPro.Modules;
-using DiskAnalyzerPro.Constants;
 
 namespace DiskAnalyzerPro
 {

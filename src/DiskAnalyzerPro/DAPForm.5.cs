@@ -1,6 +1,5 @@
 using DiskAnalyzerPro.Controls;
 using DiskAnalyzerPro.Forms;
-using DiskAnalyzerPro.Resources;
 using DiskAnalyzerPro.UserControls;
 using System;
 using System.ComponentModel;

@@ -35,14 +35,6 @@ namespace DiskAnalyzerPro
 		[DllImport("dwmapi.dll", EntryPoint = "DwmIsCompositionEnabled")]
 		public static extern int DwmIsCompositionEnabled(ref int pfEnabled);
 
-		/// <summary>
-		/// The native call writes a human-readable size into buffer, which must be sized in
-		/// characters to at least bufferSize; CharSet.Auto picks the wide-character export on
-		/// Windows NT systems.
-		/// </summary>
-		[DllImport("shlwapi.dll", EntryPoint = "StrFormatByteSize", CharSet = CharSet.Auto)]
-		public static extern long StrFormatByteSize(long fileSize, [MarshalAs(UnmanagedType.LPTStr)] StringBuilder buffer, int bufferSize);
-
 		private IContainer components;
 
 		private ucMainBorder mainBorder;
@@ -261,25 +253,7 @@ namespace DiskAnalyzerPro
 
 		private static int InitializationState;
 
-		private int pageIndex;
-
-		public readonly Size WinSize;
-
 		public bool m_aeroEnabled;
-
-		/// <summary>
-		/// Set while the form changes control values itself, so that change handlers can skip
-		/// reacting to those programmatic updates.
-		/// </summary>
-		private bool suppressEvents;
-
-		/// <summary>
-		/// Kept together with restoredLocation so the window can return to its previous bounds
-		/// after being un-maximized.
-		/// </summary>
-		private Size restoredSize;
-
-		private Point restoredLocation;
 
 		private bool isFiltering;
 
