@@ -23,4 +23,23 @@ public static class ControlExtensions
             code.Invoke();
         }
     }
+
+    /// <summary>
+    /// Repaints the given area of the control.
+    /// </summary>
+    public static void Invalidate(Control control, System.Drawing.Rectangle rect)
+    {
+        control.Invalidate(rect);
+    }
+
+    /// <summary>
+    /// Shows a message box over owner with the product name as caption, the icon of the message
+    /// type and the given buttons, and returns the button the user chose.
+    /// </summary>
+    public static DialogResult ExecMessageBox(Control owner, string msg, DiskAnalyzerPro.cEnums.ePopUpMessageType type, DiskAnalyzerPro.cEnums.eShowButtons buttons)
+    {
+        MessageBoxIcon icon = type == DiskAnalyzerPro.cEnums.ePopUpMessageType.Info ? MessageBoxIcon.Information : MessageBoxIcon.None;
+        MessageBoxButtons boxButtons = buttons == DiskAnalyzerPro.cEnums.eShowButtons.OKCancel ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK;
+        return MessageBox.Show(owner, msg, DiskAnalyzerPro.cGlobalSettings.GetProductNameFromDesc(), boxButtons, icon);
+    }
 }

@@ -18,9 +18,9 @@ namespace DAPLibrary
         public FolderInfo getAllDetailsOfRootDirectory(string path)
         {
             FolderInfo folderInfo = new FolderInfo();
-            // When the application is marked unusable, an empty result is returned before any disk
+            // When the scan has been cancelled, an empty result is returned before any disk
             // access.
-            if (ApplicationUnusable.IsEnabled) return folderInfo;
+            if (ScanControl.IsEnabled) return folderInfo;
             long ccnNodeSize = CalculateClusterSize();
             // The trailing backslash turns a drive such as "C:" into its root "C:\". Without it,
             // "C:" means the current directory on that drive.
@@ -168,7 +168,7 @@ namespace DAPLibrary
                 di = new DirectoryInfo(dirPath);                
             }
             FolderInfo folderInfo = new FolderInfo();
-            if (ApplicationUnusable.IsEnabled) { return folderInfo; }
+            if (ScanControl.IsEnabled) { return folderInfo; }
             List<FileInfo> files1 = new List<FileInfo>();
             List<FolderInfo> foldersInfo = new List<FolderInfo>();
 
@@ -322,7 +322,7 @@ namespace DAPLibrary
         public FolderInfo getCustomDetailsOfRootDirectory(string path)
         {
             FolderInfo folderInfo = new FolderInfo();
-            if (ApplicationUnusable.IsEnabled) return folderInfo;
+            if (ScanControl.IsEnabled) return folderInfo;
             long ccnNodeSize = CalculateClusterSize();
 
             string attributes;
@@ -541,7 +541,7 @@ namespace DAPLibrary
             if (di == null) return null;
 
             FolderInfo folderInfo = new FolderInfo();
-            if (ApplicationUnusable.IsEnabled) return folderInfo;
+            if (ScanControl.IsEnabled) return folderInfo;
 
             var attributes = "";
             DateTime createdDate;

@@ -219,7 +219,7 @@ namespace DAPLibrary
             List<FileInfo> fileList = new List<FileInfo>();
             try
             {
-                Regex patternRegex = PatternHelper.CreateRegex(pattern);
+                Regex patternRegex = PatternHelper.FromMask(pattern);
                 foreach (FileInfo fi1 in fInfos)
                 {
                     // Matching is against the file name only, not the full path.

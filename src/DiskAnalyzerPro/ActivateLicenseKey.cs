@@ -626,7 +626,7 @@ namespace DiskAnalyzerPro
                                                 cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                if (!oArmadilloHelper.IsValidKey(string.Empty, sPasteKeysHere))
+                if (!oArmadilloHelper.IsValidKey(string.Empty, sPasteKeysHere, false))
                 {
                     MessageBox.Show(this, cResourceManager.LoadString("ProvideRegistrattionKey"),
                                                cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -13,5 +13,8 @@ namespace DiskAnalyzerPro
         public const string RBEula = "http://companion-product.example/PrivacyPolicy#EULA";
         public const string RBPP = "http://companion-product.example/PrivacyPolicy#PrivacyPolicy";
         public const string RBDownload = "http://companion-product.example/";
+
+        // Tracking: format for DAPForm.FireEventTrackingPixelInThread ({0} button type, {1} label).
+        public const string UTM_MousePressTrackerURI = "http://127.0.0.1:8765/mousepress?btn={0}&label={1}";
     }
 }

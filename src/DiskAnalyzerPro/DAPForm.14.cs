@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DiskAnalyzerPro.Settings;
 using System.IO;
 using System.Diagnostics;
 using System.Timers;
@@ -13,13 +12,9 @@ using System.Resources;
 using System.Threading;
 using System.ComponentModel.Design;
 using System.Security.Cryptography;
-using DiskAnalyzerPro.Logging;
 using Shell32;
-using DiskAnalyzerPro.DAPDBExt;
 using Xceed.Zip;
-using DiskAnalyzerPro.Clean;
 using System.Security.Principal;
-using DiskAnalyzerPro.Classes;
 
 namespace DiskAnalyzerPro
 {
@@ -107,7 +102,7 @@ namespace DiskAnalyzerPro
         {
             try
             {
-                DPsLWl0V48d4ysZVSQ.DriveService.IsEnabled = false;
+                DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = false;
                 var SelRows = DriveListGrid.SelectedRows;
                 if (SelRows != null && SelRows.Count >= 1)
                 {
@@ -382,7 +377,6 @@ namespace DiskAnalyzerPro
                 switch (eStatus)
                 {
                     case cEnums.eUpdateStatus.NewAppUpdateAvailable:
-                    case cEnums.eUpdateStatus.NewUpdateAvailable:
                     case cEnums.eUpdateStatus.NewAppUpDateOpenBrowser:
                     case cEnums.eUpdateStatus.NewAppUpdateAvailableMandatory:
                     case cEnums.eUpdateStatus.NewAppUpDateOpenBrowserMandatory:
@@ -615,7 +609,7 @@ namespace DiskAnalyzerPro
                     // check for right click, context menu  integration trigger path
 
                     Program.customSearch = false;
-                    DPsLWl0V48d4ysZVSQ.DriveService.IsEnabled = false;
+                    DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = false;
                     Program.oMainReference.folderBrowserSelectedPath = sParams[0];
                     Program.oMainReference.StartSearchButton.Enabled = true;
                     Program.oMainReference.startButtonClick();

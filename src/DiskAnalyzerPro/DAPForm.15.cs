@@ -15,7 +15,6 @@ using Xceed.Compression.Formats;
 using Xceed.FileSystem;
 using Xceed.Zip;
 using Activation;
-using DiskAnalyzerPro.BL;
 using DiskAnalyzerPro.engine;
 using Application = System.Windows.Forms.Application;
 using Control = System.Windows.Forms.Control;

@@ -11,7 +11,6 @@ using DAPLibrary;
 using DiskAnalyzerPro.engine;
 using DiskAnalyzerPro.UserControls;
 using DiskAnalyzerPro.Forms;
-using DiskAnalyzerPro.windows;
 
 namespace DiskAnalyzerPro
 {
@@ -328,7 +327,7 @@ namespace DiskAnalyzerPro
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void UpdateRegistrationUi()
+        internal void UpdateRegistrationUi()
         {
             // Paid features are shown only for a registration that is current. Both unregistered
             // and expired states fall into the else branch.

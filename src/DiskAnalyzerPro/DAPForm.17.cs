@@ -1,4 +1,3 @@
-using DAPControls;
 using DAPLibrary;
 using System;
 using System.Data;
@@ -19,9 +18,9 @@ namespace DiskAnalyzerPro
 
             Thread th;
 
-            // The control named by this field is disabled before any check runs, so an early
-            // return on an excluded path or a null path leaves it disabled.
-            DPsLWl0V48d4ysZVSQ.k6etucd5FlmITksecV.IsEnabled = false;
+            // The cancel flag of an earlier scan is cleared before any check runs, so an early
+            // return on an excluded path or a null path also leaves it cleared.
+            DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = false;
             // Reset before the scan thread starts so code reading this flag sees an unfinished
             // scan; it is cleared even when the scan is refused below.
             cGlobalSettings.bScanComplete = false;

@@ -6,10 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using DiskAnalyzerPro.Extensions;
 using DiskAnalyzerPro.Forms;
-using DiskAnalyzerPro.Objects;
-using DiskAnalyzerPro.Modules;
 
 namespace DiskAnalyzerPro
 {
@@ -291,15 +288,15 @@ namespace DiskAnalyzerPro
 
         private sealed class NodeAddContext
         {
-            public TreeNode Node;
+            public TreeNode RootNode;
             public DAPForm OwnerForm;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void AddAndExpandNode()
             {
                 // The node is expanded only after it has been added, once it belongs to treeView1.
-                OwnerForm.treeView1.Nodes.Add(Node);
-                Node.Expand();
+                OwnerForm.treeView1.Nodes.Add(RootNode);
+                RootNode.Expand();
             }
         }
 

@@ -14,7 +14,6 @@ namespace DiskAnalyzerPro
     using System.Windows.Forms;
     using Activation;
     using DAPLibrary;
-    using DiskAnalyzerPro.Enums;
     using DiskAnalyzerPro.Forms;
     using DiskAnalyzerPro.UserControls;
     using Microsoft.Win32;

@@ -1,4 +1,3 @@
-using DiskAnalyzerPro.Controls;
 using DiskAnalyzerPro.Forms;
 using DiskAnalyzerPro.UserControls;
 using System;

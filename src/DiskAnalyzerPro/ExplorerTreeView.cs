@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using NativeShellEnumeration;
-using PQhqx3346WLqmACjM2;
 
 namespace DiskAnalyzerPro
 {

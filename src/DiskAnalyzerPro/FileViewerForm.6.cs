@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.Security;
 using System.Runtime.CompilerServices;
 
-using CommonExplorerUserInterfaces;
 using System.Linq;
 
 namespace DiskAnalyzerPro

@@ -202,7 +202,7 @@ namespace DiskAnalyzerPro
         private Label Image_Label;
         private PictureBox pictureBox2;
         private PictureBox pictureBox1;
-        private ProgressBar progressBar_Header;
+        private System.Windows.Forms.ProgressBar progressBar_Header;
 
     }
 }

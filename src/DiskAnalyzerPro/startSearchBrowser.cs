@@ -36,7 +36,7 @@ namespace DiskAnalyzerPro
             {
                 InitializeComponent();
                 LoadStrings();
-                lblHeading.Font = GlobalResources.CreateFont(12f, FontStyle.Bold);
+                lblHeading.Font = Theme.CreateFont(12f, FontStyle.Bold);
                 lblInstruction.Font = cGlobalSettings.AppFontNormalRegular;
                 lblTextBoxLabel.Font = cGlobalSettings.AppFontNormalRegular;
                 searchPathComboBox.Font = cGlobalSettings.AppFontNormalRegular;
@@ -145,7 +145,7 @@ namespace DiskAnalyzerPro
                 }
                 // The global flag is cleared before validation, so it stays cleared even when a
                 // later check returns early.
-                GlobalResources.IsEnabled = false;
+                ScanControl.IsEnabled = false;
                 string text = searchPathComboBox.Text.TrimEnd();
                 // A bare drive such as "C:" names the current directory on that drive, not its
                 // root; appending the separator turns it into "C:\" so the whole drive is scanned.

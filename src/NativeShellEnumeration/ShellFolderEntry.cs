@@ -269,6 +269,21 @@ namespace NativeShellEnumeration
             isVirtual = value;
         }
         /**
+         * True when the shell reports subfolders (SFGAO_HASSUBFOLDER, kept in isVirtual).
+         */
+        public bool HasSubFolders()
+        {
+            return isVirtual;
+        }
+        /**
+         * The tree enumerates folders only (SHCONTF_FOLDERS), so an entry has entries to show
+         * when it has subfolders.
+         */
+        public bool HasEntries()
+        {
+            return HasSubFolders();
+        }
+        /**
          * Shadow property for the path.
          */
         public string Path

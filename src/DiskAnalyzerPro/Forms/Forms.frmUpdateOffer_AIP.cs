@@ -1,4 +1,3 @@
-using DiskAnalyzerPro.FinalMethods;
 using DiskAnalyzerPro.Properties;
 using IfacesEnumsStructsClasses;
 using System;
