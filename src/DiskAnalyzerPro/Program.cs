@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -68,6 +70,7 @@ namespace DiskAnalyzerPro
             Application.SetCompatibleTextRenderingDefault(false);
 
             LoadRegistrationDetails();
+            LoadLanguageSettings();
             IsUtilityKitRequired = Convert.ToInt32(cGlobalSettings.GetUserAppDataRegistryValue(cRegistrySettings.REGSTR_UTILITIESKIT_ENABLED, 0)) == 1;
 
             DAPForm mainForm = string.IsNullOrEmpty(path) ? new DAPForm() : new DAPForm(path);
@@ -88,6 +91,24 @@ namespace DiskAnalyzerPro
         }
 
         /// <summary>
+        /// The languages the program offers (English, German and Japanese, the ones its code
+        /// handles) and the one chosen in the registry; English when none is chosen.
+        /// </summary>
+        public static void LoadLanguageSettings()
+        {
+            cScanSettings settings = cGlobalSettings.oScanSettings;
+            settings.GetLanguageFromRegistry();
+            Image flags = Properties.Resources.flags_strip;
+            settings.LanguageDetails.Clear();
+            settings.LanguageDetails.Add(new cLanguageSettings("en-US", "English", "en-US", "English", cGlobalSettings.AppFontNormalRegular.Name, 0, cClientEnum.LanguageIdentifier.Lang_English, cGlobalSettings.cropImage(flags, new Rectangle(0, 0, 14, 11)), string.Empty, 0));
+            settings.LanguageDetails.Add(new cLanguageSettings(cGlobalSettings.LANG_CODE_GERMAN, "Deutsch", cGlobalSettings.LANG_CODE_GERMAN, "German", cGlobalSettings.AppFontNormalRegular.Name, 0, cClientEnum.LanguageIdentifier.Lang_German__Standard_, cGlobalSettings.cropImage(flags, new Rectangle(0, 0, 14, 11)), string.Empty, 0));
+            settings.LanguageDetails.Add(new cLanguageSettings(cCoreConstants.LANG_JAPANESE, "Japanese", cCoreConstants.LANG_JAPANESE, "Japanese", cGlobalSettings.AppFontNormalRegular.Name, 0, cClientEnum.LanguageIdentifier.Lang_Japanese, cGlobalSettings.cropImage(flags, new Rectangle(98, 0, 14, 11)), string.Empty, 98));
+            settings.CurrentLangSettings = settings.LanguageDetails.FirstOrDefault(l => string.Equals(l.NameAbbv, settings.LanguageCode, StringComparison.OrdinalIgnoreCase)) ?? settings.LanguageDetails[0];
+            settings.LanguageCode = settings.CurrentLangSettings.NameAbbv;
+            settings.LanguageID = (int)settings.CurrentLangSettings.LangIdentifier;
+        }
+
+        /// <summary>
         /// Closes the progress window over the main window, once a dialog that used it is done.
         /// </summary>
         public static void CloseProgress()
@@ -104,6 +125,7 @@ namespace DiskAnalyzerPro
         public static void OnKeyExpired()
         {
             LoadRegistrationDetails();
+            LoadLanguageSettings();
             cGlobalSettings.cRegDetails.IsExpired = true;
             if (oMainReference != null)
             {

@@ -81,7 +81,7 @@ namespace DiskAnalyzerPro
                     }
                     // The path is written to the registry before the message is posted, so the
                     // running copy can read it when the message arrives.
-                    cGlobalSettings.SetUserAppDataRegistryValue("RunningInstancePath", RunningInstancePath, RegistryValueKind.String);
+                    cGlobalSettings.SetUserAppDataRegistryValue(StringTable.StringLookup.GetString(86132), RunningInstancePath, RegistryValueKind.String);
                     // 65535 is HWND_BROADCAST, so every top-level window receives the message.
                     cWin32APIs.PostMessage(unchecked((IntPtr)65535L), cWin32APIs.WM_SHOWFIRSTINSTANCE, IntPtr.Zero, IntPtr.Zero);
                     RunningInstancePath = null;

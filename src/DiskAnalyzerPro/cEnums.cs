@@ -172,7 +172,7 @@ namespace DiskAnalyzerPro
 
         public enum ACTIVATION_STATUS
         {
-            ONLINE_ACTIVATION_NEEDED
+            ONLINE_ACTIVATION_NEEDED = 1
         }
 
         /// <summary>
