@@ -815,7 +815,7 @@ namespace DiskAnalyzerPro
                             else
                             {
                                 eNetStatus = cEnums.eDownloadStatus.PartialDownload;
-                                break;
+                                return eNetStatus;
                             }
                         }
                         else
