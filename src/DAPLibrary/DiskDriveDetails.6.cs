@@ -650,7 +650,7 @@ namespace DAPLibrary
 
 
 
-                jxGInabcT2(label, out SectorsPerCluster, out BytesPerSector, out numberOfFreeClusters, out totalNumberOfClusters);
+                GetDiskFreeSpace(label, out SectorsPerCluster, out BytesPerSector, out numberOfFreeClusters, out totalNumberOfClusters);
 
                 // Cluster size is sectors per cluster times bytes per sector, for example 8 * 512
                 // = 4096. A failure returns 0, and callers that divide by this value then throw.
