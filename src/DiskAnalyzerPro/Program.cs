@@ -69,13 +69,21 @@ namespace DiskAnalyzerPro
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            LoadRegistrationDetails();
-            LoadLanguageSettings();
-            IsUtilityKitRequired = Convert.ToInt32(cGlobalSettings.GetUserAppDataRegistryValue(cRegistrySettings.REGSTR_UTILITIESKIT_ENABLED, 0)) == 1;
+            Setup();
 
             DAPForm mainForm = string.IsNullOrEmpty(path) ? new DAPForm() : new DAPForm(path);
             Application.Run(mainForm);
             WinSingleInstance.Stop();
+        }
+
+        /// <summary>
+        /// The state the main window needs before it is built: licence, languages, Utility Kit.
+        /// </summary>
+        public static void Setup()
+        {
+            LoadRegistrationDetails();
+            LoadLanguageSettings();
+            IsUtilityKitRequired = Convert.ToInt32(cGlobalSettings.GetUserAppDataRegistryValue(cRegistrySettings.REGSTR_UTILITIESKIT_ENABLED, 0)) == 1;
         }
 
         /// <summary>
