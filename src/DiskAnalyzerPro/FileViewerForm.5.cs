@@ -26,11 +26,11 @@ namespace DiskAnalyzerPro
                     {
                         Program.oMainReference.FireEventTrackingPixelInThread(StringTable.StringLookup.eyvMzXMTDW(12428),
                             cEnums.eUTM_BTN_TYPE.FileViewer_ContextMenu.ToString(), "openWithToolStripMenuItem");
-                        // The file name is read from Column2 and the folder from Column6. A null
+                        // The file name is read from col_name_FV and the folder from folder_col_FV. A null
                         // cell value throws here, and the catch below logs it, so the menu item
                         // then does nothing.
-                        string filename = selectedRow.Cells["Column2"].Value.ToString();
-                        string filepath = selectedRow.Cells["Column6"].Value.ToString();
+                        string filename = selectedRow.Cells["col_name_FV"].Value.ToString();
+                        string filepath = selectedRow.Cells["folder_col_FV"].Value.ToString();
                         string fullname = System.IO.Path.Combine(filepath, filename);
                         FileViewerForm.ShowOpenWithDialog(fullname);
                     }
@@ -75,8 +75,8 @@ namespace DiskAnalyzerPro
                     {
                         Program.oMainReference.FireEventTrackingPixelInThread(StringTable.StringLookup.eyvMzXMTDW(12428),
                             cEnums.eUTM_BTN_TYPE.FileViewer_ContextMenu.ToString(), "propertyToolStripMenuItem1");
-                        string filename = selectedRow.Cells["Column2"].Value.ToString();
-                        string filepath = selectedRow.Cells["Column6"].Value.ToString();
+                        string filename = selectedRow.Cells["col_name_FV"].Value.ToString();
+                        string filepath = selectedRow.Cells["folder_col_FV"].Value.ToString();
                         string fullname = System.IO.Path.Combine(filepath, filename);
                         DAPForm.ShowFileProperties(fullname);
                     }
@@ -226,7 +226,7 @@ namespace DiskAnalyzerPro
                 string fileType;
                 foreach (DataRow row in fileViewerDt.Rows)
                 {
-                    fileType = row[StringTable.StringLookup.eyvMzXMTDW(39898)].ToString();
+                    fileType = row[FileViewerGrid.Columns["type_col_FV"].DataPropertyName].ToString();
 
                     // Contains makes this pass O(n²) over distinct types, but it keeps each type
                     // only once. An empty table leaves FileTypes empty.

@@ -115,7 +115,7 @@ namespace DiskAnalyzerPro
                     for (int i = 0; i < dtF.Rows.Count; i++)
                     {
                         DataRow dr = dtF.Rows[i];
-                        string dir_path = dr["Directory Path"].ToString();
+                        string dir_path = dr[FileViewerGrid.Columns["folder_col_FV"].DataPropertyName].ToString();
                         // This is a plain prefix test on the stored path string, so subfolders of
                         // the chosen folder match too. The comparison is case-sensitive.
                         if (dir_path.StartsWith(_fileLocation))
@@ -170,7 +170,7 @@ namespace DiskAnalyzerPro
                         for (int i = 0; i < dtF.Rows.Count; i++)
                         {
                             DataRow dr = dtF.Rows[i];
-                            string _iconStr = dr["Size(Actual)"].ToString();
+                            string _iconStr = dr[FileViewerGrid.Columns["size_col_FV"].DataPropertyName].ToString();
                             Int64 numOfBytes = ToBytes(_iconStr);
 
                             // Both ends of the range are inclusive. A From value larger than the
@@ -222,7 +222,7 @@ namespace DiskAnalyzerPro
                                     DataRow dr = dtF.Rows[i];
 
 
-                                    string _iconStr = dr["Size(Actual)"].ToString();
+                                    string _iconStr = dr[FileViewerGrid.Columns["size_col_FV"].DataPropertyName].ToString();
                                     Int64 foundbyteSize = ToBytes(_iconStr);
 
                                     if (foundbyteSize == byteSize)
@@ -236,7 +236,7 @@ namespace DiskAnalyzerPro
                                 for (int i = 0; i < dtF.Rows.Count; i++)
                                 {
                                     DataRow dr = dtF.Rows[i];
-                                    string _iconStr = dr["Size(Actual)"].ToString();
+                                    string _iconStr = dr[FileViewerGrid.Columns["size_col_FV"].DataPropertyName].ToString();
                                     Int64 foundbyteSize = ToBytes(_iconStr);
 
                                     if (foundbyteSize > byteSize)
@@ -249,7 +249,7 @@ namespace DiskAnalyzerPro
                                 for (int i = 0; i < dtF.Rows.Count; i++)
                                 {
                                     DataRow dr = dtF.Rows[i];
-                                    string _iconStr = dr["Size(Actual)"].ToString();
+                                    string _iconStr = dr[FileViewerGrid.Columns["size_col_FV"].DataPropertyName].ToString();
                                     Int64 foundbyteSize = ToBytes(_iconStr);
 
                                     if (foundbyteSize < byteSize)
@@ -262,7 +262,7 @@ namespace DiskAnalyzerPro
                                 for (int i = 0; i < dtF.Rows.Count; i++)
                                 {
                                     DataRow dr = dtF.Rows[i];
-                                    string _iconStr = dr["Size(Actual)"].ToString();
+                                    string _iconStr = dr[FileViewerGrid.Columns["size_col_FV"].DataPropertyName].ToString();
                                     Int64 foundbyteSize = ToBytes(_iconStr);
 
                                     if (foundbyteSize >= byteSize)
@@ -275,7 +275,7 @@ namespace DiskAnalyzerPro
                                 for (int i = 0; i < dtF.Rows.Count; i++)
                                 {
                                     DataRow dr = dtF.Rows[i];
-                                    string _iconStr = dr["Size(Actual)"].ToString();
+                                    string _iconStr = dr[FileViewerGrid.Columns["size_col_FV"].DataPropertyName].ToString();
                                     Int64 foundbyteSize = ToBytes(_iconStr);
 
                                     if (foundbyteSize <= byteSize)
@@ -373,7 +373,7 @@ namespace DiskAnalyzerPro
                     for (int i = 0; i < dtF.Rows.Count; i++)
                     {
                         DataRow dr = dtF.Rows[i];
-                        string performanceattrib = dr["Attributes"].ToString();
+                        string performanceattrib = dr[FileViewerGrid.Columns["attributes_col_FV"].DataPropertyName].ToString();
                         // This is a substring test on the attribute text, so a row matches when
                         // its attribute list names Archive anywhere. The attribute checks below
                         // work the same way and combine as AND.
@@ -408,7 +408,7 @@ namespace DiskAnalyzerPro
                     for (int i = 0; i < dtF.Rows.Count; i++)
                     {
                         DataRow dr = dtF.Rows[i];
-                        string performanceattrib = dr["Attributes"].ToString();
+                        string performanceattrib = dr[FileViewerGrid.Columns["attributes_col_FV"].DataPropertyName].ToString();
                         // This box keeps rows whose attributes contain System.
                         if (performanceattrib.Contains(System.IO.FileAttributes.System.ToString()))
                         {
@@ -441,7 +441,7 @@ namespace DiskAnalyzerPro
                     for (int i = 0; i < dtF.Rows.Count; i++)
                     {
                         DataRow dr = dtF.Rows[i];
-                        string performanceattrib = dr["Attributes"].ToString();
+                        string performanceattrib = dr[FileViewerGrid.Columns["attributes_col_FV"].DataPropertyName].ToString();
                         // This box keeps rows whose attributes contain ReadOnly.
                         if (performanceattrib.Contains(System.IO.FileAttributes.ReadOnly.ToString()))
                         {
@@ -474,7 +474,7 @@ namespace DiskAnalyzerPro
                     for (int i = 0; i < dtF.Rows.Count; i++)
                     {
                         DataRow dr = dtF.Rows[i];
-                        string performanceattrib = dr["Attributes"].ToString();
+                        string performanceattrib = dr[FileViewerGrid.Columns["attributes_col_FV"].DataPropertyName].ToString();
                         // This box keeps rows whose attributes contain Hidden.
                         if (performanceattrib.Contains(System.IO.FileAttributes.Hidden.ToString()))
                         {
@@ -506,7 +506,7 @@ namespace DiskAnalyzerPro
                     for (int i = 0; i < dtF.Rows.Count; i++)
                     {
                         DataRow dr = dtF.Rows[i];
-                        string performanceattrib = dr["Attributes"].ToString();
+                        string performanceattrib = dr[FileViewerGrid.Columns["attributes_col_FV"].DataPropertyName].ToString();
                         // This box keeps rows whose attributes contain Offline.
                         if (performanceattrib.Contains(System.IO.FileAttributes.Offline.ToString()))
                         {
@@ -539,7 +539,7 @@ namespace DiskAnalyzerPro
                     for (int i = 0; i < dtF.Rows.Count; i++)
                     {
                         DataRow dr = dtF.Rows[i];
-                        string performanceattrib = dr["Attributes"].ToString();
+                        string performanceattrib = dr[FileViewerGrid.Columns["attributes_col_FV"].DataPropertyName].ToString();
                         // This box keeps rows whose attributes contain Temporary.
                         if (performanceattrib.Contains(System.IO.FileAttributes.Temporary.ToString()))
                         {
@@ -572,7 +572,7 @@ namespace DiskAnalyzerPro
                     for (int i = 0; i < dtF.Rows.Count; i++)
                     {
                         DataRow dr = dtF.Rows[i];
-                        string performanceattrib = dr["Attributes"].ToString();
+                        string performanceattrib = dr[FileViewerGrid.Columns["attributes_col_FV"].DataPropertyName].ToString();
                         // This box keeps rows whose attributes contain Compressed.
                         if (performanceattrib.Contains(System.IO.FileAttributes.Compressed.ToString()))
                         {
@@ -604,7 +604,7 @@ namespace DiskAnalyzerPro
                 if ((dtF != null) && (rows != ""))
                 {
                     //To find top X rows, you need to sort by the byte size and them take X rows
-                    string sortExpression = "Size(Actual) DESC";
+                    string sortExpression = "[" + FileViewerGrid.Columns[cConstants.FileLogicalSizeColumnName].DataPropertyName + "] DESC";
                     var filtFoundRows = dtF.Select(null, sortExpression);
                     if (filtFoundRows.Any())
                     {

@@ -206,16 +206,16 @@ namespace DiskAnalyzerPro
                 {
                     SortingOrderAToZ = ListSortDirection.Descending;
                 }
-                // Columns are matched by their localized header text, so these resource strings
-                // must equal the grid headers or the click is ignored.
-                if (this.FileViewerGrid.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("FileViewerForm.cs$LogicalSize"))
+                // Columns are matched by their grid name: the size and size-on-disk columns; a
+                // click on any other header is ignored.
+                if (this.FileViewerGrid.Columns[e.ColumnIndex].Name == "size_col_FV")
                 {
                     // Sorting uses the column looked up by cConstants name, not the clicked
                     // column, so a visible header can drive sorting on the size column behind it.
                     this.FileViewerGrid.Sort(tempObj, SortingOrderAToZ);
                     InitializationState++;
                 }
-                else if (this.FileViewerGrid.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("FileViewerForm.cs$PhysicalSize"))
+                else if (this.FileViewerGrid.Columns[e.ColumnIndex].Name == "sizeondisk_col_FV")
                 {
                     this.FileViewerGrid.Sort(tempObj1, SortingOrderAToZ);
                     InitializationState++;

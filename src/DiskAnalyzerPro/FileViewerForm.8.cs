@@ -289,8 +289,8 @@ namespace DiskAnalyzerPro
                     if (CellArgs.RowIndex >= 0)
                     {
                         // Get the values
-                        string fileOrFolder = Owner.FileViewerGrid.Rows[CellArgs.RowIndex].Cells["colFileName"].Value.ToString();
-                        string folderPath = Owner.FileViewerGrid.Rows[CellArgs.RowIndex].Cells["colFolderPath"].Value.ToString();
+                        string fileOrFolder = Owner.FileViewerGrid.Rows[CellArgs.RowIndex].Cells["col_name_FV"].Value.ToString();
+                        string folderPath = Owner.FileViewerGrid.Rows[CellArgs.RowIndex].Cells["folder_col_FV"].Value.ToString();
                         string fileOrFolderFullPath = Path.Combine(folderPath, fileOrFolder);
 
                         if (fileOrFolderFullPath != null)

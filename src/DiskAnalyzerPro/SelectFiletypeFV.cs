@@ -141,7 +141,7 @@ namespace DiskAnalyzerPro
             this.cMultiResButton3.UseIconTop = false;
             this.cMultiResButton3.UseTextLeft = true;
             this.cMultiResButton3.UseTextTop = false;
-            this.cMultiResButton3.Click += new System.EventHandler(this.btnDeselectAll_Click);
+            this.cMultiResButton3.Click += new System.EventHandler(this.cMultiResButton3_Click);
             // 
             // btnDeselectAll
             // 
@@ -181,7 +181,7 @@ namespace DiskAnalyzerPro
             this.btnDeselectAll.UseIconTop = false;
             this.btnDeselectAll.UseTextLeft = true;
             this.btnDeselectAll.UseTextTop = false;
-            this.btnDeselectAll.Click += new System.EventHandler(this.cMultiResButton3_Click);
+            this.btnDeselectAll.Click += new System.EventHandler(this.btnDeselectAll_Click);
             // 
             // fileTypeCheckedListBox
             // 
