@@ -382,7 +382,7 @@ namespace DiskAnalyzerPro
                 return;
 
             Program.oMainReference.FireEventTrackingPixelInThread("C", new object[] { cEnums.eUTM_BTN_TYPE.Explorer_ContextMenu.ToString(), "MoveContextMenu" });
-            ManualSelectDRVCCleanup(sender, e);
+            TV_RM_Delete_Click(sender, e);
         }
 
         private void OnTrackedActionTwoClick(object sender, EventArgs e)
@@ -409,7 +409,7 @@ namespace DiskAnalyzerPro
                 return;
 
             Program.oMainReference.FireEventTrackingPixelInThread("C", new object[] { cEnums.eUTM_BTN_TYPE.Explorer_ContextMenu.ToString(), "CopyPathContextMenu" });
-            CopyFullClipBoardPath(sender, e);
+            CopyExplorerPathsToClipboard(sender, e);
         }
 
         private void OnRenameFileClick(object sender, EventArgs e)

@@ -90,7 +90,7 @@ namespace DiskAnalyzerPro
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void onScanCompleted()
 		{
-            this.UIThread(this.RestoreAndCloseProgress);
+            this.UIThread(RestoreAndCloseProgress);
 		}
 		
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -678,7 +678,7 @@ namespace DiskAnalyzerPro
 							// Value" byte count whenever a fixed display unit is chosen, so a
 							// change of unit takes effect without a rescan; AUTO uses the cached
 							// values as they are.
-							if (DiskDriveDetails.DiskRptDisplayUnit != (int)cEnums.eFileSizeFormat.AUTO)
+							if (!string.IsNullOrEmpty(DiskDriveDetails.DiskRptDisplayUnit))
 							{
 								DataTable tmpTable = ovt.gridviewTable;
 								foreach (DataRow dr in tmpTable.Rows)

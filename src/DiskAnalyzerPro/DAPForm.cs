@@ -102,7 +102,7 @@ namespace DiskAnalyzerPro
         /// As a readonly field, this can only be assigned in an initializer or a constructor of
         /// this class.
         /// </summary>
-        public readonly System.Drawing.Size WinSize;
+        public readonly System.Drawing.Size WinSize = new System.Drawing.Size(1217, 704);
         private bool IsScanningAvi;
 
         private decimal[] columnWidths;
