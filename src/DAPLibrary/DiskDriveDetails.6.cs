@@ -643,7 +643,7 @@ namespace DAPLibrary
 
                 System.IO.DriveInfo[] drivers = System.IO.DriveInfo.GetDrives();
 
-                var info = new DirectoryInfo(Environment.SystemDirectory);
+                var info = new DirectoryInfo(string.IsNullOrEmpty(Environment.SystemDirectory) ? "/" : Environment.SystemDirectory);
                 // The cluster size is always read from the volume that holds the system folder,
                 // not from the drive being scanned.
                 string label = info.Root.ToString();

@@ -106,7 +106,7 @@ namespace DAPLibrary
                 dtSysDrives.Columns.Add("DriveIcon", typeof(Bitmap));//4
 
                 //To check if the current rows is a system drive
-                DirectoryInfo dirInfo = new DirectoryInfo(Environment.SystemDirectory);
+                DirectoryInfo dirInfo = new DirectoryInfo(string.IsNullOrEmpty(Environment.SystemDirectory) ? "/" : Environment.SystemDirectory);
                 // The root of the system directory has the same "X:\" form as DriveInfo.Name, so
                 // the string comparison below can pick out the Windows drive.
                 string windowsDriveName = dirInfo.Root.ToString();
@@ -204,7 +204,7 @@ namespace DAPLibrary
                 dtSysDrives.Columns.Add("DriveIcon", typeof(Bitmap));
 
                 //To check if the current rows is a system drive
-                DirectoryInfo dirInfo = new DirectoryInfo(Environment.SystemDirectory);
+                DirectoryInfo dirInfo = new DirectoryInfo(string.IsNullOrEmpty(Environment.SystemDirectory) ? "/" : Environment.SystemDirectory);
                 string windowsDriveName = dirInfo.Root.ToString();
 
                 for (int i = 0; i < driveList.Count(); i++)

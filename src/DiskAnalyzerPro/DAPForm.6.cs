@@ -449,7 +449,7 @@ namespace DiskAnalyzerPro
 				FolderInfo finfo = (FolderInfo)node.Tag;
 				if (finfo.parent == null)
 				{
-					DirectoryInfo systemRootDir = new DirectoryInfo(Environment.SystemDirectory);
+					DirectoryInfo systemRootDir = new DirectoryInfo(string.IsNullOrEmpty(Environment.SystemDirectory) ? "/" : Environment.SystemDirectory);
 					string driveRoot = systemRootDir.Root.ToString();
 					// Only the drive that holds the system directory gets the Windows drive icon;
 					// other roots get the plain drive icon.
