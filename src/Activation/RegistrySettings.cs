@@ -149,10 +149,13 @@ namespace Activation
             WriteString(cRegistrySettings.REGSTR_BIG_SIZE_FILES_FILTER, v);
         }
 
-        /// <summary>Old-file filter: "mode age period", split on spaces by its readers.</summary>
+        /// <summary>
+        /// Old-file filter: "mode age period", split on spaces by its readers. The default is what
+        /// frmSettings shows before it loads the stored values (first mode, 6, months).
+        /// </summary>
         public static string GetOldFilesFilter()
         {
-            return ReadString(cRegistrySettings.REGSTR_OLD_FILES_FILTER, () => StringTable.StringLookup.eyvMzXMTDW(6638));
+            return ReadString(cRegistrySettings.REGSTR_OLD_FILES_FILTER, () => cResourceManager.LoadString("btnExactly") + " 6 " + cResourceManager.LoadString("strMonths"));
         }
 
         public static void SetOldFilesFilter(string v)

@@ -396,9 +396,8 @@ namespace DiskAnalyzerPro
                                 oRes = ControlExtensions.ExecMessageBox(this, null, cEnums.ePopUpMessageType.Info, cEnums.eShowButtons.OKCancel);
                             });
 
-                            // The prompt is shown with OK and Cancel buttons but only a Yes result
-                            // counts as acceptance here.
-                            if (oRes == System.Windows.Forms.DialogResult.Yes)
+                            // The prompt is shown with OK and Cancel buttons; OK accepts.
+                            if (oRes == System.Windows.Forms.DialogResult.OK)
                             {
                                 cGlobalSettings.bScanComplete = false;
                                 e.Result = true;
@@ -646,9 +645,10 @@ namespace DiskAnalyzerPro
                     saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
+                    // FilterIndex follows the filter above: 1 is CSV, 2 is HTML, 3 is XML.
                     switch (saveFileDialog.FilterIndex)
                     {
-                        case 1:
+                        case 2:
                             {
                                 string stData = string.Empty;
                                 // Index 0 is tested on its own and the chain for indexes 1 to 9
@@ -686,7 +686,7 @@ namespace DiskAnalyzerPro
                             }
                             break;
 
-                        case 2:
+                        case 1:
                             {
                                 string stData = string.Empty;
                                 if (FileTypesTabControl.SelectedIndex == 0)
@@ -723,8 +723,8 @@ namespace DiskAnalyzerPro
                                 if (FileTypesTabControl.SelectedIndex == 0)
                                 {
                                     // Each tab adds its grid's table to a new DataSet and writes
-                                    // it; a table that already belongs to another DataSet cannot
-                                    // be added and the export stops with a logged exception.
+                                    // it; the Clear below detaches the table again, so the tab can
+                                    // be exported once more.
                                     ds.Tables.Add(((DataTable)OverviewFilesGrid.DataSource));
                                     ds.WriteXml(saveFileDialog.FileName);
                                 }
@@ -775,6 +775,7 @@ namespace DiskAnalyzerPro
                                     ds.WriteXml(saveFileDialog.FileName);
                                 }
 
+                                ds.Tables.Clear();
                                 ds = null;
                             }
                             break;

@@ -358,10 +358,6 @@ namespace DiskAnalyzerPro
             {
                 oLoader = new FolderTreeLoader();
                 oLoader.Context = oRequest;
-                
-                // The write lock is entered on the calling thread before the worker starts, so
-                // readers of the shared data wait while the folders load.
-                Program.oMainReference.dataLock.EnterWriteLock();
 
                 // Post-scan completion is queued on the UI thread before the load thread is
                 // started.

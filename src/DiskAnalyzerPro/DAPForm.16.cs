@@ -98,9 +98,8 @@ namespace DiskAnalyzerPro
             {
                 XmlDocument xmlDocument;
                 System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
-                // FileMode.CreateNew throws if the file already exists, so saving over an existing
-                // analysis fails here and is reported through the catch block.
-                using (FileStream stream = new FileStream(fileName, FileMode.CreateNew, FileAccess.ReadWrite))
+                // FileMode.Create replaces a file the user chose to overwrite in the save dialog.
+                using (FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
                 {
                     serializer.Serialize(stream, serializableObject);
                 }

@@ -49,7 +49,7 @@ namespace DiskAnalyzerPro
         public frmShowTransDialog oShowProgressTrans;
         public DiskAnalyzerPro.Forms.frmProgressBar progressForm;
         public System.Drawing.PieChart.PieChartControl m_panelDrawing;
-        private WaitScreen waitScreen;
+        internal WaitScreen waitScreen;
         public ASP.UserControls.ucUtilityKit oUtilityKit;
         private DiskAnalyzerPro.Forms.frmUtilitiesKit UtilitiesKitForm;
         public bool isViewSelected;

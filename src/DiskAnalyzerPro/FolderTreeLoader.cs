@@ -71,9 +71,11 @@ namespace DiskAnalyzerPro
             }
             finally
             {
-                // The load ends like a scan: flagged complete and the progress closed.
+                // The load ends like a scan: flagged complete and the progress closed, and the
+                // wait screen LoadTree posted (shown before this runs on the UI thread) closed.
                 cGlobalSettings.bScanComplete = true;
                 form.onScanCompleted();
+                form.UIThread(() => form.Progress_Close(form.waitScreen));
             }
         }
 
