@@ -47,15 +47,6 @@ namespace DiskAnalyzerPro
                 this.scopeFolderRadio.Text = cResourceManager.LoadString("strScopeFolder");
                 this.sizeRangeLabel.Text = cResourceManager.LoadString("strSizeRange");
 
-                // Items.Add appends, so each extra call of LoadStrings adds another copy of these
-                // three entries to both combos.
-                this.DateFilterOperatorCombo.Items.Add(cResourceManager.LoadString("strGreaterThan"));
-                this.DateFilterOperatorCombo.Items.Add(cResourceManager.LoadString("strLessThan"));
-                this.DateFilterOperatorCombo.Items.Add(cResourceManager.LoadString("strEqualTo"));
-                this.FilterOperatorCombo.Items.Add(cResourceManager.LoadString("strGreaterThan"));
-                this.FilterOperatorCombo.Items.Add(cResourceManager.LoadString("strLessThan"));
-                this.FilterOperatorCombo.Items.Add(cResourceManager.LoadString("strEqualTo"));
-
                 this.dateGroupBox.Text = cResourceManager.LoadString("strDate");
                 this.anyTypeRadioButton.Text = cResourceManager.LoadString("strAnyType");
                 this.dateWeekRadio.Text = cResourceManager.LoadString("strLastWeek");
@@ -158,9 +149,9 @@ namespace DiskAnalyzerPro
                 LoadSortTypes();
 
                 updateFooterText();
-                // The operator combos must already hold the items added by LoadStrings before this
-                // runs. On an empty combo, SelectedIndex = 0 throws, and the catch then skips the
-                // rest of this method, including the saved column visibility.
+                // The unit combos must already hold their items before this runs. On an empty
+                // combo, SelectedIndex = 0 throws, and the catch then skips the rest of this
+                // method, including the saved column visibility.
                 this.DateFilterOperatorCombo.SelectedIndex = 0;
                 this.FilterOperatorCombo.SelectedIndex = 0;
                 this.FilterFieldCombo.SelectedIndex = 0;
@@ -477,6 +468,9 @@ namespace DiskAnalyzerPro
                         }
                     }
                 }
+                // The wait cursor set above is cleared on the window's thread once the launch is
+                // done.
+                this.BeginInvoke(new MethodInvoker(() => { Cursor.Current = Cursors.Default; this.UseWaitCursor = false; }));
             });
 
             openFileThread.Name = "openFileThread";

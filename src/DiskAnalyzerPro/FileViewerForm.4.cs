@@ -294,7 +294,9 @@ namespace DiskAnalyzerPro
                             Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs,
                             Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
 
-                        this.FileViewerGrid.Rows.Remove(row);
+                        // The row goes from the bound table (Rows.Remove on a bound grid leaves
+                        // the table as it was under Mono and drops another row from view).
+                        ((DataRowView)row.DataBoundItem).Row.Delete();
                         RemoveFileFromTree(fullPath);
                     }
 
@@ -341,7 +343,7 @@ namespace DiskAnalyzerPro
                     // The folder chosen by the user is shown between the prefix text and the
                     // confirmation text before anything is copied.
                     DialogResult result = MessageBox.Show(cResourceManager.LoadString("FilePathPrefix") + fd.FileName 
-                        + "FileCopyConfirmation", cGlobalSettings.GetProductNameFromDesc(),
+                        + cResourceManager.LoadString("FileCopyConfirmation"), cGlobalSettings.GetProductNameFromDesc(),
                                                             MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
@@ -410,7 +412,7 @@ namespace DiskAnalyzerPro
                 // The user confirms the destination first. Nothing is moved and no tracking event
                 // is sent if the answer is No.
                 DialogResult result = MessageBox.Show(cResourceManager.LoadString("FilePathPrefix") + fd.FileName 
-                    + "FileMoveConfirmation", cGlobalSettings.GetProductNameFromDesc(),
+                    + cResourceManager.LoadString("FileMoveConfirmation"), cGlobalSettings.GetProductNameFromDesc(),
                                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                 if (result == DialogResult.Yes)
@@ -435,7 +437,7 @@ namespace DiskAnalyzerPro
                             Microsoft.VisualBasic.FileIO.FileSystem.MoveFile(oldFullPath, newFullPath,
                                             Microsoft.VisualBasic.FileIO.UIOption.AllDialogs);
 
-                            this.FileViewerGrid.Rows.Remove(row);
+                            ((DataRowView)row.DataBoundItem).Row.Delete();
                             // The tree entry is found by the old location, because the file no
                             // longer exists there.
                             RemoveFileFromTree(oldFullPath);

@@ -46,16 +46,17 @@ namespace DiskAnalyzerPro
 
                 if (_fileName != "")
                 {
-                    // The name text always ends with "&" before it goes into the expression. A
-                    // value that already ends with one is left as is, so it is never doubled.
-                    if (!_fileName.EndsWith("&"))
+                    // The name text always ends with the "*" wildcard before it goes into the
+                    // expression. A value that already ends with one is left as is, so it is
+                    // never doubled.
+                    if (!_fileName.EndsWith("*"))
                     {
-                        _fileName += "&";
+                        _fileName += "*";
                     }
 
                     // Single quotes are doubled so that a name containing an apostrophe stays
                     // inside the string literal of the DataTable expression.
-                    string sqlExpr = "FileName Contains('" + _fileName.Replace("'", "''") + "')";
+                    string sqlExpr = "[" + FileViewerGrid.Columns["col_name_FV"].DataPropertyName + "] LIKE '*" + _fileName.Replace("'", "''") + "'";
                     DataRow[] expressionfoundRowsA = dtF.Select(sqlExpr);
 
                     if (expressionfoundRowsA.Any())
@@ -75,11 +76,11 @@ namespace DiskAnalyzerPro
                 if (_fileType != "")
                 {
                     char[] chars = new char[] { ',', ' ' };
-                    // Trailing commas and spaces are trimmed. For example, "txt, " becomes "txt",
-                    // and the LIKE pattern "*txt" keeps names that end with that text.
+                    // Trailing commas and spaces are trimmed. The picker writes each chosen type
+                    // as ";type;", so ";TXT file;;LOG file;" keeps the rows of those two types.
                     string _temp = _fileType.TrimEnd(chars);
 
-                    string sqlExpr2 = " (FileName LIKE '*" + _temp.Replace("'", "''") + "')";
+                    string sqlExpr2 = "[" + FileViewerGrid.Columns["type_col_FV"].DataPropertyName + "] IN ('" + string.Join("','", _temp.Replace("'", "''").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) + "')";
                     DataRow[] expressionfoundRowsB = dtF.Select(sqlExpr2);
 
 
@@ -312,7 +313,7 @@ namespace DiskAnalyzerPro
                     // The upper bound is midnight at the start of the day after the second date,
                     // so the whole end day is included. For example, 1 to 3 of a month covers up
                     // to, but not including, the 4th at 00:00.
-                    string sqlExpression = "(Last changed on >= '" + dt1.Date.ToString(StringTable.StringLookup.eyvMzXMTDW(49784)) + "' and Last changed on < '" + (dt2.Date.AddHours(24)) + "')";
+                    string sqlExpression = "([" + FileViewerGrid.Columns["modified_col_FV"].DataPropertyName + "] >= '" + dt1.Date + "' and [" + FileViewerGrid.Columns["modified_col_FV"].DataPropertyName + "] < '" + (dt2.Date.AddHours(24)) + "')";
                     var foundRows = dtF.Select(sqlExpression);
                     if (foundRows.Any())
                     {
@@ -330,7 +331,7 @@ namespace DiskAnalyzerPro
 
                 else if (dateAnyRadio.Checked)
                 {
-                    string sqlExpression2 = "(Created on >= '" + dt1.Date.ToString(StringTable.StringLookup.eyvMzXMTDW(49784)) + "' and Created on < '" + (dt2.Date.AddHours(24)) + "')";
+                    string sqlExpression2 = "([" + FileViewerGrid.Columns["created_col_FV"].DataPropertyName + "] >= '" + dt1.Date + "' and [" + FileViewerGrid.Columns["created_col_FV"].DataPropertyName + "] < '" + (dt2.Date.AddHours(24)) + "')";
                     var foundRows2 = dtF.Select(sqlExpression2);
                     if (foundRows2.Any())
                     {
@@ -347,7 +348,7 @@ namespace DiskAnalyzerPro
                 }
                 else if (dateTodayRadio.Checked)
                 {
-                    string sqlExpression2 = "(Accessed on >= '" + dt1.Date.ToString(StringTable.StringLookup.eyvMzXMTDW(49784)) + "' and Accessed on < '" + (dt2.Date.AddHours(24)) + "')";
+                    string sqlExpression2 = "([" + FileViewerGrid.Columns["accessed_col_FV"].DataPropertyName + "] >= '" + dt1.Date + "' and [" + FileViewerGrid.Columns["accessed_col_FV"].DataPropertyName + "] < '" + (dt2.Date.AddHours(24)) + "')";
                     var foundRows2 = dtF.Select(sqlExpression2);
                     if (foundRows2.Any())
                     {

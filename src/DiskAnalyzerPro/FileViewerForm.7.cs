@@ -314,9 +314,9 @@ namespace DiskAnalyzerPro
             TreeNode retNode = new TreeNode();
             try
             {
-                // Trailing backslashes are trimmed on both sides, so "C:\" and "C:" count as the
-                // same node.
-                if (selectedNode.Name.TrimEnd("\\".ToCharArray()) == path.TrimEnd("\\".ToCharArray()))
+                // Trailing backslashes (and the system's own separator) are trimmed on both sides,
+                // so "C:\" and "C:" count as the same node.
+                if (selectedNode.Name.TrimEnd('\\', Path.DirectorySeparatorChar) == path.TrimEnd('\\', Path.DirectorySeparatorChar))
                 {
                     return selectedNode;
                 }
@@ -547,15 +547,16 @@ namespace DiskAnalyzerPro
                         if ((myColumn.ColumnName == cConstants.FileLogicalSizeColumnName) || (myColumn.ColumnName == cConstants.FilePhysicalSizeColumnName))
                             continue;
 
-                        // The totals row puts the logical size text under the Name column and the
-                        // physical size text under Type. The other cells are left empty.
-                        if (myColumn.ColumnName == "Name")
+                        // The totals row puts the logical size text under the name column and the
+                        // physical size text under the type column, whatever their table names.
+                        // The other cells are left empty.
+                        if (myColumn.ColumnName == FileViewerGrid.Columns["col_name_FV"].DataPropertyName)
                         {
                             strHTMLBuilder.Append("<td align='right'>");
                             strHTMLBuilder.Append(this.StatusLeftLabel.Text);
                             strHTMLBuilder.Append("</td>");
                         }
-                        else if (myColumn.ColumnName == "Type")
+                        else if (myColumn.ColumnName == FileViewerGrid.Columns["type_col_FV"].DataPropertyName)
                         {
                             strHTMLBuilder.Append("<td align='right'>");
                             strHTMLBuilder.Append(this.StatusRightLabel.Text);
