@@ -52,7 +52,7 @@ namespace DAPLibrary
                 string attributesText;
                 switch (c)
                 {
-                    case "Created Date":
+                    case "Creation Time":
                         {
                             foreach (FileInfo item in AllFilesInfo)
                             {
@@ -125,7 +125,7 @@ namespace DAPLibrary
 
                             break;
                         }
-                    case "Last Accessed Date":
+                    case "Last Access Time":
                         {
                             foreach (FileInfo item2 in AllFilesInfo)
                             {
@@ -176,7 +176,7 @@ namespace DAPLibrary
 
                             break;
                         }
-                    case "Last Modified":
+                    case "Last Write Time":
                         {
                             foreach (FileInfo item3 in AllFilesInfo)
                             {
@@ -270,7 +270,7 @@ namespace DAPLibrary
 
                 switch (c)
                 {
-                    case "Created Date":
+                    case "Creation Time":
                         {
                             foreach (FileInfo item in AllFilesInfo)
                             {
@@ -327,7 +327,7 @@ namespace DAPLibrary
 
                             break;
                         }
-                    case "Last Accessed Date":
+                    case "Last Access Time":
                         {
                             foreach (FileInfo item2 in AllFilesInfo)
                             {
@@ -379,7 +379,7 @@ namespace DAPLibrary
 
                             break;
                         }
-                    case "Last Modified":
+                    case "Last Write Time":
                         {
                             foreach (FileInfo item3 in AllFilesInfo)
                             {

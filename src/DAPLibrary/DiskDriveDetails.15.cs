@@ -46,7 +46,7 @@ namespace DAPLibrary
 				// caller gets a partial table with no other signal.
 				switch (dateType)
 				{
-					case "LastAccessDate":
+					case "Last Access Time":
 						foreach (System.IO.FileInfo ff in AllFilesInfo)
 						{
 							// Reads the non-public FullPath field of FileSystemInfo. The path is
@@ -120,7 +120,7 @@ namespace DAPLibrary
 						}
 						break;
 
-					case "CreatedDate":
+					case "Creation Time":
 						foreach (System.IO.FileInfo ff in AllFilesInfo)
 						{
 							FieldInfo fi = typeof(System.IO.FileSystemInfo).GetField("FullPath", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -148,7 +148,7 @@ namespace DAPLibrary
 								ftLastWriteTime = DateTime.FromFileTimeUtc((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
 							}
 
-							// Same per-file work as the LastAccessDate case. Only the date tested
+							// Same per-file work as the "Last Access Time" case. Only the date tested
 							// here differs.
 							if (ftCreationTime.Year == DateTime.Now.Year)
 							{
@@ -170,7 +170,7 @@ namespace DAPLibrary
 						}
 						break;
 
-					case "LastModifiedDate":
+					case "Last Write Time":
 						foreach (System.IO.FileInfo ff in AllFilesInfo)
 						{
 							FieldInfo fi = typeof(System.IO.FileSystemInfo).GetField("FullPath", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -265,7 +265,7 @@ namespace DAPLibrary
 
 				switch (dateType)
 				{
-					case "LastAccessDate":
+					case "Last Access Time":
 						foreach (System.IO.FileInfo ff in AllFilesInfo)
 						{
 							FieldInfo fi = typeof(System.IO.FileSystemInfo).GetField("FullPath", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -313,7 +313,7 @@ namespace DAPLibrary
 						}
 						break;
 
-					case "CreatedDate":
+					case "Creation Time":
 						foreach (System.IO.FileInfo ff in AllFilesInfo)
 						{
 							FieldInfo fi = typeof(System.IO.FileSystemInfo).GetField("FullPath", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -360,7 +360,7 @@ namespace DAPLibrary
 						}
 						break;
 
-					case "LastModifiedDate":
+					case "Last Write Time":
 						foreach (System.IO.FileInfo ff in AllFilesInfo)
 						{
 							FieldInfo fi = typeof(System.IO.FileSystemInfo).GetField("FullPath", BindingFlags.Instance | BindingFlags.NonPublic);

@@ -36,6 +36,7 @@ namespace DAPLibrary
             Result.Columns.Add("LM", typeof(DateTime)); //[7]-Last Modified
             Result.Columns.Add("FSLB", typeof(long));    //[8]--File Size(Logical) in Bytes
             Result.Columns.Add("FSODB", typeof(long));   //[9]-Files Size(On Disk) in Bytes
+            Result.Columns.Add("FolderType", typeof(string)); //[10]-"First Level Directory" for the folders right under info, read by the folders tab's radios
             // Every nested folder is measured against this one top-level size, not against its
             // immediate parent, because getSubFolders passes the same value all the way down.
             long parentSize = info.sizeInBytes;
@@ -44,8 +45,9 @@ namespace DAPLibrary
             {
                 foreach (FolderInfo fInfo in info.foldersInfo)
                 {
+                    int firstLevelRow = Result.Rows.Count;
                     Result = getSubFolders(fInfo, Result, parentSize);
-
+                    if (Result.Rows.Count > firstLevelRow) Result.Rows[firstLevelRow]["FolderType"] = "First Level Directory";
                 }
                 //12-06-2013 Added to sort table before bindin grid
                 string sortExpression = Globals.FolderSortExpression;

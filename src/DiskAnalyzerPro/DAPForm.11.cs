@@ -245,10 +245,10 @@ namespace DiskAnalyzerPro
                         String strDate = Convert.ToString(dataGridViewRow.Cells["Year"].Value);
                         String fileDateCategory;
                         // The radio buttons pick which timestamp the year is taken from. When
-                        // neither of the first two is checked, "Last Accessed" is used.
-                        if (createdDateRadio.Checked) fileDateCategory = "Created";
-                        else if (dateDescendingRadio.Checked) fileDateCategory = "Last Modified";
-                        else fileDateCategory = "Last Accessed";
+                        // neither of the first two is checked, "Last Access Time" is used.
+                        if (createdDateRadio.Checked) fileDateCategory = "Creation Time";
+                        else if (dateDescendingRadio.Checked) fileDateCategory = "Last Write Time";
+                        else fileDateCategory = "Last Access Time";
 
                         DataTable dataTableForFilesOfType = diskDriveDetails.GetFilesOfDate(yearSelected, fileDateCategory);
                         if (dataTableForFilesOfType.Rows.Count > 0)
@@ -272,17 +272,17 @@ namespace DiskAnalyzerPro
                         String strTime = dataGridViewRow.Cells["Time Group"].Value.ToString();
                         String fileTimeCategory;
                         // The same three-way choice as on the date tab, driven by this tab's own
-                        // radio buttons. "Last Accessed" is used when neither of the first two is
-                        // checked.
-                        if (fileTimeAllRadio.Checked) fileTimeCategory = "Created";
-                        else if (fileTimeAfterRadio.Checked) fileTimeCategory = "Last Modified";
-                        else fileTimeCategory = "Last Accessed";
+                        // radio buttons, in the names GetFilesOfTimeRange tests. "LastAccessTime"
+                        // is used when neither of the first two is checked.
+                        if (fileTimeAllRadio.Checked) fileTimeCategory = "CreationTime";
+                        else if (fileTimeAfterRadio.Checked) fileTimeCategory = "LastWriteTime";
+                        else fileTimeCategory = "LastAccessTime";
 
-                        string[] separator = { " - " };
+                        string[] separator = { " to " };
                         String[] splittedGrp = strTime.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-                        // The time group label is expected as "start - end", each part in 12-hour
+                        // The time group label is expected as "start to end", each part in 12-hour
                         // form with an AM/PM designator as the installed UI culture writes it. For
-                        // example, "08:00:00 AM - 11:59:59 AM" yields 08:00:00 and 11:59:59 as
+                        // example, "08:00:00 am to 09:00:00 am" yields 08:00:00 and 09:00:00 as
                         // times of day. A label in any other shape throws FormatException, and the
                         // outer catch then ends the whole handler.
                         DateTime startTime = DateTime.ParseExact(splittedGrp[0], "hh:mm:ss tt".ToLower(), CultureInfo.InstalledUICulture);

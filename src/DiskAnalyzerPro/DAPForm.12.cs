@@ -381,10 +381,10 @@ namespace DiskAnalyzerPro
                         // confirmed above.
                         Microsoft.VisualBasic.FileIO.FileSystem.DeleteDirectory(selectedTreeNode.Name, Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs, Microsoft.VisualBasic.FileIO.RecycleOption.SendToRecycleBin);
                         // Parent is read while the node is still attached to the tree. After
-                        // Nodes.Remove the node no longer has a parent, so this step must stay
-                        // before the removal.
+                        // Remove the node no longer has a parent, so this step must stay before
+                        // the removal.
                         RemoveChildFolderInfo(selectedTreeNode.Parent, selectedTreeNode.Name);
-                        treeView1.Nodes.Remove(selectedTreeNode);
+                        selectedTreeNode.Remove();
                     }
                     else
                     {
@@ -483,9 +483,8 @@ namespace DiskAnalyzerPro
                 fileViewerForm.startSearchPath_FV = selectedPath;
                 fileViewerForm.FVHeaderLabel.Text = cResourceManager.LoadString("UI_FULLOVERVIEW_DUPLICATEFILES");
                 fileViewerForm.StartPosition = FormStartPosition.CenterParent;
-                // The argument names the resource key of the duplicate set to load. The same key
-                // also supplies the header text above.
-                DataTable filesInfo = diskDriveDetails.GetDuplicateFiles("UI_FULLOVERVIEW_DUPLICATEFILES");
+                // The argument names the duplicate set to load: files sharing a name.
+                DataTable filesInfo = diskDriveDetails.GetDuplicateFiles(Constants.DuplicateContent);
                 if (filesInfo.Rows.Count > 0)
                 {
                     fileViewerForm.fileViewerDt = filesInfo;
@@ -523,9 +522,8 @@ namespace DiskAnalyzerPro
                 fileViewerForm.startSearchPath_FV = selectedPath;
                 fileViewerForm.FVHeaderLabel.Text = cResourceManager.LoadString("UI_FULLOVERVIEW_OVERVIEW");
                 fileViewerForm.StartPosition = FormStartPosition.CenterParent;
-                // This uses the same key as the header. The set it returns is decided by
-                // GetDuplicateFiles.
-                DataTable filesInfo = diskDriveDetails.GetDuplicateFiles("UI_FULLOVERVIEW_OVERVIEW");
+                // Files sharing a name and a size.
+                DataTable filesInfo = diskDriveDetails.GetDuplicateFiles(Constants.DuplicateSizeNName);
                 if (filesInfo.Rows.Count > 0)
                 {
                     fileViewerForm.fileViewerDt = filesInfo;
@@ -562,7 +560,7 @@ namespace DiskAnalyzerPro
                 fileViewerForm.startSearchPath_FV = selectedPath;
                 fileViewerForm.FVHeaderLabel.Text = cResourceManager.LoadString("UI_FULLOVERVIEW_OVERVIEW");
                 fileViewerForm.StartPosition = FormStartPosition.CenterParent;
-                DataTable filesInfo = diskDriveDetails.GetDuplicateFiles("UI_FULLOVERVIEW_OVERVIEW");
+                DataTable filesInfo = diskDriveDetails.GetDuplicateFiles(Constants.DuplicateSizeNDate);
                 if (filesInfo.Rows.Count > 0)
                 {
                     fileViewerForm.fileViewerDt = filesInfo;

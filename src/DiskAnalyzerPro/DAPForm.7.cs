@@ -256,10 +256,10 @@ namespace DiskAnalyzerPro
                     oFileViewerForm.startSearchPath_FV = selectedPath;
                     string fileSize = FileSizeGrid.Rows[e.RowIndex].Cells["Column1" ].Value.ToString();
 
-                    // Row text is expected as "<low> to <high>", for example "1 MB to 10 MB"; a
-                    // row without " to " leaves one item, and items[1] throws
+                    // Row text is "<low> - <high>" as PopulateFileSizeTab writes it, for example
+                    // "1 MB - 10 MB"; a row without " - " leaves one item, and items[1] throws
                     // IndexOutOfRangeException, which the catch below only logs.
-                    var items = fileSize.Split(new[] { " to " }, StringSplitOptions.RemoveEmptyEntries);
+                    var items = fileSize.Split(new[] { " - " }, StringSplitOptions.RemoveEmptyEntries);
 
                     // Unlike the other handlers, this one shows the viewer even when the table has
                     // no rows.
@@ -402,10 +402,6 @@ namespace DiskAnalyzerPro
                 string fName = FileExplorerGrid.Rows[e.RowIndex].Cells[@"FileName"].Value.ToString();
                 string ftype = FileExplorerGrid.Rows[e.RowIndex].Cells[@"FileType"].Value.ToString();
                 string filePath = Path.Combine(pathLabel.Text, fName);
-                // A trailing backslash is added so a folder path matches DirectoryInfo.FullName of
-                // the tree node, which is built from the node Name plus "\". The same string is
-                // also handed to Process.Start for files.
-                filePath = filePath + @"\";
 
                 try
                 {
@@ -413,7 +409,10 @@ namespace DiskAnalyzerPro
                     // selection, anything else is opened with the shell.
                     if (ftype == cResourceManager.LoadString("Strings/Folder"))
                     {
-                        SelectTreeNodeByPath(filePath);
+                        // A trailing separator is added so a folder path matches
+                        // DirectoryInfo.FullName of the tree node, which is built from the node
+                        // Name plus "\" (given back with the platform's separator).
+                        SelectTreeNodeByPath(filePath + Path.DirectorySeparatorChar);
                     }
                     else
                     {
@@ -486,15 +485,15 @@ namespace DiskAnalyzerPro
                     string timeSelection;
                     if (fileTimeAllRadio.Checked)
                     {
-                        timeSelection = @"Created";
+                        timeSelection = @"CreationTime";
                     }
                     else if (fileTimeAfterRadio.Checked)
                     {
-                        timeSelection = @"Modified";
+                        timeSelection = @"LastWriteTime";
                     }
                     else
                     {
-                        timeSelection = @"Accessed";
+                        timeSelection = @"LastAccessTime";
                     }
 
                     string minTime;
@@ -503,12 +502,11 @@ namespace DiskAnalyzerPro
                     minTime = items[0];
                     maxTime = items[1];
 
-                    // The format is the literal "Strings/DateDAP" lowered, not a value loaded
-                    // through cResourceManager, so the range text must match that pattern or
-                    // ParseExact throws and the whole handler falls into the catch with no viewer
-                    // shown.
-                    TimeSpan minTimeOfDay = DateTime.ParseExact(minTime, @"Strings/DateDAP".ToLower(), CultureInfo.InstalledUICulture).TimeOfDay;
-                    TimeSpan maxTimeOfDay = DateTime.ParseExact(maxTime, @"Strings/DateDAP".ToLower(), CultureInfo.InstalledUICulture).TimeOfDay;
+                    // The format is loaded from "Strings/DateDAP" and lowered; the range text must
+                    // match that pattern or ParseExact throws and the whole handler falls into the
+                    // catch with no viewer shown.
+                    TimeSpan minTimeOfDay = DateTime.ParseExact(minTime, cResourceManager.LoadString(@"Strings/DateDAP").ToLower(), CultureInfo.InstalledUICulture).TimeOfDay;
+                    TimeSpan maxTimeOfDay = DateTime.ParseExact(maxTime, cResourceManager.LoadString(@"Strings/DateDAP").ToLower(), CultureInfo.InstalledUICulture).TimeOfDay;
                     // A range whose upper end reads as midnight (for example "11:00 PM to 12:00
                     // AM") would give an end before the start; treating 00:00 as 24:00 makes the
                     // last slot of the day cover 23:00 up to 24:00.
@@ -550,15 +548,15 @@ namespace DiskAnalyzerPro
                 
                 if (fileTimeAllRadio.Checked)
                 {
-                    timeSelection = @"Created";
+                    timeSelection = @"creationDate";
                 }
                 else if (fileTimeAfterRadio.Checked)
                 {
-                    timeSelection = @"Modified";
+                    timeSelection = @"lastModifiedDate";
                 }
                 else
                 {
-                    timeSelection = @"Accessed";
+                    timeSelection = @"LastAccessed";
                 }
 
                 DataTable dt = diskDriveDetails.PopulateFileTimeTab(selectedPath,timeSelection);
@@ -583,15 +581,15 @@ namespace DiskAnalyzerPro
 
                 if (fileTimeAllRadio.Checked)
                 {
-                    timeSelection = @"Created";
+                    timeSelection = @"creationDate";
                 }
                 else if (fileTimeAfterRadio.Checked)
                 {
-                    timeSelection = @"Modified";
+                    timeSelection = @"lastModifiedDate";
                 }
                 else
                 {
-                    timeSelection = @"Accessed";
+                    timeSelection = @"LastAccessed";
                 }
 
                 DataTable dt = diskDriveDetails.PopulateFileTimeTab(selectedPath,timeSelection);
@@ -614,15 +612,15 @@ namespace DiskAnalyzerPro
 
                 if (fileTimeAllRadio.Checked)
                 {
-                    timeSelection = @"Created";
+                    timeSelection = @"creationDate";
                 }
                 else if (fileTimeAfterRadio.Checked)
                 {
-                    timeSelection = @"Modified";
+                    timeSelection = @"lastModifiedDate";
                 }
                 else
                 {
-                    timeSelection = @"Accessed";
+                    timeSelection = @"LastAccessed";
                 }
 
                 DataTable dt = diskDriveDetails.PopulateFileTimeTab(selectedPath,timeSelection);

@@ -36,23 +36,23 @@
                     String dateDesc = Convert.ToString(FileDateGrid.Rows[e.RowIndex].Cells["DateDesc"].Value);
                     
                     String fileDateType;
-                    // The second radio button maps to last access time and the fallback maps to
-                    // last write time. Keep this order identical in every handler that reads these
-                    // radios.
+                    // The third radio button (dateDescendingRadio) maps to last write time and the
+                    // fallback to last access time, as in populateFileDateDT. The names are the
+                    // date names GetFilesOfDate's builders switch on.
                     if (createdDateRadio.Checked)
                     {
-                        fileDateType = "CreationTime";
+                        fileDateType = "Creation Time";
                         fileViewer.FVHeaderLabel.Text = cResourceManager.LoadString("FilesCreatedOnTitle") + ": " + dateDesc;
                     }
                     else if (dateDescendingRadio.Checked)
                     {
-                        fileDateType = "LastAccessTime";
-                        fileViewer.FVHeaderLabel.Text = cResourceManager.LoadString("FilesAccessedOnTitle") + ": " + dateDesc;
+                        fileDateType = "Last Write Time";
+                        fileViewer.FVHeaderLabel.Text = cResourceManager.LoadString("FilesModifiedOnTitle") + ": " + dateDesc;
                     }
                     else
                     {
-                        fileDateType = "LastWriteTime";
-                        fileViewer.FVHeaderLabel.Text = cResourceManager.LoadString("FilesModifiedOnTitle") + ": " + dateDesc;
+                        fileDateType = "Last Access Time";
+                        fileViewer.FVHeaderLabel.Text = cResourceManager.LoadString("FilesAccessedOnTitle") + ": " + dateDesc;
                     }
                     
                     DataTable filesResult = diskDriveDetails.GetFilesOfDate(dateVal, fileDateType);
@@ -95,11 +95,11 @@
                 }
                 else if (dateDescendingRadio.Checked)
                 {
-                    fileDateType = "LastAccessTime";
+                    fileDateType = "lastModifiedDate";
                 }
                 else
                 {
-                    fileDateType = "LastWriteTime";
+                    fileDateType = "LastAccessed";
                 }
                 
                 DataTable allFileDateDt = diskDriveDetails.PopulateFileDateTab(selectedPath, fileDateType);
@@ -127,11 +127,11 @@
                 }
                 else if (dateDescendingRadio.Checked)
                 {
-                    fileDateType = "LastAccessTime";
+                    fileDateType = "lastModifiedDate";
                 }
                 else
                 {
-                    fileDateType = "LastWriteTime";
+                    fileDateType = "LastAccessed";
                 }
                 
                 DataTable allFileDateDt = diskDriveDetails.PopulateFileDateTab(selectedPath, fileDateType);
@@ -157,11 +157,11 @@
                 }
                 else if (dateDescendingRadio.Checked)
                 {
-                    fileDateType = "LastAccessTime";
+                    fileDateType = "lastModifiedDate";
                 }
                 else
                 {
-                    fileDateType = "LastWriteTime";
+                    fileDateType = "LastAccessed";
                 }
                 
                 DataTable allFileDateDt = diskDriveDetails.PopulateFileDateTab(selectedPath, fileDateType);

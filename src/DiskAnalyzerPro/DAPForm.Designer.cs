@@ -17,8 +17,8 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row["RawNdoSize"].ToString());
-                                    row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawSize = System.Convert.ToInt64(row["FileSize"].ToString());
+                                    row["JalraNo_DriveDetails_Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                 }
                                 OverviewFilesGrid.DataSource = table;
                                 table = null;
@@ -98,7 +98,7 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row["RawNdoSize"].ToString());
+                                    rawSize = System.Convert.ToInt64(row["SIZE_BYTES"].ToString());
                                     row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                     rawAllocated = System.Convert.ToInt64(row["RawAllocated"].ToString());
                                     row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
@@ -149,7 +149,7 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row["RawNdoSize"].ToString());
+                                    rawSize = System.Convert.ToInt64(row["SIZE_BYTES"].ToString());
                                     row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                     rawAllocated = System.Convert.ToInt64(row["RawAllocated"].ToString());
                                     row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
@@ -200,7 +200,7 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row["RawNdoSize"].ToString());
+                                    rawSize = System.Convert.ToInt64(row["SIZE_BYTES"].ToString());
                                     row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                     rawAllocated = System.Convert.ToInt64(row["RawAllocated"].ToString());
                                     row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
@@ -247,10 +247,10 @@ namespace DiskAnalyzerPro {
                 }
                 else {
                     if (dateDescendingRadio.Checked) {
-                        dateProperty = "System.DateModified";
+                        dateProperty = "lastModifiedDate";
                     }
                     else {
-                        dateProperty = "System.DateAccessed";
+                        dateProperty = "LastAccessed";
                     }
                 }
                 FileDateGrid.ColumnHeadersVisible = false;
@@ -264,10 +264,10 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row["RawNdoSize"].ToString());
-                                    row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
-                                    rawAllocated = System.Convert.ToInt64(row["RawAllocated"].ToString());
-                                    row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawSize = System.Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
+                                    row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawAllocated = System.Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
+                                    row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                 }
                                 FileDateGrid.DataSource = table;
                                 FileDateGrid.Columns["PercentComparison"].Visible = false;
@@ -310,14 +310,14 @@ namespace DiskAnalyzerPro {
                 bool found = false;
                 string dateProperty;
                 if (fileTimeAllRadio.Checked) {
-                    dateProperty = "System.DateCreated";
+                    dateProperty = "creationDate";
                 }
                 else {
                     if (fileTimeAfterRadio.Checked) {
-                        dateProperty = "System.DateModified";
+                        dateProperty = "lastModifiedDate";
                     }
                     else {
-                        dateProperty = "System.DateAccessed";
+                        dateProperty = "LastAccessed";
                     }
                 }
                 FileTimeGrid.ColumnHeadersVisible = false;
@@ -331,10 +331,10 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row["RawNdoSize"].ToString());
-                                    row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
-                                    rawAllocated = System.Convert.ToInt64(row["RawAllocated"].ToString());
-                                    row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawSize = System.Convert.ToInt64(row["Size_2"].ToString());
+                                    row["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawAllocated = System.Convert.ToInt64(row["SizeOnDisk_2"].ToString());
+                                    row["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                 }
                                 FileTimeGrid.DataSource = table;
                                 table = null;
@@ -441,10 +441,10 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row["RawNdoSize"].ToString());
+                                    rawSize = System.Convert.ToInt64(row["FileSizeRaw"].ToString());
                                     row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
-                                    rawAllocated = System.Convert.ToInt64(row["RawAllocated"].ToString());
-                                    row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawAllocated = System.Convert.ToInt64(row["FileSizeOnDiskRaw"].ToString());
+                                    row["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                 }
                                 CustomTypesSummaryGrid.DataSource = table;
                                 CustomTypesSummaryGrid.Columns["RawCustomSummaryType"].Visible = false;
@@ -494,10 +494,10 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row["RawNdoSize"].ToString());
-                                    row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
-                                    rawAllocated = System.Convert.ToInt64(row["RawAllocated"].ToString());
-                                    row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawSize = System.Convert.ToInt64(row["FSLB"].ToString());
+                                    row["FSL"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawAllocated = System.Convert.ToInt64(row["FSODB"].ToString());
+                                    row["FSOD"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                 }
                                 FoldersSubFoldersGrid.DataSource = table;
                                 cachedDataTable = table;
@@ -555,7 +555,7 @@ namespace DiskAnalyzerPro {
                     for (int i = 0; (i 
                                 < table.Rows.Count); i = (i + 1)) {
                         System.Data.DataRow row = table.Rows[i];
-                        string cellText = row["nSrtoFYy8L"].ToString();
+                        string cellText = row["Percent"].ToString();
                         string text = cellText;
                         string trimmed;
                         char[] trimChars = new char[] {

@@ -1098,25 +1098,25 @@ namespace DiskAnalyzerPro
             // DrivePathLabel
             //
             this.DrivePathLabel.Location = new System.Drawing.Point(22, 10);
-            this.DrivePathLabel.Size = new System.Drawing.Size(144, 13);
+            this.DrivePathLabel.Size = new System.Drawing.Size(144, 16);
             this.DrivePathLabel.Name = "DrivePathLabel";
             //
             // DriveTypeLabel
             //
             this.DriveTypeLabel.Location = new System.Drawing.Point(168, 10);
-            this.DriveTypeLabel.Size = new System.Drawing.Size(126, 13);
+            this.DriveTypeLabel.Size = new System.Drawing.Size(126, 16);
             this.DriveTypeLabel.Name = "DriveTypeLabel";
             //
             // DriveUsedLabel
             //
             this.DriveUsedLabel.Location = new System.Drawing.Point(22, 33);
-            this.DriveUsedLabel.Size = new System.Drawing.Size(144, 13);
+            this.DriveUsedLabel.Size = new System.Drawing.Size(144, 16);
             this.DriveUsedLabel.Name = "DriveUsedLabel";
             //
             // DriveFreeLabel
             //
             this.DriveFreeLabel.Location = new System.Drawing.Point(168, 33);
-            this.DriveFreeLabel.Size = new System.Drawing.Size(126, 13);
+            this.DriveFreeLabel.Size = new System.Drawing.Size(126, 16);
             this.DriveFreeLabel.Name = "DriveFreeLabel";
             //
             // warningIconImage
@@ -3012,9 +3012,9 @@ namespace DiskAnalyzerPro
             NewHiddenColumn("Name", StringTable.StringLookup.eyvMzXMTDW(107156)),
             NewHiddenColumn("Size", StringTable.StringLookup.eyvMzXMTDW(40306)),
             NewHiddenColumn("DateModified", StringTable.StringLookup.eyvMzXMTDW(84304)),
-            NewHiddenColumn("DateVal", StringTable.StringLookup.eyvMzXMTDW(84304)),
+            NewHiddenColumn("DateVal", StringTable.StringLookup.eyvMzXMTDW(68416)),
             NewHiddenColumn("DateDesc", StringTable.StringLookup.eyvMzXMTDW(107156)),
-            NewHiddenColumn("Date Year ", StringTable.StringLookup.eyvMzXMTDW(84304)),
+            NewHiddenColumn("Date Year ", StringTable.StringLookup.eyvMzXMTDW(68416)),
             NewHiddenColumn("Year", StringTable.StringLookup.eyvMzXMTDW(107156))});
             this.FileDateGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.FileDateGridCellClick);
             this.FileDateGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnFileDateHeaderClick);
@@ -3109,7 +3109,8 @@ namespace DiskAnalyzerPro
             NewHiddenColumn("Name", "Time"),
             NewHiddenColumn("Size", "Size_2"),
             NewHiddenColumn("Age", "SortOrder"),
-            NewHiddenColumn("Time Group", "Time")});
+            NewHiddenColumn("Time Group", "Time"),
+            NewHiddenColumn("DataCell17", "Time")});
             this.FileTimeGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnFileTimeCellClick);
             this.FileTimeGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnFileTimeHeaderClick);
             this.FileTimeGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnFileTimeGridMouseDown);
@@ -3288,7 +3289,9 @@ namespace DiskAnalyzerPro
             NewHiddenColumn("colAvgFileSize", "FileSizeRaw"),
             NewHiddenColumn("colFileSizeMB", "FileSizeRaw"),
             NewHiddenColumn("File Type", "Text"),
-            NewHiddenColumn("customType", "Filetype_Id")});
+            NewHiddenColumn("customType", "Filetype_Id"),
+            NewHiddenColumn("Column1", "Text"),
+            NewHiddenColumn("ColumnId", "Filetype_Id")});
             this.CustomTypesSummaryGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCustomTypeCellClick);
             this.CustomTypesSummaryGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnCustomTypesHeaderClick);
             this.CustomTypesSummaryGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnCustomTypesGridMouseDown);
@@ -3359,7 +3362,8 @@ namespace DiskAnalyzerPro
             this.folderOwnerColumn,
             this.folderAttributesColumn,
             NewHiddenColumn("Name", "FNI"),
-            NewHiddenColumn("Size", "FSLB")});
+            NewHiddenColumn("Size", "FSLB"),
+            NewHiddenColumn("Folder Path", "FNI")});
             this.FoldersSubFoldersGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnFoldersCellClick);
             this.FoldersSubFoldersGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnFoldersGridHeaderClick);
             this.FoldersSubFoldersGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnFoldersGridMouseDown);
@@ -3772,7 +3776,6 @@ namespace DiskAnalyzerPro
             this.Name = "DAPForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Load += new System.EventHandler(this.OnFormLoad);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
             this.MainSplitContainer.Panel1.ResumeLayout(false);
             this.MainSplitContainer.Panel2.ResumeLayout(false);
             this.MainSplitContainer.ResumeLayout(false);
