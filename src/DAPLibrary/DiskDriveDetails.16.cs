@@ -23,8 +23,9 @@ namespace DAPLibrary
             if (ScanControl.IsEnabled) return folderInfo;
             long ccnNodeSize = CalculateClusterSize();
             // The trailing backslash turns a drive such as "C:" into its root "C:\". Without it,
-            // "C:" means the current directory on that drive.
-            path = path + @"\";
+            // "C:" means the current directory on that drive. A separator already there is not
+            // doubled, since "/" + "\" reads as a network path under Mono.
+            path = path.TrimEnd('\\', '/') + @"\";
 
             DirectoryInfo dirInfoOfRoot = new DirectoryInfo(path);
             // A missing path returns null rather than an empty result, so callers must check for

@@ -285,8 +285,8 @@ namespace DiskAnalyzerPro
             this.UIThread(delegate
             {
                 if (show == true)
-                { fileTypesGrid.Visible = true; }
-                if (show == false) { fileTypesGrid.Visible = false; }
+                { AviPictureBox.Visible = true; }
+                if (show == false) { AviPictureBox.Visible = false; }
             });
 
         }

@@ -272,11 +272,8 @@ namespace DiskAnalyzerPro
                             // Raw sizes are read back through ToString and Convert.ToInt64, so a
                             // DBNull or empty cell throws a FormatException, and every row after
                             // it stays in the old unit.
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            // The overview summary table writes to "FileSize(unit)", while the
-                            // other tables use "FileSize"; the column names must match each
-                            // table's schema.
-                            ds1["FileSize(unit)"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
+                            long fileSize = Convert.ToInt64(ds1["Size"].ToString());
+                            ds1["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                         }
 
                         // The same table instance is assigned back to the grid, which makes the
@@ -286,8 +283,8 @@ namespace DiskAnalyzerPro
                         DataTable ods = (DataTable)OverviewFilesGrid.DataSource;
                         foreach (DataRow ds1 in ods.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                            long fileSize = Convert.ToInt64(ds1["FileSize"].ToString());
+                            ds1["JalraNo_DriveDetails_Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                         }
 
                         OverviewFilesGrid.DataSource = (DataTable)ods;

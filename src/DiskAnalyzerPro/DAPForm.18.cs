@@ -66,12 +66,12 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView in dtTypesListView.Rows)
 						{
-							// Bytes keeps the raw byte count, so FileSize can be rebuilt from it
+							// Size keeps the raw byte count, so SizeString can be rebuilt from it
 							// in any unit. A value that does not parse as an integer throws
 							// FormatException, which the catch below handles.
-							long lListViewFileSize = Convert.ToInt64(drListView["Bytes"].ToString());
+							long lListViewFileSize = Convert.ToInt64(drListView["Size"].ToString());
 
-							drListView["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit_VALUE);
+							drListView["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit_VALUE);
 						}
 
 						// The same table object is assigned back so the grid picks up the edited
@@ -79,14 +79,13 @@ namespace DiskAnalyzerPro
 						nSrtoFYy8L.DataSource = dtTypesListView;
 						dtTypesListView = null;
 
-						// The overview grid writes its converted value to Size, not FileSize.
 						DataTable dtTree = (DataTable) OverviewFilesGrid.DataSource;
 
 						foreach (DataRow dr in dtTree.Rows)
 						{
-							long lFileSize = Convert.ToInt64(dr["Bytes"].ToString());
+							long lFileSize = Convert.ToInt64(dr["FileSize"].ToString());
 
-							dr["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lFileSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							dr["JalraNo_DriveDetails_Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lFileSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 						}
 
 						OverviewFilesGrid.DataSource = dtTree;

@@ -50,18 +50,18 @@ namespace DiskAnalyzerPro
                int iSelectedTab = FileTypesTabControl.SelectedIndex;
                switch (iSelectedTab)
                {
-                   // Tab 0 has two grids. nSrtoFYy8L gets FileSize and OverviewFilesGrid gets
-                   // RealSize, both worked out from the same FileSizeInBytes column.
+                   // Tab 0 has two grids. nSrtoFYy8L gets SizeString from Size and
+                   // OverviewFilesGrid gets JalraNo_DriveDetails_Size from FileSize.
                    case 0:
                        {
                            DataTable dtTmp = (DataTable)nSrtoFYy8L.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
                                // Display strings are always rebuilt from the raw byte column,
-                               // never from the FileSize text already shown, so switching between
+                               // never from the size text already shown, so switching between
                                // units repeatedly does not pile up rounding.
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
-                               row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
+                               long fileSizeInBytes = Convert.ToInt64(row["Size"].ToString());
+                               row["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
                            }
                            // The table is assigned back to the same grid it came from.
                            nSrtoFYy8L.DataSource = dtTmp;
@@ -70,8 +70,8 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp2 = (DataTable)OverviewFilesGrid.DataSource;
                            foreach (DataRow row2 in dtTmp2.Rows)
                            {
-                               long fileSizeInBytes2 = Convert.ToInt64(row2["FileSizeInBytes"].ToString());
-                               row2["RealSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes2, DiskDriveDetails.DiskRptDisplayUnit);
+                               long fileSizeInBytes2 = Convert.ToInt64(row2["FileSize"].ToString());
+                               row2["JalraNo_DriveDetails_Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes2, DiskDriveDetails.DiskRptDisplayUnit);
                            }
                            OverviewFilesGrid.DataSource = dtTmp2;
                            dtTmp2 = null;

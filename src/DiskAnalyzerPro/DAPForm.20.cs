@@ -44,8 +44,8 @@ namespace DiskAnalyzerPro
                 int tabIndex = FileTypesTabControl.SelectedIndex;
                 switch (tabIndex)
                 {
-                    // Tab 0 holds two grids, and both are recalculated. The first has its own byte
-                    // and display columns, which differ from the pair used by the other tabs.
+                    // Tab 0 holds two grids, and both are recalculated, each from its own byte
+                    // and display columns.
                     case 0:
                         {
                             // A null DataSource makes the cast yield null, and the foreach then
@@ -60,21 +60,19 @@ namespace DiskAnalyzerPro
                                 // Convert.ToInt64 then throws a FormatException. The catch below
                                 // swallows it, leaving earlier rows converted and later rows in
                                 // the old unit.
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(67804)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(67836)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row["Size"].ToString());
+                                row["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
                             }
                             // Rows are edited in place, so this table is the same object the grid
                             // already shows. It is assigned back as the step that refreshes the
                             // grid.
                             nSrtoFYy8L.DataSource = di;
                             di = null;
-                            // The second grid on this tab uses the same raw and display columns as
-                            // the other tabs.
                             DataTable dt = (DataTable)OverviewFilesGrid.DataSource;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] =
+                                long fileSize = Convert.ToInt64(row["FileSize"].ToString());
+                                row["JalraNo_DriveDetails_Size"] =
                                     diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, DiskDriveDetails.DiskRptDisplayUnit);
                             }
                             OverviewFilesGrid.DataSource = dt;

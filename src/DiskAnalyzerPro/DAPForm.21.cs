@@ -49,9 +49,8 @@ namespace DiskAnalyzerPro
                 switch (selectedTab)
                 {
                     case 0:
-                        // Tab 0 holds two grids. The drive table writes its converted value into
-                        // DropTableDriveSize, while the overview files table writes into FileSize,
-                        // and both read the same raw column name.
+                        // Tab 0 holds two grids. The summary table writes SizeString from Size,
+                        // the overview files table JalraNo_DriveDetails_Size from FileSize.
                         DataTable dt = (DataTable)DriveInformationReportGrid.DataSource;
 
                         foreach(DataRow r in dt.Rows)
@@ -60,8 +59,8 @@ namespace DiskAnalyzerPro
                             // than from the displayed text, so switching units repeatedly never
                             // compounds rounding. A value that does not parse throws, and the
                             // catch below leaves the remaining rows in the previous unit.
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
-                            r["DropTableDriveSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long fs = Convert.ToInt64(r["Size"].ToString());
+                            r["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
                         }
 
                         // Assigning the same table back to DataSource makes the grid show the
@@ -74,8 +73,8 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in dtc.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, DiskDriveDetails.DiskRptDisplayUnit);
+                            long fs = Convert.ToInt64(r["FileSize"].ToString());
+                            r["JalraNo_DriveDetails_Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, DiskDriveDetails.DiskRptDisplayUnit);
 
                         }
 

@@ -683,8 +683,8 @@ namespace DiskAnalyzerPro
 								DataTable tmpTable = ovt.gridviewTable;
 								foreach (DataRow dr in tmpTable.Rows)
 								{
-									long rowLonValue = Convert.ToInt64(dr["Long Value"].ToString());
-									dr["KBSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rowLonValue, DiskDriveDetails.DiskRptDisplayUnit);
+									long rowLonValue = Convert.ToInt64(dr["Size"].ToString());
+									dr["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(rowLonValue, DiskDriveDetails.DiskRptDisplayUnit);
 								}
 								OverviewGridView.DataSource = tmpTable;
 								tmpTable = null;

@@ -158,6 +158,12 @@ namespace DiskAnalyzerPro
             // hidden either way.
             if (!oDisplayForm.IsDisposed)
             {
+                // A modal form hidden with no DialogResult ends its loop without FormClosed under
+                // Mono, and only FormClosed enables again the windows ShowDialog disabled.
+                if (oDisplayForm.Modal && oDisplayForm.DialogResult == DialogResult.None)
+                {
+                    oDisplayForm.DialogResult = DialogResult.Cancel;
+                }
                 oDisplayForm.Hide();
             }
             this.Hide();

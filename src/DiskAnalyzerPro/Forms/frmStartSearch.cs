@@ -168,6 +168,8 @@ namespace DiskAnalyzerPro.Forms
 
                 AddRecentItem(text);
                 pathChosen = true;
+                // A cancel of the last scan must not stop this one.
+                DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = false;
                 Program.customSearch = false;
                 Program.oMainReference.folderBrowserSelectedPath = text;
                 Program.oMainReference.StartSearchButton.Enabled = true;
