@@ -35,7 +35,6 @@ namespace DiskAnalyzerPro
         /// <summary>
         /// Enabled by the start-search browser (startSearchBrowser.cs) once a path is chosen.
         /// </summary>
-        public Button btnStart;
 
         /// <summary>
         /// Emptied by clearAll together with the report grids.
@@ -514,7 +513,6 @@ namespace DiskAnalyzerPro
             this.lnkLanguage = new System.Windows.Forms.LinkLabel();
             this.lnkLanguage2 = new System.Windows.Forms.LinkLabel();
             this.nSrtoFYy8L = new System.Windows.Forms.DataGridView();
-            this.btnStart = new System.Windows.Forms.Button();
             this.RefreshTimer = new System.Timers.Timer();
             // Further names the code uses for the legend grid, the pie-chart box, two tab pages and
             // three panels.
@@ -3733,11 +3731,6 @@ namespace DiskAnalyzerPro
             // RefreshTimer: InitializeDAPComponents sets its interval and subscribes Elapsed
             // (OnUpdateTimerElapsed); the licence check turns it on.
             //
-            //
-            // btnStart (the form itself starts scans from StartSearchButton)
-            //
-            this.btnStart.Name = "btnStart";
-            this.btnStart.Visible = false;
             //
             // mainBorder: the title bar and border, under every other control
             //

@@ -179,7 +179,7 @@ namespace DiskAnalyzerPro
                     // Besides this form, the shared dialog instance held by Program is closed as
                     // well; a null or different instance is passed on as is.
                     Program.oMainReference.Progress_Close(Program.startSearchBrowserDlg);
-                    Program.oMainReference.btnStart.Enabled = true;
+                    Program.oMainReference.StartSearchButton.Enabled = true;
                 }
                 else
                 {

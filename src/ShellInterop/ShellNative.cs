@@ -10,7 +10,7 @@ namespace ShellInterop
         public static extern int SendMessage(IntPtr hWnd, uint Msg, uint wParam, IntPtr lParam);
 
         [DllImport("shell32.dll", EntryPoint = "SHGetDesktopFolder", CharSet = CharSet.Unicode)]
-        public static extern int GetDesktopFolder(ref IShellFolder ppshf);
+        public static extern int GetDesktopFolder([In, Out] ref IShellFolder ppshf);
 
         /// <summary>
         /// Overload that passes a path string; the pointer overload below is used when pIDL holds
@@ -69,10 +69,9 @@ namespace ShellInterop
         };
 
         /// <summary>
-        /// IID of IEnumIDList, passed as riid when binding to an object; it is the same GUID as the
-        /// IIdListEnumerator interface below.
+        /// IID of IShellFolder, passed as riid when binding to a child folder.
         /// </summary>
-        public static Guid ShellFolderIid = new Guid("{000214F2-0000-0000-C000-000000000046}");
+        public static Guid ShellFolderIid = new Guid("{000214E6-0000-0000-C000-000000000046}");
 
         /// <summary>
         /// Method order must match the IEnumIDList vtable exactly; COM calls by slot position, not

@@ -56,7 +56,7 @@ namespace DiskAnalyzerPro.Tests
             Form box = null;
             Ui.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && !string.IsNullOrEmpty(Get<string>(f, "msgbox_text")))) != null, 10000);
             if (box == null) return null;
-            return Ui.Run(() => { string text = Get<string>(box, "msgbox_text"); box.Close(); return text; });
+            return Ui.Run(() => { string text = Get<string>(box, "msgbox_text"); box.DialogResult = DialogResult.OK; return text; });
         }
 
         /// <summary>Starts the main window on a folder, as Program.Main does with an argument, and waits for the tree.</summary>
@@ -96,7 +96,7 @@ namespace DiskAnalyzerPro.Tests
             {
                 frmStartSearch dialog = Application.OpenForms.OfType<frmStartSearch>().First();
                 dialog.searchPathComboBox.Text = root;
-                Get<Button>(dialog, "btnStart").PerformClick();
+                Click(dialog.Controls.Find("btnBrowse", true)[0]);
             });
             Assert.True(start.Wait(20000));
             Assert.True(Ui.WaitFor(() => cGlobalSettings.bScanComplete && form.treeView1.Nodes.Count == 1 && form.treeView1.SelectedNode != null
@@ -123,16 +123,16 @@ namespace DiskAnalyzerPro.Tests
             Task open = Begin(() => Click(form.StartSearchButton));
             Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<frmStartSearch>().Any(f => f.Visible)));
             frmStartSearch dialog = Ui.OpenForm<frmStartSearch>();
-            Button start = Ui.Run(() => Get<Button>(dialog, "btnStart"));
+            Control start = Ui.Run(() => dialog.Controls.Find("btnBrowse", true)[0]);
 
-            Task click = Begin(() => start.PerformClick());
+            Task click = Begin(() => Click(start));
             Assert.Equal(cResourceManager.LoadString("NoLocationSelected"), TakeMessageBox());
             click.Wait(5000);
             Ui.Run(() => dialog.searchPathComboBox.Text = Path.Combine(root, "missing"));
-            click = Begin(() => start.PerformClick());
+            click = Begin(() => Click(start));
             Assert.Equal(cResourceManager.LoadString("EnterValidDirectoryPath"), TakeMessageBox());
             click.Wait(5000);
-            Ui.Run(() => Get<Button>(dialog, "btnCancel").PerformClick());
+            Ui.Run(() => Click(dialog.Controls.Find("btnCancel", true)[0]));
             Assert.True(open.Wait(10000));
 
             // the selected folder is in the excluded list: a rescan is refused
@@ -229,7 +229,7 @@ namespace DiskAnalyzerPro.Tests
             {
                 frmStartSearch dialog = Application.OpenForms.OfType<frmStartSearch>().First();
                 dialog.searchPathComboBox.Text = next;
-                Get<Button>(dialog, "btnStart").PerformClick();
+                Click(dialog.Controls.Find("btnBrowse", true)[0]);
             });
             Assert.True(open.Wait(10000));
             Assert.True(Ui.WaitFor(() => cGlobalSettings.bScanComplete && form.treeView1.Nodes.Count == 2 && form.treeView1.SelectedNode != null
