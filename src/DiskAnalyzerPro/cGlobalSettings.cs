@@ -119,7 +119,12 @@ namespace DiskAnalyzerPro
 
         public static bool ALLOW_APPLICATION_TO_CLOSE;
 
-        public static bool bUKScanningComplete;
+        /// <summary>
+        /// True while a Utility Kit card downloads and runs its product (ucProducts sets
+        /// UtilitiesKitDownloadEnabled); the kit window refuses to close meanwhile
+        /// (DAPForm.OnUtilityKitCloseClick reads bUKScanningComplete).
+        /// </summary>
+        public static bool bUKScanningComplete { get { return UtilitiesKitDownloadEnabled; } set { UtilitiesKitDownloadEnabled = value; } }
 
         public static bool UtilitiesKitDownloadEnabled;
 
@@ -131,11 +136,17 @@ namespace DiskAnalyzerPro
 
         public static bool ShowAutoInstallScheduleResultDlg;
 
-        public static bool UpdateOfferAccepted;
+        /// <summary>
+        /// The offers shown after an update (DAPForm.Show_OfferOnUpdate) accept under these names;
+        /// DAPForm.DownloadAndRunUpdate downloads by the three flags above: the first offer (AIP)
+        /// the update installer, the second (ASP) the scheduled-update one, the third (PR) the
+        /// upgrade one.
+        /// </summary>
+        public static bool bDownloadOffer { get { return UpdateFromOnlineDAPDlg; } set { UpdateFromOnlineDAPDlg = value; } }
 
-        public static bool bDownloadOffer;
+        public static bool IsDownloadOfferAccepted { get { return DAPScheduleDlgUpdate; } set { DAPScheduleDlgUpdate = value; } }
 
-        public static bool IsDownloadOfferAccepted;
+        public static bool UpdateOfferAccepted { get { return ShowAutoInstallScheduleResultDlg; } set { ShowAutoInstallScheduleResultDlg = value; } }
 
         /// <summary>
         /// Whether the dimming overlay (frmShowTransDialog) is shown again when the main window

@@ -211,6 +211,8 @@ namespace DiskAnalyzerPro
                         {
                             if (System.IO.File.Exists(System.IO.Path.Combine(sReturnedKeyValue, sExename)))
                             {
+                                // The card's Run starts the exe where it was found.
+                                sCompletePath = System.IO.Path.Combine(sReturnedKeyValue, sExename);
                                 InstalledState = cEnums.PBInstalledState.Installed;
                             }
                             else if (System.IO.File.Exists(sCompletePath))
