@@ -257,16 +257,14 @@ namespace DAPLibrary
                 {
                     string str = Convert.ToString(registryKey.GetValue(cResourceManager.LoadString("prpTemporaryTemp"), ""));
                     // The filter string has the form "*.ext1*.ext2". The leading '*' is trimmed
-                    // off, and the rest is split on "*." to give the bare extensions.
+                    // off, and the rest is split on "*" to give the extensions with their dot.
                     str = str.TrimStart(new char[] { '*' });
                     string txt = str.ToLower();
-                    list = txt.Split(new string[] { "*." }, StringSplitOptions.RemoveEmptyEntries).ToList<string>();
+                    list = txt.Split(new string[] { "*" }, StringSplitOptions.RemoveEmptyEntries).ToList<string>();
                 }
                 foreach (FileInfo fileInfo in this.AllFilesInfo)
                 {
-                    // The extensions from the split do not have a leading dot, yet
-                    // FileInfo.Extension does include one. This comparison therefore only matches
-                    // if the stored entries contain the dot.
+                    // FileInfo.Extension includes the leading dot, as the split entries do.
                     if (list.Contains(fileInfo.Extension.ToLower()))
                     {
                         temporaryList.Add(fileInfo);

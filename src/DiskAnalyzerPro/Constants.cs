@@ -8,7 +8,8 @@ namespace DiskAnalyzerPro
     public static class Constants
     {
         // Duplicate-file kinds passed to DiskDriveDetails.GetDuplicateFiles: the strings its
-        // callers pass (DAPForm.9.cs "fileName" / "fileSize", DAPForm.10.cs "DuplicateFiles").
+        // callers pass (DAPForm.9.cs "fileName" / "fileSize", DAPForm.10.cs "DuplicateFiles");
+        // the tree menu's three sets (DAPForm.12.cs) pass the constants.
         public const string DuplicateContent = "fileName";
         public const string DuplicateSizeNName = "fileSize";
         public const string DuplicateSizeNDate = "DuplicateFiles";
