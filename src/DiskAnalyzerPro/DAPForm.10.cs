@@ -208,15 +208,13 @@ namespace DiskAnalyzerPro
                 string Name = dataGridViewRow.Cells["Name"].Value.ToString();
                 string Type = dataGridViewRow.Cells["Type"].Value.ToString();
                 string path = System.IO.Path.Combine(pathLabel.Text, Name);
-                // A double quote is added to the end of the path. SelectTreeNodeByPath and
-                // Process.Start both receive this quoted path.
-                path = path + "\"";
                 try
                 {
                     // Folder rows are recognized by comparing the localized Type text, so that
-                    // text must match the resource string exactly.
+                    // text must match the resource string exactly. The folder path ends with a
+                    // separator, as the DirectoryInfo of a node that SelectTreeNodeByPath matches.
                     if (Type == cResourceManager.LoadString("CommonWords.FolderText"))
-                        SelectTreeNodeByPath(path);
+                        SelectTreeNodeByPath(path + System.IO.Path.DirectorySeparatorChar);
                     else
                         Process.Start(path);
                 }

@@ -706,13 +706,13 @@ namespace DiskAnalyzerPro
                     // SelectedRows[0] throws when nothing is selected; the exception is caught and
                     // logged below.
                     DataGridViewRow dr = FileExplorerGrid.SelectedRows[0];
-                    string type = dr.Cells[2].Value.ToString();
+                    string type = dr.Cells["Type"].Value.ToString();
                     // The Folder and file items are toggled only for a single selection, because a
                     // multi-selection has already disabled them above.
                     if (FileExplorerGrid.SelectedRows.Count == 1)
                     {
-                        // Column 2 holds the item type; for folders menu items 2 and 6 are
-                        // disabled and 3 and 4 enabled, and the opposite for files.
+                        // For folders menu items 2 and 6 are disabled and 3 and 4 enabled,
+                        // and the opposite for files.
                         if (type == cResourceManager.LoadString("FileContainer-Folder"))
                         {
                             this.FileExplorerContextMenu.Items[2].Enabled = false;
