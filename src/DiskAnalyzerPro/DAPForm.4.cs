@@ -283,6 +283,8 @@ namespace DiskAnalyzerPro
 
                 // One language menu item is added per entry in LanguageDetails.
                 cGlobalSettings.oScanSettings.LanguageDetails.ForEach(AddLanguageMenuItem);
+                // The help menu (title-bar Help) is filled once, as the language menu is.
+                ShowHelpMenu();
 
                 if (cGlobalSettings.oScanSettings.LanguageCode == cCoreConstants.LANG_JAPANESE)
                 {

@@ -133,7 +133,6 @@ namespace DiskAnalyzerPro
         public static void OnKeyExpired()
         {
             LoadRegistrationDetails();
-            LoadLanguageSettings();
             cGlobalSettings.cRegDetails.IsExpired = true;
             if (oMainReference != null)
             {
