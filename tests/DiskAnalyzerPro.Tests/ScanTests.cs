@@ -184,8 +184,10 @@ namespace DiskAnalyzerPro.Tests
                 drives.Rows[0].Selected = true;
                 typeof(DataGridView).GetMethod("OnCellClick", Any).Invoke(drives, new object[] { new DataGridViewCellEventArgs(0, 0) });
             });
-            Assert.True(Ui.WaitFor(() => form.progressForm != null && form.progressForm.Visible && form.progressForm.lblFileName.Text.StartsWith("/")));
-            Ui.Run(() => Click(form.progressForm.Controls.Find("btnCancelScan", true)[0]));
+            // A scan of / may end before the progress window is seen; a running one is cancelled.
+            Func<bool> scanned = () => cGlobalSettings.bScanComplete && form.treeView1.Nodes.Cast<TreeNode>().Any(n => n.Name == "/");
+            Assert.True(Ui.WaitFor(() => scanned() || form.progressForm != null && form.progressForm.Visible && form.progressForm.lblFileName.Text.StartsWith("/")));
+            Ui.Run(() => { if (form.progressForm.Visible) Click(form.progressForm.Controls.Find("btnCancelScan", true)[0]); });
             Assert.True(Ui.WaitFor(() => cGlobalSettings.bScanComplete && form.treeView1.Nodes.Cast<TreeNode>().Any(n => n.Name == "/"), 20000));
             Ui.Run(() =>
             {
