@@ -333,12 +333,12 @@ namespace DiskAnalyzerPro
             try
             {
                 addMore.folderPath = pathLabel.Text;
+                newFolderFullName = null;
                 addMore.ShowDialog();
                 addMore = null;
 
                 // newFolderFullName is filled outside this method while the dialog is open; null
-                // means no folder was created. It is never cleared here, so a value from an
-                // earlier call can still be present.
+                // means no folder was created.
                 if (newFolderFullName != null)
                 {
                     DirectoryInfo info = new DirectoryInfo(newFolderFullName);
@@ -436,6 +436,7 @@ namespace DiskAnalyzerPro
                 renamefiledialog.FullPath = pathLabel.Text;
                 renamefiledialog.OldFileName = filename_From_Row;
                 renamefiledialog.Type = type_From_Row;
+                newFileName = null;
                 renamefiledialog.ShowDialog();
                 Cursor.Current = Cursors.WaitCursor;
                 // newFileName is set while the rename dialog is open; null or an empty string

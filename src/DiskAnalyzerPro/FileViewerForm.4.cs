@@ -232,6 +232,7 @@ namespace DiskAnalyzerPro
                 rfDialog.FullPath = FilePath;
                 rfDialog.OldFileName = oldFileName;
                 rfDialog.Type = "file";
+                newFileName = null;
                 rfDialog.ShowDialog();
 
                 // newFileName is read after the dialog closes. The grid and the tree are updated

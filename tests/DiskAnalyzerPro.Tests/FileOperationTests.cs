@@ -320,6 +320,43 @@ namespace DiskAnalyzerPro.Tests
         }
 
         [Fact]
+        public void ExplorerNewFolderAndRename_EmptyNameAfterAnEarlierOne_ChangesNothing()
+        {
+            string root = MakeData();
+            DAPForm form = Start(root, 1);
+            foreach (string name in new[] { "made", "" })
+            {
+                SelectRow(form.FileExplorerGrid, "Name", "a.txt");
+                Click(form, "ExplorerItemTwo");
+                CreateNewFolder dialog = WaitForm<CreateNewFolder>();
+                Ui.Run(() =>
+                {
+                    Field<TextBox>(dialog, "txbFolderName").Text = name;
+                    Field<IButtonControl>(dialog, "btnOk").PerformClick();
+                });
+                Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<CreateNewFolder>().Any(), 5000), "dialog closed");
+                Idle();
+            }
+            Assert.Equal(1, Ui.Run(() => form.treeView1.Nodes[0].Nodes.Cast<TreeNode>().Count(n => n.Name.TrimEnd('/').EndsWith("/made"))));
+            foreach (string[] rename in new[] { new[] { "a.txt", "renamed.txt" }, new[] { "big.bin", "" } })
+            {
+                SelectRow(form.FileExplorerGrid, "Name", rename[0]);
+                Click(form, "renameItem");
+                RenameFileDialog dialog = WaitForm<RenameFileDialog>();
+                Ui.Run(() =>
+                {
+                    dialog.folderNameTextBox.Text = rename[1];
+                    Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<RenameFileDialog>().Any(), 5000), "dialog closed");
+                Idle();
+            }
+            Ui.Run(() => Assert.Contains(((FolderInfo)form.treeView1.Nodes[0].Tag).filesInfo, f => f.Name == "big.bin"));
+            Assert.True(Ui.WaitFor(() => form.FileExplorerGrid.Rows.Cast<DataGridViewRow>().Count(r => (string)r.Cells["Name"].Value == "big.bin") == 1, 5000), "big.bin row");
+            Close(form);
+        }
+
+        [Fact]
         public void ExplorerDelete_FileAndFolder_LeaveDiskAndTree()
         {
             string root = MakeData();

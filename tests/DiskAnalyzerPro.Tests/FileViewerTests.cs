@@ -413,6 +413,31 @@ namespace DiskAnalyzerPro.Tests
         }
 
         [Fact]
+        public void Rename_cancelled_after_a_rename_changes_nothing()
+        {
+            string root = MakeFolder("rename-cancel");
+            DAPForm main = StartProgram(root);
+            FileViewerForm v = OpenViewer(main);
+            try
+            {
+                SelectRows(v, "alpha.txt");
+                MenuClick(v, "ContextMenuItem5", f => Ui.Run(() =>
+                {
+                    ((RenameFileDialog)f).folderNameTextBox.Text = "renamed.txt";
+                    Click(Field<Control>(f, "btnOK"));
+                }));
+                SelectRows(v, "beta.log");
+                MenuClick(v, "ContextMenuItem5", f => Ui.Run(() => Click(Field<Control>(f, "btnCancel"))));
+                Assert.Equal(new[] { "Report O'Neil.txt", "beta.log", "big.bin", "huge.dat", "renamed.txt", "tiny.txt" }, Names(v));
+                Assert.DoesNotContain(Ui.Run(() => main.treeView1.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => ((FolderInfo)n.Tag).filesInfo).ToList()), f => !f.Exists);
+            }
+            finally
+            {
+                Close(v, main);
+            }
+        }
+
+        [Fact]
         public void Delete_removes_the_selected_files_from_disk_and_list()
         {
             string root = MakeFolder("delete");
