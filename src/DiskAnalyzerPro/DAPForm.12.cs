@@ -24,7 +24,8 @@ namespace DiskAnalyzerPro
                 ProcessStartInfo processStartInfo = new ProcessStartInfo();
                 // The node Name holds the folder's full path.
                 var fullPath = treeView1.SelectedNode.Name;
-                // The folder is passed as the working directory of the explorer process.
+                // The folder is explorer's argument (quoted) and its working directory.
+                processStartInfo.Arguments = "\"" + fullPath + "\"";
                 processStartInfo.WorkingDirectory = fullPath; 
                 // The full path to explorer.exe under the system directory is used, rather than
                 // relying on a search of the PATH.
