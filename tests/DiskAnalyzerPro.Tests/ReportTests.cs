@@ -449,7 +449,8 @@ namespace DiskAnalyzerPro.Tests
                     Task dialog = Task.Run(() => Ui.Run(() => Call(form, "OnCustomTypesReportClick", null, EventArgs.Empty)));
                     Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<CustomTypesReport>().Any(f => f.Visible), 10000));
                     CustomTypesReport report = Ui.OpenForm<CustomTypesReport>();
-                    Ui.Run(() => Field<ListBox>(report, "fileTypeSelectionListBox").SelectedIndex = 3);
+                    // The item named for images must open the images.
+                    Ui.Run(() => { ListBox list = Field<ListBox>(report, "fileTypeSelectionListBox"); list.SelectedIndex = list.Items.IndexOf("Image Files"); });
                     Assert.Equal(new[] { "pic.jpg" }, Viewer(() => Call(report, "openBtn_Click", null, EventArgs.Empty)));
                     Ui.Run(() => report.Close());
                     dialog.Wait(10000);
