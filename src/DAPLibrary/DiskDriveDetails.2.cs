@@ -475,9 +475,8 @@ namespace DAPLibrary
                 // The first band starts at zero, so empty files fall into 0–16 KB.
                 long start = 0;
 
-                // The KB bands run 0–16, 16–32, and so on up to 512–1024. Both bounds are
-                // inclusive, so a file exactly on a boundary is counted in both neighbouring
-                // bands.
+                // The KB bands run 0–16, 16–32, and so on up to 512–1024. Each band holds its
+                // start but not its end, so a file exactly on a boundary is in the upper band.
                 for (long end = 16; end <= 1024; end = 2 * end)
                 {
                     // Convert to bytes
@@ -510,9 +509,7 @@ namespace DAPLibrary
                                 fi2 = null;
                             }
 
-                            // Here too the inclusive bounds let a file on an edge count in two
-                            // bands.
-                            if (actualFileLenght >= startBytes && actualFileLenght <= endBytes)
+                            if (actualFileLenght >= startBytes && actualFileLenght < endBytes)
                             {
                                 fNames2.Add(fi.Name);
                                 filesLenghtInBytes += actualFileLenght;
@@ -546,12 +543,12 @@ namespace DAPLibrary
                     start = end;
                 }//End of For Loop
 
-                //List the files from 1 MB up to 1000 MB - unit conversion is 1048576
+                //List the files from 1 MB up to 1 GB - unit conversion is 1048576
                 long x = 1;
                 int step = 1;
                 // step is already 2 after the first pass, so end follows x5, x2, x5, x2. That
-                // gives the MB bands 1–10, 10–50, 50–100, 100–500 and 500–1000, and the loop ends
-                // when end reaches 5000.
+                // gives the MB bands 1–10, 10–50, 50–100, 100–500 and 500–1024 (the last one ends
+                // where the GB bands start), and the loop ends when end reaches 5000.
                 for (long end = 10; end <= 1000; )
                 {
                     long filesLenghtInBytes = 0;
@@ -560,7 +557,7 @@ namespace DAPLibrary
 
                     //Convert to MB which is 1048576
                     long startBytes = x * 1048576;
-                    long endBytes = end * 1048576;
+                    long endBytes = end == 1000 ? 1073741824 : end * 1048576;
 
 
                     foreach (FileInfo fi in AllFilesInfo)
@@ -581,7 +578,7 @@ namespace DAPLibrary
                                 fi2 = null;
                             }
 
-                            if (actualFileLenght >= startBytes && actualFileLenght <= endBytes)
+                            if (actualFileLenght >= startBytes && actualFileLenght < endBytes)
                             {
                                 fNames2.Add(fi.Name);
                                 filesLenghtInBytes += actualFileLenght;
@@ -656,7 +653,7 @@ namespace DAPLibrary
                                 fi2 = null;
                             }
 
-                            if (actualFileLenght >= startBytes && actualFileLenght <= endBytes)
+                            if (actualFileLenght >= startBytes && actualFileLenght < endBytes)
                             {
                                 fNames2.Add(fi.Name);
                                 filesLenghtInBytes += actualFileLenght;

@@ -433,9 +433,9 @@ namespace DAPLibrary
                         }
 
                         // The bounds are named in reverse. toSize is the lower limit and fromSize
-                        // the upper, and both ends are inclusive. If toSize is greater than
-                        // fromSize, no row is added.
-                        if (fileSize >= toSize && fileSize <= fromSize)
+                        // the upper; the band holds toSize but not fromSize, as the sizes tab
+                        // counts it. If toSize is greater than fromSize, no row is added.
+                        if (fileSize >= toSize && fileSize < fromSize)
                         {
                             DataRow dr = dt.NewRow();
                             dr[0] = file.Name;

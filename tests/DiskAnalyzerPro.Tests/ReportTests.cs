@@ -45,6 +45,27 @@ namespace DiskAnalyzerPro.Tests
             return root;
         }
 
+        /// <summary>
+        /// Files on band and hour edges: empty.txt (0 bytes, 23:30), k16.bin (16 KB, 10:00:00
+        /// exactly), m1.bin (1 MB), media/m10.bin (10 MB), media/g.bin (1010 MB, sparse) and
+        /// media_old/clip2.mkv (100 bytes, 10:30); the big ones are sparse.
+        /// </summary>
+        private static string MakeEdges(string name)
+        {
+            string root = Path.Combine("/tmp/reports-tests", name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(Path.Combine(root, "media"));
+            Directory.CreateDirectory(Path.Combine(root, "media_old"));
+            var files = new[] { Tuple.Create("empty.txt", 0L, 23, 30), Tuple.Create("k16.bin", 16384L, 10, 0), Tuple.Create("m1.bin", 1048576L, 14, 15),
+                Tuple.Create("media/m10.bin", 10485760L, 15, 15), Tuple.Create("media/g.bin", 1010L * 1048576, 16, 15), Tuple.Create("media_old/clip2.mkv", 100L, 10, 30) };
+            foreach (var f in files)
+            {
+                string path = Path.Combine(root, f.Item1);
+                using (FileStream s = File.Create(path)) s.SetLength(f.Item2);
+                File.SetLastWriteTime(path, new DateTime(2019, 5, 4, f.Item3, f.Item4, 0));
+            }
+            return root;
+        }
+
         private static string Write(string root, string name, int size)
         {
             string path = Path.Combine(root, name);
@@ -455,6 +476,21 @@ namespace DiskAnalyzerPro.Tests
                     Ui.Run(() => report.Close());
                     dialog.Wait(10000);
                 });
+            }
+            finally { Close(form); }
+        }
+
+        [Fact]
+        public void File_size_bands_meet_and_hold_each_file_once()
+        {
+            DAPForm form = Start(MakeEdges("bands"));
+            try
+            {
+                DataGridView sizes = Tab(form, 4, "FileSizeGrid");
+                int[] counts = Ui.Run(() => sizes.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(((DataRowView)r.DataBoundItem)[1])).ToArray());
+                Assert.Equal(6, counts.Sum());
+                string[] opened = Enumerable.Range(0, counts.Length).SelectMany(i => Viewer(() => Call(form, "OnFileSizeCellClick", null, Row(i)))).OrderBy(n => n).ToArray();
+                Assert.Equal(new[] { "clip2.mkv", "empty.txt", "g.bin", "k16.bin", "m1.bin", "m10.bin" }, opened);
             }
             finally { Close(form); }
         }
