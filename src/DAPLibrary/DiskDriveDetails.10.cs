@@ -187,9 +187,6 @@ namespace DAPLibrary
 
                     if (iRecordcount > 0)
                     {
-                        // ixDays is declared inside this block, so FType is 2 for both the 7-day
-                        // row and the 15-day row.
-                        int ixDays = 2;
                         drModifiedfileType = mdtModifiedfileType.NewRow();
                         // The label puts the day count between two resource strings.
                         drModifiedfileType["LFiletype"] = cResourceManager.LoadString("MainStrings",40) + " " + i + " " + cResourceManager.LoadString("MainStrings",44);
@@ -199,7 +196,8 @@ namespace DAPLibrary
                         drModifiedfileType["FSSortFSize"] = lSize;
                         drModifiedfileType["FSSortFSSize"] = lSOD;
                         drModifiedfileType["DSeq"] = recordcount++;
-                        drModifiedfileType["FType"] = ixDays++;
+                        // FType 2 marks the last 7 days and 3 the last 15 days.
+                        drModifiedfileType["FType"] = i == 7 ? 2 : 3;
                         mdtModifiedfileType.Rows.Add(drModifiedfileType);
                     }
 

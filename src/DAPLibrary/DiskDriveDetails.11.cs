@@ -174,8 +174,7 @@ namespace DAPLibrary
                             // with no files were skipped.
                             oNewDR[6] = sortOrderCounter++;
                             // Column 7 is the odd/even colour flag. Today uses 0 and yesterday
-                            // uses 1. The day windows continue from whatever the last flag was,
-                            // and months use 4–6 and years use 7–9.
+                            // uses 1. The day windows use 2 and 3, months 4–6 and years 7–9.
                             oNewDR[7] = iRowFlag;
 
                             // add new row
@@ -272,10 +271,9 @@ namespace DAPLibrary
                             oNewDR[4] = ulFileSize;
                             oNewDR[5] = ulFileSizeOnDisk;
                             oNewDR[6] = sortOrderCounter++;
-                            // Pre-increment gives the day-window rows the flag values after
-                            // yesterday's flag. If only today's row exists, they continue from 0.
-                            // If neither exists, they continue from the initial 0.
-                            oNewDR[7] = ++iRowFlag;
+                            // 2 for the last 7 days and 3 for the last 15 days, whichever day
+                            // rows came before.
+                            oNewDR[7] = k == 7 ? 2 : 3;
 
                             // add new row
                             oResultTable.Rows.Add(oNewDR);

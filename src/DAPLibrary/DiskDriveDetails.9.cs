@@ -320,10 +320,9 @@ namespace DAPLibrary
                         row[4] = FileSize;
                         row[5] = FileSizeOnDisk;
                         row[6] = n++;
-                        // Continues the tree type from the day rows, so the 7 and 15 day rows get
-                        // 1 more than the last type set. If no day row was written, this starts
-                        // again from 0.
-                        row[7] = TreeviewFileType = TreeviewFileType + 1;
+                        // Tree type 2 is the last 7 days and 3 the last 15 days, whatever rows
+                        // came before.
+                        row[7] = j == 7 ? 2 : 3;
                         dt.Rows.Add(row);
                     }
                 }

@@ -494,5 +494,30 @@ namespace DiskAnalyzerPro.Tests
             }
             finally { Close(form); }
         }
+
+        [Fact]
+        public void Recent_day_rows_open_their_own_range_for_each_radio()
+        {
+            string root = Path.Combine("/tmp/reports-tests", "recent-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(root);
+            Write(root, "a.txt", 10);
+            Write(root, "b.txt", 20);
+            DAPForm form = Start(root);
+            try
+            {
+                DataGridView grid = Tab(form, 5, "FileDateGrid");
+                foreach (string radio in new[] { "dateDescendingRadio", "fileDateBeforeRadio", "createdDateRadio" })
+                {
+                    Ui.Run(() => Field<RadioButton>(form, radio).Checked = true);
+                    // In build order (column 6) the rows are today, the last 7 days, the last 15
+                    // days, then the months and the year: no two open the same range.
+                    DataGridViewRow[] rows = Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().OrderBy(r => Convert.ToInt32(((DataRowView)r.DataBoundItem)[6])).ToArray());
+                    int[] ranges = Ui.Run(() => rows.Select(r => Convert.ToInt32(r.Cells["DateVal"].Value)).ToArray());
+                    Assert.Equal(ranges.Length, ranges.Distinct().Count());
+                    Assert.Equal(new[] { "a.txt", "b.txt" }, Viewer(() => Call(form, "FileDateGridCellClick", null, Row(rows[1].Index))));
+                }
+            }
+            finally { Close(form); }
+        }
     }
 }
