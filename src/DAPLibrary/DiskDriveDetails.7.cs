@@ -510,10 +510,9 @@ namespace DAPLibrary
 
                         fi = null;
 
-                        // This is a plain substring test, not a check of the folder prefix. Any
-                        // full path that contains path anywhere is included, and matching is
-                        // case-sensitive.
-                        if (filePath.Contains(path))
+                        // The folder is matched with a separator after it, so a sibling folder
+                        // whose name starts the same is left out. Matching is case-sensitive.
+                        if (filePath.Contains(path.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
                         {
                             long fileSize = 0;
 

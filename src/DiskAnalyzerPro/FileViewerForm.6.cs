@@ -117,9 +117,10 @@ namespace DiskAnalyzerPro
                     {
                         DataRow dr = dtF.Rows[i];
                         string dir_path = dr[FileViewerGrid.Columns["folder_col_FV"].DataPropertyName].ToString();
-                        // This is a plain prefix test on the stored path string, so subfolders of
-                        // the chosen folder match too. The comparison is case-sensitive.
-                        if (dir_path.StartsWith(_fileLocation))
+                        // A prefix test on the stored path string with a separator after the
+                        // chosen folder, so its subfolders match too but not a sibling whose name
+                        // starts the same. The comparison is case-sensitive.
+                        if (dir_path.StartsWith(_fileLocation.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
                         {
                             // A DataRow belongs to one table, so its values are copied into the
                             // new table through ItemArray instead of adding the row itself.

@@ -224,6 +224,26 @@ namespace DiskAnalyzerPro.Tests
         }
 
         [Fact]
+        public void Folder_filter_leaves_out_a_sibling_whose_name_starts_the_same()
+        {
+            string root = MakeFolder("sibling");
+            Directory.CreateDirectory(Path.Combine(root, "sub10"));
+            File.WriteAllBytes(Path.Combine(root, "sub10", "other.txt"), new byte[7]);
+            DAPForm main = StartProgram(root);
+            FileViewerForm v = OpenViewer(main);
+            try
+            {
+                Ui.Run(() => v.FilePathTextBox.Text = Path.Combine(root, "sub1"));
+                Assert.Empty(Apply(v));
+                Assert.Equal(new[] { "Report O'Neil.txt", "beta.log" }, Names(v));
+            }
+            finally
+            {
+                Close(v, main);
+            }
+        }
+
+        [Fact]
         public void Type_picker_selects_and_filters_by_the_chosen_types()
         {
             DAPForm main = StartProgram(MakeFolder("types"));

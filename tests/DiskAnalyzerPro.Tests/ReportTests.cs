@@ -519,5 +519,22 @@ namespace DiskAnalyzerPro.Tests
             }
             finally { Close(form); }
         }
+
+        [Fact]
+        public void A_folders_drill_down_leaves_out_a_sibling_with_the_same_start()
+        {
+            DAPForm form = Start(MakeEdges("siblings"));
+            try
+            {
+                DataGridView folders = Tab(form, 9, "FoldersSubFoldersGrid");
+                int media = RowWhere(folders, r => Convert.ToString(r.Cells["Folder Path"].Value).TrimEnd('/').EndsWith("/media"));
+                Assert.Equal(new[] { "g.bin", "m10.bin" }, Viewer(() => Call(form, "OnFoldersCellClick", null, Row(media))));
+
+                DataGridView explorer = Tab(form, 1, "FileExplorerGrid");
+                Ui.Run(() => { explorer.ClearSelection(); explorer.Rows[RowWhere(explorer, r => Convert.ToString(r.Cells["Name"].Value) == "media")].Selected = true; });
+                Assert.Equal(new[] { "g.bin", "m10.bin" }, Viewer(() => Call(form, "OnSearchSubfoldersClick", null, EventArgs.Empty)));
+            }
+            finally { Close(form); }
+        }
     }
 }
