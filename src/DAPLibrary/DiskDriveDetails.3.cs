@@ -130,7 +130,7 @@ namespace DAPLibrary
                                             FI = null;
                                         }
 
-                                        if (time.TimeOfDay >= hourStart && time.TimeOfDay <= hourEnd)
+                                        if (time.TimeOfDay >= hourStart && time.TimeOfDay < hourEnd)
                                         {
                                             filesNames.Add(fi.Name);
                                             filesSize = filesSize + fileSize;
@@ -164,7 +164,7 @@ namespace DAPLibrary
                                             FI = null;
                                         }
 
-                                        if (time.TimeOfDay >= hourStart && time.TimeOfDay <= hourEnd)
+                                        if (time.TimeOfDay >= hourStart && time.TimeOfDay < hourEnd)
                                         {
                                             filesNames.Add(fi.Name);
                                             filesSize = filesSize + fileSize;
@@ -197,7 +197,7 @@ namespace DAPLibrary
                                         FI = null;
                                     }
 
-                                    if (time.TimeOfDay >= hourStart && time.TimeOfDay <= hourEnd)
+                                    if (time.TimeOfDay >= hourStart && time.TimeOfDay < hourEnd)
                                     {
                                         filesNames.Add(fi.Name);
                                         filesSize = filesSize + fileSize;
@@ -219,8 +219,8 @@ namespace DAPLibrary
                         // order above.
                         row[0] = startTime.ToString("hh:mm:ss tt").ToLower() + " to " + endTime.ToString("hh:mm:ss tt").ToLower();
                         row[1] = filesNames.Count();
-                        row[2] = ToFileSize(filesSize);
-                        row[3] = ToFileSize(filesSizeOnDisk);
+                        row[2] = ToFileSize(filesSizeOnDisk);
+                        row[3] = ToFileSize(filesSize);
                         row[4] = filesSize;
                         row[5] = filesSizeOnDisk;
                         // SortOrder keeps the hour index 0 to 23, so the original time order can

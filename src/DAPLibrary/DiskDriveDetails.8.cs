@@ -391,7 +391,7 @@ namespace DAPLibrary
                             // Only the time of day is compared, not the date, so a range such as
                             // 09:00 to 17:00 matches files from any day. A range where startTime
                             // is later than endTime, like 22:00 to 02:00, matches nothing.
-                            if (createDate.TimeOfDay >= startTime && createDate.TimeOfDay <= endTime)
+                            if (createDate.TimeOfDay >= startTime && createDate.TimeOfDay < endTime)
                             {
                                 DataRow dr = dt.NewRow();
                                 dr[0] = info.Name;  //Name
@@ -442,7 +442,7 @@ namespace DAPLibrary
                             lastWriteDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
                         }
 
-                        if (lastAccessDate.TimeOfDay >= startTime && lastAccessDate.TimeOfDay <= endTime)
+                        if (lastAccessDate.TimeOfDay >= startTime && lastAccessDate.TimeOfDay < endTime)
                         {
                             DataRow dr = dt.NewRow();
                             dr[0] = info.Name;  //Name
@@ -487,7 +487,7 @@ namespace DAPLibrary
                             lastWriteDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
                         }
                         // used last write data/tile for this filter
-                        if (lastWriteDate.TimeOfDay >= startTime && lastWriteDate.TimeOfDay <= endTime)
+                        if (lastWriteDate.TimeOfDay >= startTime && lastWriteDate.TimeOfDay < endTime)
                         {
                             DataRow dr = dt.NewRow();
                             dr[0] = info.Name;  //Name

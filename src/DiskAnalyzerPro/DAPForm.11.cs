@@ -290,7 +290,9 @@ namespace DiskAnalyzerPro
                         // discarded, so the range matches files from any day.
                         TimeSpan grpStartTime = startTime.TimeOfDay;
                         DateTime endTime = DateTime.ParseExact(splittedGrp[1], "hh:mm:ss tt".ToLower(), CultureInfo.InstalledUICulture);
-                        TimeSpan grpEndTime = endTime.TimeOfDay;
+                        // An end that reads as midnight ("12:00:00 am") is 24:00, as in the
+                        // double-click handler, so the last slot covers 23:00 up to 24:00.
+                        TimeSpan grpEndTime = endTime.TimeOfDay == TimeSpan.Zero ? new TimeSpan(1, 0, 0, 0) : endTime.TimeOfDay;
 
                         DataTable dataTableForFilesOfType = diskDriveDetails.GetFilesOfTimeRange(grpStartTime, grpEndTime, fileTimeCategory);
                         if (dataTableForFilesOfType.Rows.Count > 0)

@@ -536,5 +536,30 @@ namespace DiskAnalyzerPro.Tests
             }
             finally { Close(form); }
         }
+
+        [Fact]
+        public void Time_slots_hold_each_file_once_show_size_in_its_column_and_Details_opens_the_last_slot()
+        {
+            DAPForm form = Start(MakeEdges("slots"));
+            try
+            {
+                DataGridView grid = Tab(form, 6, "FileTimeGrid");
+                Ui.Run(() => Field<RadioButton>(form, "fileTimeAfterRadio").Checked = true);
+                Func<string, int> slot = time => RowWhere(grid, r => Convert.ToString(r.Cells["Time Group"].Value) == time);
+                DataRowView[] rows = Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (DataRowView)r.DataBoundItem).ToArray());
+                Assert.Equal(6L, rows.Sum(r => Convert.ToInt64(r["FileCount"])));
+                Assert.Empty(Modals(() => Call(form, "OnFileTimeCellClick", null, Row(slot("09:00:00 am to 10:00:00 am")))));
+
+                // k16.bin and clip2.mkv: 16484 bytes, more on disk.
+                DataRowView ten = Ui.Run(() => (DataRowView)grid.Rows[slot("10:00:00 am to 11:00:00 am")].DataBoundItem);
+                Assert.Equal(16484L, ten["Size_2"]);
+                Assert.Equal(Ui.Run(() => Field<DAPLibrary.DiskDriveDetails>(form, "diskDriveDetails").ToFileSize(16484)), ten["Size"]);
+                Assert.Equal(Ui.Run(() => Field<DAPLibrary.DiskDriveDetails>(form, "diskDriveDetails").ToFileSize((long)ten["SizeOnDisk_2"])), ten["SizeOnDisk"]);
+
+                Ui.Run(() => { grid.ClearSelection(); grid.Rows[slot("11:00:00 pm to 12:00:00 am")].Selected = true; });
+                Assert.Equal(new[] { "empty.txt" }, Viewer(() => Call(form, "ShowFilesByCategory", null, EventArgs.Empty)));
+            }
+            finally { Close(form); }
+        }
     }
 }
