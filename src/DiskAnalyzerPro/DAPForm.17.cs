@@ -296,12 +296,12 @@ namespace DiskAnalyzerPro
                         DataTable ds = (DataTable)FileExplorerDT;
                         foreach (DataRow ds1 in ds.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
+                            long fileSize = Convert.ToInt64(ds1["SIZE_BYTES"].ToString());
                             // Tables other than the overview ones also keep a raw occupied-space
                             // column, so allocated size is converted alongside logical size.
-                            long occupiedSize = Convert.ToInt64(ds1["RawOccupiedSpace(bytes)"].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1["RawAllocated"].ToString());
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["OccupiedSpace"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            ds1["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         FileExplorerGrid.DataSource = (DataTable)ds;
                         // FileExplorerDT is stored again so later code sees the converted table.
@@ -315,10 +315,10 @@ namespace DiskAnalyzerPro
                         DataTable ds2 = (DataTable)fileTypesGrid.DataSource;
                         foreach (DataRow ds1 in ds2.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            long occupiedSize = Convert.ToInt64(ds1["RawOccupiedSpace(bytes)"].ToString());
+                            long fileSize = Convert.ToInt64(ds1["SIZE_BYTES"].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1["RawAllocated"].ToString());
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["OccupiedSpace"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            ds1["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         fileTypesGrid.DataSource = (DataTable)ds2;
                         break;
@@ -327,10 +327,10 @@ namespace DiskAnalyzerPro
                         DataTable ds3 = (DataTable)attributesGrid.DataSource;
                         foreach (DataRow ds1 in ds3.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            long occupiedSize = Convert.ToInt64(ds1["RawOccupiedSpace(bytes)"].ToString());
+                            long fileSize = Convert.ToInt64(ds1["SIZE_BYTES"].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1["RawAllocated"].ToString());
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["OccupiedSpace"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            ds1["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         attributesGrid.DataSource = (DataTable)ds3;
                         break;
@@ -339,10 +339,10 @@ namespace DiskAnalyzerPro
                         DataTable ds4 = (DataTable)FileSizeGrid.DataSource;
                         foreach (DataRow ds1 in ds4.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            long occupiedSize = Convert.ToInt64(ds1["RawOccupiedSpace(bytes)"].ToString());
+                            long fileSize = Convert.ToInt64(ds1["SIZE_BYTES"].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1["RawAllocated"].ToString());
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["OccupiedSpace"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            ds1["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         FileSizeGrid.DataSource = (DataTable)ds4;
                         break;
@@ -351,10 +351,10 @@ namespace DiskAnalyzerPro
                         DataTable ds5 = (DataTable)FileDateGrid.DataSource;
                         foreach (DataRow ds1 in ds5.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            long occupiedSize = Convert.ToInt64(ds1["RawOccupiedSpace(bytes)"].ToString());
-                            ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["OccupiedSpace"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            long fileSize = Convert.ToInt64(ds1[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
+                            ds1[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
+                            ds1[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         FileDateGrid.DataSource = (DataTable)ds5;
                         break;
@@ -363,10 +363,10 @@ namespace DiskAnalyzerPro
                         DataTable ds6 = (DataTable)FileTimeGrid.DataSource;
                         foreach (DataRow ds1 in ds6.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            long occupiedSize = Convert.ToInt64(ds1["RawOccupiedSpace(bytes)"].ToString());
-                            ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["OccupiedSpace"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            long fileSize = Convert.ToInt64(ds1["Size_2"].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1["SizeOnDisk_2"].ToString());
+                            ds1["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
+                            ds1["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         FileTimeGrid.DataSource = (DataTable)ds6;
                         break;
@@ -375,10 +375,10 @@ namespace DiskAnalyzerPro
                         DataTable ds7 = (DataTable)FileOwnershipGrid.DataSource;
                         foreach (DataRow ds1 in ds7.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            long occupiedSize = Convert.ToInt64(ds1["RawOccupiedSpace(bytes)"].ToString());
-                            ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["OccupiedSpace"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            long fileSize = Convert.ToInt64(ds1["Size_2"].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1["SizeOnDisk_2"].ToString());
+                            ds1["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
+                            ds1["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         FileOwnershipGrid.DataSource = (DataTable)ds7;
                         break;
@@ -387,10 +387,10 @@ namespace DiskAnalyzerPro
                         DataTable ds8 = (DataTable)CustomTypesSummaryGrid.DataSource;
                         foreach (DataRow ds1 in ds8.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            long occupiedSize = Convert.ToInt64(ds1["RawOccupiedSpace(bytes)"].ToString());
+                            long fileSize = Convert.ToInt64(ds1["FileSizeRaw"].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1["FileSizeOnDiskRaw"].ToString());
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["OccupiedSpace"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            ds1["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         CustomTypesSummaryGrid.DataSource = (DataTable)ds8;
                         break;
@@ -399,10 +399,10 @@ namespace DiskAnalyzerPro
                         DataTable ds9 = (DataTable)FoldersSubFoldersGrid.DataSource;
                         foreach (DataRow ds1 in ds9.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1["RawFileSize(bytes)"].ToString());
-                            long occupiedSize = Convert.ToInt64(ds1["RawOccupiedSpace(bytes)"].ToString());
-                            ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["OccupiedSpace"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            long fileSize = Convert.ToInt64(ds1["FSLB"].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1["FSODB"].ToString());
+                            ds1["FSL"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
+                            ds1["FSOD"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         FoldersSubFoldersGrid.DataSource = (DataTable)ds9;
                         break;

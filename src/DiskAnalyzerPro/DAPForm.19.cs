@@ -85,13 +85,13 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = FileExplorerDT;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
+                               long fileSizeInBytes = Convert.ToInt64(row["SIZE_BYTES"].ToString());
                                row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
-                               // ActualSize is worked out from its own byte column,
-                               // ActualSizeInBytes, and not from FileSizeInBytes.
-                               long ActualSizeInBytes = Convert.ToInt64(row["ActualSizeInBytes"].ToString());
-                               row["ActualSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               // Allocated is worked out from its own byte column,
+                               // RawAllocated, and not from SIZE_BYTES.
+                               long ActualSizeInBytes = Convert.ToInt64(row["RawAllocated"].ToString());
+                               row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            FileExplorerGrid.DataSource = dtTmp;
                            FileExplorerDT = dtTmp;
@@ -106,14 +106,14 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = (DataTable)fileTypesGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               // Every tab from 2 to 9 needs both FileSizeInBytes and
-                               // ActualSizeInBytes on each row. If either one is missing or empty,
+                               // Every tab from 2 to 9 needs both raw byte columns that its
+                               // table builder writes on each row. If either one is empty,
                                // the catch block ends the whole pass.
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
+                               long fileSizeInBytes = Convert.ToInt64(row["SIZE_BYTES"].ToString());
                                row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
-                               long ActualSizeInBytes = Convert.ToInt64(row["ActualSizeInBytes"].ToString());
-                               row["ActualSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               long ActualSizeInBytes = Convert.ToInt64(row["RawAllocated"].ToString());
+                               row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            fileTypesGrid.DataSource = dtTmp;
                            dtTmp = null;
@@ -124,11 +124,11 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = (DataTable)attributesGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
+                               long fileSizeInBytes = Convert.ToInt64(row["SIZE_BYTES"].ToString());
                                row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");    
                                
-                               long ActualSizeInBytes = Convert.ToInt64(row["ActualSizeInBytes"].ToString());
-                               row["ActualSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               long ActualSizeInBytes = Convert.ToInt64(row["RawAllocated"].ToString());
+                               row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            attributesGrid.DataSource = dtTmp;
                            dtTmp = null;
@@ -139,11 +139,11 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = (DataTable)FileSizeGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
+                               long fileSizeInBytes = Convert.ToInt64(row["SIZE_BYTES"].ToString());
                                row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
-                               long ActualSizeInBytes = Convert.ToInt64(row["ActualSizeInBytes"].ToString());
-                               row["ActualSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               long ActualSizeInBytes = Convert.ToInt64(row["RawAllocated"].ToString());
+                               row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            FileSizeGrid.DataSource = dtTmp;
                            dtTmp = null;
@@ -154,11 +154,11 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = (DataTable)FileDateGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
-                               row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
+                               long fileSizeInBytes = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
+                               row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
-                               long ActualSizeInBytes = Convert.ToInt64(row["ActualSizeInBytes"].ToString());
-                               row["ActualSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               long ActualSizeInBytes = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
+                               row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            FileDateGrid.DataSource = dtTmp;
                            dtTmp = null;
@@ -169,11 +169,11 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = (DataTable)FileTimeGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
-                               row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
+                               long fileSizeInBytes = Convert.ToInt64(row["Size_2"].ToString());
+                               row["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
-                               long ActualSizeInBytes = Convert.ToInt64(row["ActualSizeInBytes"].ToString());
-                               row["ActualSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               long ActualSizeInBytes = Convert.ToInt64(row["SizeOnDisk_2"].ToString());
+                               row["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            FileTimeGrid.DataSource = dtTmp;
                            dtTmp = null;
@@ -184,11 +184,11 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = (DataTable)FileOwnershipGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
-                               row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
+                               long fileSizeInBytes = Convert.ToInt64(row["Size_2"].ToString());
+                               row["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
-                               long ActualSizeInBytes = Convert.ToInt64(row["ActualSizeInBytes"].ToString());
-                               row["ActualSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               long ActualSizeInBytes = Convert.ToInt64(row["SizeOnDisk_2"].ToString());
+                               row["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            FileOwnershipGrid.DataSource = dtTmp;
                            dtTmp = null;
@@ -199,11 +199,11 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = (DataTable)CustomTypesSummaryGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
+                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeRaw"].ToString());
                                row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
-                               long ActualSizeInBytes = Convert.ToInt64(row["ActualSizeInBytes"].ToString());
-                               row["ActualSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               long ActualSizeInBytes = Convert.ToInt64(row["FileSizeOnDiskRaw"].ToString());
+                               row["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            CustomTypesSummaryGrid.DataSource = dtTmp;
                            dtTmp = null;
@@ -214,11 +214,11 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = (DataTable)FoldersSubFoldersGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               long fileSizeInBytes = Convert.ToInt64(row["FileSizeInBytes"].ToString());
-                               row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
+                               long fileSizeInBytes = Convert.ToInt64(row["FSLB"].ToString());
+                               row["FSL"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
-                               long ActualSizeInBytes = Convert.ToInt64(row["ActualSizeInBytes"].ToString());
-                               row["ActualSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               long ActualSizeInBytes = Convert.ToInt64(row["FSODB"].ToString());
+                               row["FSOD"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            FoldersSubFoldersGrid.DataSource = dtTmp;
                            dtTmp = null;

@@ -89,14 +89,14 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in dt_FE.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
+                            long fs = Convert.ToInt64(r["SIZE_BYTES"].ToString());
                             r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
                             // Tabs other than 0 also carry a size-on-disk column. Each needs its
                             // own raw long column, or the two displayed sizes would drift apart
                             // when the unit changes.
-                            long FileSizeOnDsk = Convert.ToInt64(r["DropTableFileSizeOnDiskAsLong"].ToString());
-                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long FileSizeOnDsk = Convert.ToInt64(r["RawAllocated"].ToString());
+                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
                         }
 
@@ -112,11 +112,11 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in dt_GFE.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
+                            long fs = Convert.ToInt64(r["SIZE_BYTES"].ToString());
                             r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
-                            long FileSizeOnDsk = Convert.ToInt64(r["DropTableFileSizeOnDiskAsLong"].ToString());
-                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long FileSizeOnDsk = Convert.ToInt64(r["RawAllocated"].ToString());
+                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
                         }
 
@@ -128,11 +128,11 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in atddt.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
+                            long fs = Convert.ToInt64(r["SIZE_BYTES"].ToString());
                             r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
-                            long FileSizeOnDsk = Convert.ToInt64(r["DropTableFileSizeOnDiskAsLong"].ToString());
-                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long FileSizeOnDsk = Convert.ToInt64(r["RawAllocated"].ToString());
+                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
                         }
 
@@ -144,11 +144,11 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in fs_dt.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
+                            long fs = Convert.ToInt64(r["SIZE_BYTES"].ToString());
                             r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
-                            long FileSizeOnDsk = Convert.ToInt64(r["DropTableFileSizeOnDiskAsLong"].ToString());
-                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long FileSizeOnDsk = Convert.ToInt64(r["RawAllocated"].ToString());
+                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
                         }
 
@@ -160,11 +160,11 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in fd_dt.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long fs = Convert.ToInt64(r[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
+                            r[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
-                            long FileSizeOnDsk = Convert.ToInt64(r["DropTableFileSizeOnDiskAsLong"].ToString());
-                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long FileSizeOnDsk = Convert.ToInt64(r[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
+                            r[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
                         }
 
@@ -176,11 +176,11 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in ft_dt.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long fs = Convert.ToInt64(r["Size_2"].ToString());
+                            r["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
-                            long FileSizeOnDsk = Convert.ToInt64(r["DropTableFileSizeOnDiskAsLong"].ToString());
-                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long FileSizeOnDsk = Convert.ToInt64(r["SizeOnDisk_2"].ToString());
+                            r["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
 
                         }
@@ -193,11 +193,11 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in fo_dt.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long fs = Convert.ToInt64(r["Size_2"].ToString());
+                            r["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
-                            long FileSizeOnDsk = Convert.ToInt64(r["DropTableFileSizeOnDiskAsLong"].ToString());
-                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long FileSizeOnDsk = Convert.ToInt64(r["SizeOnDisk_2"].ToString());
+                            r["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
 
                         }
@@ -210,10 +210,10 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in cts_dt.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
+                            long fs = Convert.ToInt64(r["FileSizeRaw"].ToString());
                             r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
-                            long FileSizeOnDsk = Convert.ToInt64(r["DropTableFileSizeOnDiskAsLong"].ToString());
+                            long FileSizeOnDsk = Convert.ToInt64(r["FileSizeOnDiskRaw"].ToString());
                             r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
 
@@ -227,11 +227,11 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in dt_FSD.Rows)
                         {
-                            long fs = Convert.ToInt64(r["DropTableFileSizeAsLong"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long fs = Convert.ToInt64(r["FSLB"].ToString());
+                            r["FSL"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
-                            long FileSizeOnDsk = Convert.ToInt64(r["DropTableFileSizeOnDiskAsLong"].ToString());
-                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long FileSizeOnDsk = Convert.ToInt64(r["FSODB"].ToString());
+                            r["FSOD"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
 
                         }

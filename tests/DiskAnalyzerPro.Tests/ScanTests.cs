@@ -352,5 +352,50 @@ namespace DiskAnalyzerPro.Tests
             }
             CloseAll(form);
         }
+
+        [Fact]
+        public void Size_unit_menu_rewrites_the_sizes_of_tabs_1_to_9_from_the_raw_bytes_their_builders_write()
+        {
+            DAPForm form = StartOn(MakeFolder());
+            Func<int, string> hidden = StringTable.StringLookup.eyvMzXMTDW;
+            // per tab: its grid, then each raw byte column followed by its shown column
+            string[][] tabs = {
+                new[] { "FileExplorerGrid", "SIZE_BYTES", "FileSize", "RawAllocated", "Allocated" },
+                new[] { "fileTypesGrid", "SIZE_BYTES", "FileSize", "RawAllocated", "Allocated" },
+                new[] { "attributesGrid", "SIZE_BYTES", "FileSize", "RawAllocated", "Allocated" },
+                new[] { "FileSizeGrid", "SIZE_BYTES", "FileSize", "RawAllocated", "Allocated" },
+                new[] { "FileDateGrid", hidden(40306), hidden(11798), hidden(40332), hidden(52812) },
+                new[] { "FileTimeGrid", "Size_2", "SizeOnDisk", "SizeOnDisk_2", "Size" },
+                new[] { "FileOwnershipGrid", "Size_2", "SizeOnDisk", "SizeOnDisk_2", "Size" },
+                new[] { "CustomTypesSummaryGrid", "FileSizeRaw", "FileSize", "FileSizeOnDiskRaw", "FileSizeOnDisk" },
+                new[] { "FoldersSubFoldersGrid", "FSLB", "FSL", "FSODB", "FSOD" } };
+            string before = DiskDriveDetails.DiskRptDisplayUnit;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    DiskDriveDetails details = new DiskDriveDetails();
+                    for (int tab = 1; tab <= 9; tab++)
+                    {
+                        string[] t = tabs[tab - 1];
+                        form.FileTypesTabControl.SelectedIndex = tab;
+                        DataTable table = (DataTable)Get<DataGridView>(form, t[0]).DataSource;
+                        foreach (string item in new[] { "FileExplorerMenuItem", "FileMenuItem", "FileDateMenuItem" }) // MB, automatic, a hidden unit
+                        {
+                            foreach (DataRow row in table.Rows) row[t[2]] = row[t[4]] = "";
+                            Get<ToolStripMenuItem>(form, item).PerformClick();
+                            foreach (DataRow row in table.Rows)
+                                for (int i = 1; i < 5; i += 2)
+                                    Assert.Equal(details.convertFileSizeToDesiredUnit(Convert.ToInt64(row[t[i]]), DiskDriveDetails.DiskRptDisplayUnit), row[t[i + 1]]);
+                        }
+                    }
+                });
+            }
+            finally
+            {
+                DiskDriveDetails.DiskRptDisplayUnit = before;
+            }
+            CloseAll(form);
+        }
     }
 }
