@@ -34,7 +34,7 @@ namespace DiskAnalyzerPro
                 for (i = 0; i < strEx.Count(); i++)
                 {
                     //found
-                    if (this.selectedPath == strEx[i])
+                    if (this.selectedPath?.TrimEnd('\\', System.IO.Path.DirectorySeparatorChar) == strEx[i].TrimEnd('\\', System.IO.Path.DirectorySeparatorChar))
                     {
                         MessageBox.Show(this, cResourceManager.LoadString("strMsgPathExcluded"), cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;

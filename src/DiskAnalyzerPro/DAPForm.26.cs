@@ -228,8 +228,8 @@ namespace DiskAnalyzerPro
                         break;
                     }
                     // Nodes are removed only when the current search is not a custom search, and
-                    // only when the node's Name matches exactly.
-                    if (Program.customSearch == false && node.Name == NodeNameToRemove)
+                    // only when the node's Name matches, a trailing separator aside.
+                    if (Program.customSearch == false && node.Name.TrimEnd('\\', System.IO.Path.DirectorySeparatorChar) == NodeNameToRemove.TrimEnd('\\', System.IO.Path.DirectorySeparatorChar))
                     {
                         ParentForm.treeView1.Nodes.Remove(node);
                         // If the removal left nothing selected, the result lists are cleared and

@@ -156,6 +156,38 @@ namespace DiskAnalyzerPro.Tests
         }
 
         [Fact]
+        public void An_excluded_root_is_not_rescanned_and_a_new_search_of_a_root_replaces_it()
+        {
+            string root = MakeFolder(); // its tree node is named root + "/"
+            DAPForm form = StartOn(root);
+            Activation.RegistrySettings.SetExcludedPaths(root + ";");
+            try
+            {
+                DiskDriveDetails.LoadProgramSettingsFromRegitry();
+                Task rescan = Begin(() => Click(Get<Control>(form, "TitleBtn")));
+                Assert.Equal(cResourceManager.LoadString("strMsgPathExcluded"), TakeMessageBox());
+                Assert.True(rescan.Wait(5000));
+            }
+            finally
+            {
+                Activation.RegistrySettings.SetExcludedPaths("");
+                DiskDriveDetails.LoadProgramSettingsFromRegitry();
+            }
+
+            Task open = Begin(() => Click(form.StartSearchButton));
+            Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<frmStartSearch>().Any(f => f.Visible)));
+            Ui.Run(() =>
+            {
+                Ui.OpenForm<frmStartSearch>().searchPathComboBox.Text = root;
+                Click(Ui.OpenForm<frmStartSearch>().Controls.Find("btnBrowse", true)[0]);
+            });
+            Assert.True(open.Wait(10000));
+            Assert.True(Ui.WaitFor(() => cGlobalSettings.bScanComplete && form.treeView1.SelectedNode != null && form.Enabled));
+            Assert.Equal(new[] { root + "/" }, Ui.Run(() => form.treeView1.Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray()));
+            CloseAll(form);
+        }
+
+        [Fact]
         public void A_folder_argument_scans_at_once_and_the_message_of_a_second_start_scans_its_path()
         {
             string first = MakeFolder();
