@@ -53,6 +53,7 @@ namespace DiskAnalyzerPro.Trees
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs c)
         {
+            ((startSearchBrowser)FindForm()).searchPathComboBox.Text = ((ShellFolderEntry)c.Node.Tag).ReadItemPath();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
