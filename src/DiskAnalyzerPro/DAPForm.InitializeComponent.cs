@@ -2362,6 +2362,7 @@ namespace DiskAnalyzerPro
             this.DriveListGrid.RowHeadersVisible = false;
             this.DriveListGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.DriveListGrid.MultiSelect = false;
+            this.DriveListGrid.ContextMenuStrip = this.dropContextMenu;
             this.DriveListGrid.ColumnHeadersHeight = 23;
             this.DriveListGrid.Name = "DriveListGrid";
             this.DriveListGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
