@@ -365,8 +365,8 @@ namespace DiskAnalyzerPro
                         {
                             long fileSize = Convert.ToInt64(ds1["Size_2"].ToString());
                             long occupiedSize = Convert.ToInt64(ds1["SizeOnDisk_2"].ToString());
-                            ds1["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            ds1["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
+                            ds1["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         FileTimeGrid.DataSource = (DataTable)ds6;
                         break;

@@ -170,10 +170,10 @@ namespace DiskAnalyzerPro
                            foreach (DataRow row in dtTmp.Rows)
                            {
                                long fileSizeInBytes = Convert.ToInt64(row["Size_2"].ToString());
-                               row["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
+                               row["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
                                long ActualSizeInBytes = Convert.ToInt64(row["SizeOnDisk_2"].ToString());
-                               row["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               row["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            FileTimeGrid.DataSource = dtTmp;
                            dtTmp = null;

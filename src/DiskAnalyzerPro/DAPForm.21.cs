@@ -177,10 +177,10 @@ namespace DiskAnalyzerPro
                         foreach (DataRow r in ft_dt.Rows)
                         {
                             long fs = Convert.ToInt64(r["Size_2"].ToString());
-                            r["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
 
                             long FileSizeOnDsk = Convert.ToInt64(r["SizeOnDisk_2"].ToString());
-                            r["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
 
 
                         }

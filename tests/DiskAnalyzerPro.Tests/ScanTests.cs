@@ -397,7 +397,7 @@ namespace DiskAnalyzerPro.Tests
                 new[] { "attributesGrid", "SIZE_BYTES", "FileSize", "RawAllocated", "Allocated" },
                 new[] { "FileSizeGrid", "SIZE_BYTES", "FileSize", "RawAllocated", "Allocated" },
                 new[] { "FileDateGrid", hidden(40306), hidden(11798), hidden(40332), hidden(52812) },
-                new[] { "FileTimeGrid", "Size_2", "SizeOnDisk", "SizeOnDisk_2", "Size" },
+                new[] { "FileTimeGrid", "Size_2", "Size", "SizeOnDisk_2", "SizeOnDisk" },
                 new[] { "FileOwnershipGrid", "Size_2", "SizeOnDisk", "SizeOnDisk_2", "Size" },
                 new[] { "CustomTypesSummaryGrid", "FileSizeRaw", "FileSize", "FileSizeOnDiskRaw", "FileSizeOnDisk" },
                 new[] { "FoldersSubFoldersGrid", "FSLB", "FSL", "FSODB", "FSOD" } };
