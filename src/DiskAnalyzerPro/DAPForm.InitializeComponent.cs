@@ -2582,16 +2582,18 @@ namespace DiskAnalyzerPro
             this.FileExplorerGrid.MultiSelect = true;
             this.FileExplorerGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FileExplorerGrid.Name = "FileExplorerGrid";
+            // populateFileExpDT applies the settings' file column flags by position (frmSettings
+            // clbFileInfo); the list's Path and Owner have no column here: 1 and 2 are bar and type.
             this.FileExplorerGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.fileNameColumn,
             this.fileProgressColumn,
-            this.fileSizeColumn,
-            this.fileUsageColumn,
-            this.fileCountColumn,
-            this.folderCountColumn,
             this.fileTypeColumn,
             this.fileDateColumn,
             this.fileAttributesColumn,
+            this.fileSizeColumn,
+            this.fileUsageColumn,
+            this.folderCountColumn,
+            this.fileCountColumn,
             this.dateValueColumn,
             this.dateTotalColumn,
             this.sizeTotalColumn,

@@ -183,6 +183,43 @@ namespace DiskAnalyzerPro.Tests
         }
 
         [Fact]
+        public void VisibleColumnsUnticked_HideExactlyTheirExplorerColumns_AndTickedShowThemAgain()
+        {
+            string dir = NewScanFolder("columns");
+            using (new SettingsRestore())
+            {
+                DAPForm form = StartMainWindow(dir);
+                try
+                {
+                    // Last Modified, Size and Files: the explorer's modified, size and file-count columns.
+                    Assert.Equal(new[] { "Modified", "FileSize", "No of Files" }, HiddenExplorerColumns(form, 3, 5, 7));
+                    Assert.Empty(HiddenExplorerColumns(form));
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        /// <summary>Settings with only the given file columns unticked, OK, then the explorer tab's hidden columns.</summary>
+        private static string[] HiddenExplorerColumns(DAPForm form, params int[] unticked)
+        {
+            frmSettings settings = OpenSettings(form);
+            Ui.Run(() =>
+            {
+                CheckedListBox list = Field<CheckedListBox>(settings, "clbFileInfo");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, !unticked.Contains(i));
+                Call(settings, "btnOk_Click", null, EventArgs.Empty);
+                form.FileTypesTabControl.SelectedIndex = 0;
+                form.FileTypesTabControl.SelectedIndex = 1;
+            });
+            Assert.True(Ui.WaitFor(() => !settings.Visible && form.FileExplorerGrid.ColumnHeadersVisible, 10000));
+            return Ui.Run(() => form.FileExplorerGrid.Columns.Cast<DataGridViewColumn>()
+                .Where(c => c.Index < 11 && !c.Visible).Select(c => c.DataPropertyName).ToArray());
+        }
+
+        [Fact]
         public void ExcludedFolderAndFileMask_AreSkippedByTheNextScan()
         {
             string dir = NewScanFolder("exclude");
