@@ -80,8 +80,8 @@ namespace DiskAnalyzerPro
         }
 
         /// <summary>
-        /// Rebuilds a FolderInfo and its subtree from the saved form. Only files that still exist
-        /// are restored as FileInfo objects.
+        /// Rebuilds a FolderInfo and its subtree from the saved form. The file names are saved
+        /// without their folder; only files that still exist there are restored as FileInfo objects.
         /// </summary>
         private static FolderInfo ToFolderInfo(FolderInfoSerializable saved)
         {
@@ -102,7 +102,7 @@ namespace DiskAnalyzerPro
             info.noOfFiles = saved.noOfFiles;
             info.noOfFolders = saved.noOfFolders;
             info.sizeOfFiles = saved.sizeOfFiles;
-            foreach (string fileName in saved.fileNames)
+            foreach (string fileName in saved.fileNames.Select(n => Path.Combine(saved.name, n)))
             {
                 if (File.Exists(fileName))
                 {

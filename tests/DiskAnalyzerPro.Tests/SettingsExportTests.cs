@@ -116,6 +116,10 @@ namespace DiskAnalyzerPro.Tests
                 Assert.Equal(scanned.name, loaded.name);
                 Assert.Equal(scanned.sizeInBytes, loaded.sizeInBytes);
                 Assert.Equal(scanned.foldersInfo.Count, loaded.foldersInfo.Count);
+                // The loaded root's explorer tab lists its files with their sizes.
+                Ui.Run(() => { form.treeView1.SelectedNode = form.treeView1.Nodes[1]; form.FileTypesTabControl.SelectedIndex = 0; form.FileTypesTabControl.SelectedIndex = 1; });
+                Assert.True(Ui.WaitFor(() => form.FileExplorerGrid.Rows.Cast<DataGridViewRow>()
+                    .Any(r => Convert.ToString(r.Cells["Name"].Value) == "big.dat" && Convert.ToInt64(r.Cells["Size"].Value) == 300000), 10000), "loaded files");
 
                 // The next scan runs after the load.
                 File.WriteAllText(Path.Combine(dir, "later.txt"), new string('x', 1000));
