@@ -71,9 +71,18 @@ namespace DiskAnalyzerPro
 
             Setup();
 
-            DAPForm mainForm = string.IsNullOrEmpty(path) ? new DAPForm() : new DAPForm(path);
+            DAPForm mainForm = MainForm(path);
             Application.Run(mainForm);
             WinSingleInstance.Stop();
+        }
+
+        /// <summary>
+        /// The main window for the start's argument: none; /Update (as the program hands its
+        /// installer, cUpdator), the start after an update that shows the offers; or a folder to scan.
+        /// </summary>
+        private static DAPForm MainForm(string path)
+        {
+            return string.IsNullOrEmpty(path) ? new DAPForm() : path == "/Update" ? new DAPForm(true) : new DAPForm(path);
         }
 
         /// <summary>

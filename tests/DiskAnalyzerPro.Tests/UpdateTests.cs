@@ -295,8 +295,9 @@ namespace DiskAnalyzerPro.Tests
         {
             StartServer("--version", "1.0.0.0");
             DAPForm form = null;
-            // As Program.Main would build the main window after an update; its dialogs are modal.
-            Task start = Task.Run(() => form = Ui.Run(() => new DAPForm(true)));
+            // Program.Main's main window for the start after an update (Main itself wants an entry
+            // assembly, which the test runner has not); its dialogs are modal.
+            Task start = Task.Run(() => form = Ui.Run(() => (DAPForm)typeof(Program).GetMethod("MainForm", Any).Invoke(null, new object[] { "/Update" })));
 
             // Mono's WebBrowser shows no page, so the page's download button is pressed for it.
             Form offer = WaitForm(typeof(frmUpdateOffer_AIP).FullName);
