@@ -769,7 +769,8 @@ namespace DiskAnalyzerPro.Tests
             Answer(DialogResult.OK);
             Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(trash, "files")));
             Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(trash, "info")));
-            Assert.False(Ui.Run(() => button.Enabled), "button disabled for an empty bin");
+            // The handler disables the button once the message box has returned.
+            Assert.True(Ui.WaitFor(() => !button.Enabled, 5000), "button disabled for an empty bin");
             Close(form);
         }
 
