@@ -629,6 +629,8 @@ namespace DiskAnalyzerPro.Tests
                 Assert.False(Ui.Run(() => main.CustomSearchBtn.Visible));
                 Step(main, () => Call(main, "OnCustomSearchClick"), f =>
                 {
+                    // The search's own progress window may show before the handler returns; it closes itself.
+                    if (f is DiskAnalyzerPro.Forms.frmProgressBar) return;
                     CustomFileSearch search = Assert.IsType<CustomFileSearch>(f);
                     Ui.Run(() =>
                     {
