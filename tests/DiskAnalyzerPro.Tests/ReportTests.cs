@@ -19,8 +19,23 @@ namespace DiskAnalyzerPro.Tests
     /// </summary>
     public class ReportTests
     {
-        private static readonly DateTime Old = new DateTime(2020, 1, 5, 10, 30, 0);
-        private static readonly DateTime OldAccess = new DateTime(2020, 1, 5, 3, 30, 0);
+        // The other files are made, written and read now, and pic.jpg is written at 12:00, so
+        // large.dat's hours keep clear of this hour, the next one and noon.
+        private static readonly DateTime Old = new DateTime(2020, 1, 5, ClearHour(10, 16), 30, 0);
+        private static readonly DateTime OldAccess = new DateTime(2020, 1, 5, ClearHour(3, 6), 30, 0);
+
+        private static int ClearHour(int hour, int other)
+        {
+            int now = DateTime.Now.Hour;
+            return hour == now || hour == (now + 1) % 24 ? other : hour;
+        }
+
+        /// <summary>The time tab's row name of the hour that holds the given time.</summary>
+        private static string Slot(DateTime time)
+        {
+            DateTime start = time.Date.AddHours(time.Hour);
+            return start.ToString("hh:mm:ss tt").ToLower() + " to " + start.AddHours(1).ToString("hh:mm:ss tt").ToLower();
+        }
 
         /// <summary>A fresh folder with files of known sizes, extensions, attributes and dates.</summary>
         private static string MakeTree(string name)
@@ -261,13 +276,13 @@ namespace DiskAnalyzerPro.Tests
                     Assert.Equal(1L, Ui.Run(() => Convert.ToInt64(((DataRowView)grid.Rows[row].DataBoundItem)["FileCount"])));
                     return Viewer(() => Call(form, "OnFileTimeCellClick", null, Row(row)));
                 };
-                // large.dat was written at 10:30 (on Mono its creation time is that too) and read
-                // at 03:30.
-                Assert.Equal(new[] { "large.dat" }, open("10:00:00 am to 11:00:00 am"));
+                // large.dat was written at Old (on Mono its creation time is that too) and read
+                // at OldAccess.
+                Assert.Equal(new[] { "large.dat" }, open(Slot(Old)));
                 Ui.Run(() => Field<RadioButton>(form, "fileTimeAfterRadio").Checked = true);
-                Assert.Equal(new[] { "large.dat" }, open("10:00:00 am to 11:00:00 am"));
+                Assert.Equal(new[] { "large.dat" }, open(Slot(Old)));
                 Ui.Run(() => Field<RadioButton>(form, "fileTimeBeforeRadio").Checked = true);
-                Assert.Equal(new[] { "large.dat" }, open("03:00:00 am to 04:00:00 am"));
+                Assert.Equal(new[] { "large.dat" }, open(Slot(OldAccess)));
             }
             finally { Close(form); }
         }
@@ -337,7 +352,7 @@ namespace DiskAnalyzerPro.Tests
                 Assert.Equal(new[] { "pic.jpg" }, Viewer(() => Call(form, "ShowFilesByCategory", null, EventArgs.Empty)));
 
                 DataGridView times = Tab(form, 6, "FileTimeGrid");
-                Ui.Run(() => { times.ClearSelection(); times.Rows[RowWhere(times, r => Convert.ToString(r.Cells["Time Group"].Value) == "10:00:00 am to 11:00:00 am")].Selected = true; });
+                Ui.Run(() => { times.ClearSelection(); times.Rows[RowWhere(times, r => Convert.ToString(r.Cells["Time Group"].Value) == Slot(Old))].Selected = true; });
                 Assert.Equal(new[] { "large.dat" }, Viewer(() => Call(form, "ShowFilesByCategory", null, EventArgs.Empty)));
             }
             finally { Close(form); }
