@@ -100,13 +100,13 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow dr in dt.Rows)
 						{
-							long lSize = Convert.ToInt64(dr["Size"].ToString());
-							dr["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit_VALUE);
+							long lSize = Convert.ToInt64(dr["SIZE_BYTES"].ToString());
+							dr["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit_VALUE);
 
-							// Compressed Size is read and written in the same column, so its
-							// current cell text must parse as a whole number.
-							long lComprSize = Convert.ToInt64(dr["Compressed Size"].ToString());
-							dr["Compressed Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit_VALUE);
+							// The shown sizes are rebuilt from the raw byte columns, so they can be
+							// converted again in any unit.
+							long lComprSize = Convert.ToInt64(dr["RawAllocated"].ToString());
+							dr["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit_VALUE);
 
 						}
 
@@ -121,8 +121,8 @@ namespace DiskAnalyzerPro
 
 						dt = null;
 						break;
-					// This tab converts both FileSize and Compressed Size. Only FileSize is
-					// rebuilt from Bytes.
+					// This tab converts both FileSize and Allocated, each from its raw byte
+					// column.
 					case 2:
 						DataTable dtTypesListView2;
 
@@ -130,12 +130,12 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView2 in dtTypesListView2.Rows)
 						{
-							long lListViewFileSize = Convert.ToInt64(drListView2["Bytes"].ToString());
+							long lListViewFileSize = Convert.ToInt64(drListView2["SIZE_BYTES"].ToString());
 
 							drListView2["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit_VALUE);
 
-							long lComprSize = Convert.ToInt64(drListView2["Compressed Size"].ToString());
-							drListView2["Compressed Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit_VALUE);
+							long lComprSize = Convert.ToInt64(drListView2["RawAllocated"].ToString());
+							drListView2["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit_VALUE);
 
 						}
 
@@ -150,12 +150,12 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView3 in dtTypesListView3.Rows)
 						{
-							long lListViewFileSize = Convert.ToInt64(drListView3["Bytes"].ToString());
+							long lListViewFileSize = Convert.ToInt64(drListView3["SIZE_BYTES"].ToString());
 
 							drListView3["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
-							long lComprSize = Convert.ToInt64(drListView3["Compressed Size"].ToString());
-							drListView3["Compressed Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							long lComprSize = Convert.ToInt64(drListView3["RawAllocated"].ToString());
+							drListView3["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
 						}
 
@@ -163,8 +163,8 @@ namespace DiskAnalyzerPro
 						dtTypesListView3 = null;
 
 						break;
-					// Rows here must have Bytes, FileSize and Compressed Size columns, or the
-					// indexer throws ArgumentException.
+					// Rows here must have SIZE_BYTES, FileSize, RawAllocated and Allocated
+					// columns, or the indexer throws ArgumentException.
 					case 4: // Grps by File Size
 						DataTable dtTypesListView4;
 
@@ -172,12 +172,12 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView4 in dtTypesListView4.Rows)
 						{
-							long lListViewFileSize4 = Convert.ToInt64(drListView4["Bytes"].ToString());
+							long lListViewFileSize4 = Convert.ToInt64(drListView4["SIZE_BYTES"].ToString());
 
 							drListView4["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize4, DiskDriveDetails.DiskRptDisplayUnit_VALUE);
 
-							long lComprSize = Convert.ToInt64(drListView4["Compressed Size"].ToString());
-							drListView4["Compressed Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							long lComprSize = Convert.ToInt64(drListView4["RawAllocated"].ToString());
+							drListView4["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
 						}
 
@@ -192,12 +192,12 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView5 in dtTypesListView5.Rows)
 						{
-							long lListViewFileSize5 = Convert.ToInt64(drListView5["Bytes"].ToString());
+							long lListViewFileSize5 = Convert.ToInt64(drListView5[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
 
-							drListView5["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize5, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							drListView5[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize5, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
-							long lComprSize = Convert.ToInt64(drListView5["Compressed Size"].ToString());
-							drListView5["Compressed Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							long lComprSize = Convert.ToInt64(drListView5[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
+							drListView5[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
 						}
 
@@ -212,13 +212,13 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView6 in dtTypesListView6.Rows)
 						{
-							long lListViewFileSize6 = Convert.ToInt64(drListView6["Bytes"].ToString());
+							long lListViewFileSize6 = Convert.ToInt64(drListView6["Size_2"].ToString());
 
-							drListView6["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize6, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							drListView6["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize6, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
 
-							long lComprSize = Convert.ToInt64(drListView6["Compressed Size"].ToString());
-							drListView6["Compressed Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							long lComprSize = Convert.ToInt64(drListView6["SizeOnDisk_2"].ToString());
+							drListView6["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 						}
 
 						FileTimeGrid.DataSource = dtTypesListView6;
@@ -232,12 +232,12 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView7 in dtTypesListView7.Rows)
 						{
-							long lListViewFileSize7 = Convert.ToInt64(drListView7["Bytes"].ToString());
+							long lListViewFileSize7 = Convert.ToInt64(drListView7["Size_2"].ToString());
 
-							drListView7["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize7, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							drListView7["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize7, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
-							long lComprSize = Convert.ToInt64(drListView7["Compressed Size"].ToString());
-							drListView7["Compressed Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							long lComprSize = Convert.ToInt64(drListView7["SizeOnDisk_2"].ToString());
+							drListView7["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 						}
 
 						FileOwnershipGrid.DataSource = dtTypesListView7;
@@ -251,12 +251,12 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView8 in dtTypesListView8.Rows)
 						{
-							long lListViewFileSize8 = Convert.ToInt64(drListView8["Bytes"].ToString());
+							long lListViewFileSize8 = Convert.ToInt64(drListView8["FileSizeRaw"].ToString());
 
 							drListView8["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize8, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
-							long lComprSize = Convert.ToInt64(drListView8["Compressed Size"].ToString());
-							drListView8["Compressed Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							long lComprSize = Convert.ToInt64(drListView8["FileSizeOnDiskRaw"].ToString());
+							drListView8["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 						}
 
 						CustomTypesSummaryGrid.DataSource = dtTypesListView8;
@@ -273,12 +273,12 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView9 in dtTypesListView9.Rows)
 						{
-							long lListViewFileSize9 = Convert.ToInt64(drListView9["Bytes"].ToString());
+							long lListViewFileSize9 = Convert.ToInt64(drListView9["FSLB"].ToString());
 
-							drListView9["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize9, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							drListView9["FSL"] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize9, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
-							long lComprSize = Convert.ToInt64(drListView9["Compressed Size"].ToString());
-							drListView9["Compressed Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							long lComprSize = Convert.ToInt64(drListView9["FSODB"].ToString());
+							drListView9["FSOD"] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 						}
 
 						FoldersSubFoldersGrid.DataSource = dtTypesListView9;

@@ -401,7 +401,8 @@ namespace DiskAnalyzerPro.Tests
                 new[] { "FileOwnershipGrid", "Size_2", "SizeOnDisk", "SizeOnDisk_2", "Size" },
                 new[] { "CustomTypesSummaryGrid", "FileSizeRaw", "FileSize", "FileSizeOnDiskRaw", "FileSizeOnDisk" },
                 new[] { "FoldersSubFoldersGrid", "FSLB", "FSL", "FSODB", "FSOD" } };
-            string before = DiskDriveDetails.DiskRptDisplayUnit;
+            string before = DiskDriveDetails.DiskRptDisplayUnit, settingsUnit = Activation.RegistrySettings.GetDiskReportUnit();
+            Activation.RegistrySettings.SetDiskReportUnit("KB");
             try
             {
                 Ui.Run(() =>
@@ -412,7 +413,7 @@ namespace DiskAnalyzerPro.Tests
                         string[] t = tabs[tab - 1];
                         form.FileTypesTabControl.SelectedIndex = tab;
                         DataTable table = (DataTable)Get<DataGridView>(form, t[0]).DataSource;
-                        foreach (string item in new[] { "FileExplorerMenuItem", "FileMenuItem", "FileDateMenuItem" }) // MB, automatic, a hidden unit
+                        foreach (string item in new[] { "FileExplorerMenuItem", "FileMenuItem", "FileDateMenuItem", "AttributesMenuItem" }) // MB, automatic, a hidden unit, the settings unit (KB)
                         {
                             foreach (DataRow row in table.Rows) row[t[2]] = row[t[4]] = "";
                             Get<ToolStripMenuItem>(form, item).PerformClick();
@@ -426,6 +427,7 @@ namespace DiskAnalyzerPro.Tests
             finally
             {
                 DiskDriveDetails.DiskRptDisplayUnit = before;
+                Activation.RegistrySettings.SetDiskReportUnit(settingsUnit);
             }
             CloseAll(form);
         }
