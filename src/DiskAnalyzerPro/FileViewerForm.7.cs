@@ -322,16 +322,14 @@ namespace DiskAnalyzerPro
                 }
                 foreach (TreeNode tnode in selectedNode.Nodes)
                 {
-                    // Containment narrows the descent to children whose name is part of the path.
+                    // The descent goes only into the child that is the path or a folder above it.
                     // The exact match below is not trimmed.
-                    if (path.Contains(tnode.Name))
+                    if (path == tnode.Name || path.StartsWith(tnode.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
                     {
                         if (path == tnode.Name)
                         {
                             return tnode;
                         }
-                        // Every matching child is searched and the last result is kept, so a later
-                        // sibling can overwrite an earlier hit.
                         retNode = getTreeViewNode(tnode, path);
                     }
                 }

@@ -458,6 +458,37 @@ namespace DiskAnalyzerPro.Tests
         }
 
         [Fact]
+        public void Rename_and_delete_reach_the_main_tree_beside_a_folder_whose_name_starts_the_same()
+        {
+            string root = MakeFolder("tree-sibling");
+            // sub2/inner2 is found inside sub2; the smaller sibling sub, searched after it, is part of its path.
+            string inner2 = Path.Combine(root, "sub2", "inner2");
+            Directory.CreateDirectory(inner2);
+            File.WriteAllBytes(Path.Combine(inner2, "deep.dat"), new byte[100]);
+            File.WriteAllBytes(Path.Combine(inner2, "gone.txt"), new byte[100]);
+            Directory.CreateDirectory(Path.Combine(root, "sub"));
+            File.WriteAllBytes(Path.Combine(root, "sub", "small.txt"), new byte[1]);
+            DAPForm main = StartProgram(root);
+            FileViewerForm v = OpenViewer(main);
+            try
+            {
+                SelectRows(v, "deep.dat");
+                MenuClick(v, "ContextMenuItem5", f => Ui.Run(() =>
+                {
+                    ((RenameFileDialog)f).folderNameTextBox.Text = "deep renamed.dat";
+                    Click(Field<Control>(f, "btnOK"));
+                }));
+                SelectRows(v, "gone.txt");
+                MenuClick(v, "ContextMenuItem6");
+                Assert.Equal(new[] { Path.Combine(inner2, "deep renamed.dat") }, Ui.Run(() => ((FolderInfo)main.treeView1.Nodes[0].Nodes.Find(inner2, true).Single().Tag).filesInfo.Select(f => f.FullName).ToArray()));
+            }
+            finally
+            {
+                Close(v, main);
+            }
+        }
+
+        [Fact]
         public void Delete_removes_the_selected_files_from_disk_and_list()
         {
             string root = MakeFolder("delete");
