@@ -2684,6 +2684,7 @@ namespace DiskAnalyzerPro
             this.dateValueColumn.DataPropertyName = cResourceManager.LoadString("SP0335413673904");
             this.dateValueColumn.Name = StringTable.StringLookup.Get(40224);
             this.dateValueColumn.ReadOnly = true;
+            this.dateValueColumn.Visible = false;
             this.dateValueColumn.Width = 120;
             //
             // dateTotalColumn
@@ -2691,6 +2692,7 @@ namespace DiskAnalyzerPro
             this.dateTotalColumn.DataPropertyName = cResourceManager.LoadString("SP1030413680858");
             this.dateTotalColumn.Name = StringTable.StringLookup.Get(40278);
             this.dateTotalColumn.ReadOnly = true;
+            this.dateTotalColumn.Visible = false;
             this.dateTotalColumn.Width = 120;
             //
             // sizeTotalColumn
@@ -3424,6 +3426,7 @@ namespace DiskAnalyzerPro
             this.folderDateColumn.DataPropertyName = "LM";
             this.folderDateColumn.Name = StringTable.StringLookup.Get(63454);
             this.folderDateColumn.ReadOnly = true;
+            this.folderDateColumn.Visible = false;
             this.folderDateColumn.Width = 120;
             //
             // folderOwnerColumn

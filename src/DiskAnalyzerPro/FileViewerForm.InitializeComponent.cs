@@ -755,6 +755,7 @@ namespace DiskAnalyzerPro
             this.AccessedColumn.Width = 120;
             this.AttributesColumn.HeaderText = "Attributes";
             this.AttributesColumn.Name = "attributes_col_FV";
+            this.AttributesColumn.Visible = false;
             this.AttributesColumn.Width = 120;
             // The table has one type/extension column; the extension column shows it too and
             // starts hidden.
