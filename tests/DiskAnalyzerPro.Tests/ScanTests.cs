@@ -431,11 +431,7 @@ namespace DiskAnalyzerPro.Tests
             }
             // Each click queued a usage pixel. Under Mono a burst of HttpWebRequests holds the pool's
             // threads for many seconds, so the next test's pool work would wait: let the queue drain.
-            using (System.Threading.ManualResetEvent drained = new System.Threading.ManualResetEvent(false))
-            {
-                System.Threading.ThreadPool.QueueUserWorkItem(_ => drained.Set());
-                drained.WaitOne(60000);
-            }
+            Ui.WaitForThreadPool();
             CloseAll(form);
         }
     }

@@ -60,6 +60,19 @@ namespace DiskAnalyzerPro.Tests
             return false;
         }
 
+        /// <summary>
+        /// Waits (at most a minute) until the thread pool has started every item queued so far: its
+        /// queue is first in, first out, so a marker item queued now runs after them.
+        /// </summary>
+        public static void WaitForThreadPool()
+        {
+            using (ManualResetEvent reached = new ManualResetEvent(false))
+            {
+                ThreadPool.QueueUserWorkItem(_ => reached.Set());
+                reached.WaitOne(60000);
+            }
+        }
+
         /// <summary>The first open window of type T, or null.</summary>
         public static T OpenForm<T>() where T : Form
         {

@@ -48,13 +48,9 @@ namespace DiskAnalyzerPro.Tests
             // An earlier test's window queues its start-up checks on the thread pool, and they read
             // the server addresses only as they start; when the pool is busy they start late and
             // would check (and write updates.tmp) against this test's server. The pool's queue is
-            // first in, first out, so once this item has run they have started.
-            using (ManualResetEvent reached = new ManualResetEvent(false))
-            {
-                ThreadPool.QueueUserWorkItem(_ => reached.Set());
-                reached.WaitOne(60000);
-                Thread.Sleep(200);
-            }
+            // first in, first out, so once a later item has run they have started.
+            Ui.WaitForThreadPool();
+            Thread.Sleep(200);
             Environment.SetEnvironmentVariable("DAP_INSTALLER_LOG", installerLog);
             string site = "http://127.0.0.1:" + port;
             SetAddresses("1", site + "/update.ini", site + "/utilkit.ini", site + "/download/update-setup.exe",
