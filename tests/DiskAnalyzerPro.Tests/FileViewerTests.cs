@@ -189,6 +189,16 @@ namespace DiskAnalyzerPro.Tests
             return Step(v, () => Field<ToolStripMenuItem>(v, item).PerformClick(), handler);
         }
 
+        /// <summary>Renames the selected file through the row menu's rename dialog and its OK.</summary>
+        private static void RenameSelected(FileViewerForm v, string newName)
+        {
+            MenuClick(v, "ContextMenuItem5", f => Ui.Run(() =>
+            {
+                ((RenameFileDialog)f).folderNameTextBox.Text = newName;
+                Click(Field<Control>(f, "btnOK"));
+            }));
+        }
+
         #endregion
 
         [Fact]
@@ -441,11 +451,7 @@ namespace DiskAnalyzerPro.Tests
             try
             {
                 SelectRows(v, "alpha.txt");
-                MenuClick(v, "ContextMenuItem5", f => Ui.Run(() =>
-                {
-                    ((RenameFileDialog)f).folderNameTextBox.Text = "renamed.txt";
-                    Click(Field<Control>(f, "btnOK"));
-                }));
+                RenameSelected(v, "renamed.txt");
                 SelectRows(v, "beta.log");
                 MenuClick(v, "ContextMenuItem5", f => Ui.Run(() => Click(Field<Control>(f, "btnCancel"))));
                 Assert.Equal(new[] { "Report O'Neil.txt", "beta.log", "big.bin", "huge.dat", "renamed.txt", "tiny.txt" }, Names(v));
@@ -473,11 +479,7 @@ namespace DiskAnalyzerPro.Tests
             try
             {
                 SelectRows(v, "deep.dat");
-                MenuClick(v, "ContextMenuItem5", f => Ui.Run(() =>
-                {
-                    ((RenameFileDialog)f).folderNameTextBox.Text = "deep renamed.dat";
-                    Click(Field<Control>(f, "btnOK"));
-                }));
+                RenameSelected(v, "deep renamed.dat");
                 SelectRows(v, "gone.txt");
                 MenuClick(v, "ContextMenuItem6");
                 Assert.Equal(new[] { Path.Combine(inner2, "deep renamed.dat") }, Ui.Run(() => ((FolderInfo)main.treeView1.Nodes[0].Nodes.Find(inner2, true).Single().Tag).filesInfo.Select(f => f.FullName).ToArray()));
