@@ -332,9 +332,9 @@ namespace DiskAnalyzerPro {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
                                     rawSize = System.Convert.ToInt64(row["Size_2"].ToString());
-                                    row["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    row["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                     rawAllocated = System.Convert.ToInt64(row["SizeOnDisk_2"].ToString());
-                                    row["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    row["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                 }
                                 FileTimeGrid.DataSource = table;
                                 table = null;

@@ -559,6 +559,19 @@ namespace DiskAnalyzerPro.Tests
             try
             {
                 DataGridView grid = Tab(form, 6, "FileTimeGrid");
+                // Shown again from its kept table after the automatic unit is chosen: each size
+                // stays in its own column (the 10 am hour's differ).
+                string unit = DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit;
+                try
+                {
+                    Ui.Run(() => Field<ToolStripMenuItem>(form, "FileMenuItem").PerformClick());
+                    Func<object[]> sizes = () => Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().SelectMany(r => new[] { ((DataRowView)r.DataBoundItem)["Size"], ((DataRowView)r.DataBoundItem)["SizeOnDisk"] }).ToArray());
+                    object[] shown = sizes();
+                    Tab(form, 5, "FileDateGrid");
+                    Tab(form, 6, "FileTimeGrid");
+                    Assert.Equal(shown, sizes());
+                }
+                finally { DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit = unit; }
                 Ui.Run(() => Field<RadioButton>(form, "fileTimeAfterRadio").Checked = true);
                 Func<string, int> slot = time => RowWhere(grid, r => Convert.ToString(r.Cells["Time Group"].Value) == time);
                 DataRowView[] rows = Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (DataRowView)r.DataBoundItem).ToArray());
