@@ -383,10 +383,10 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row["RawNdoSize"].ToString());
-                                    row["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
-                                    rawAllocated = System.Convert.ToInt64(row["RawAllocated"].ToString());
-                                    row["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawSize = System.Convert.ToInt64(row["Size_2"].ToString());
+                                    row["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawAllocated = System.Convert.ToInt64(row["SizeOnDisk_2"].ToString());
+                                    row["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                 }
                                 FileOwnershipGrid.DataSource = table;
                                 table = null;
