@@ -73,9 +73,17 @@ namespace DiskAnalyzerPro
                             break;
                         case 9: //Folders and Sub-Folders
                             populateFoldersSubFoldersDT(oFolderInfo);
-                            // Folders tab only: after the grid is rebuilt, the bottom radio is
-                            // forced on so the view always opens in the same mode.
-                            foldersBottomRadio.Checked = true;
+                            // Folders tab only: after the grid is rebuilt, the view always opens
+                            // on the first-level folders. A radio already on raises no
+                            // CheckedChanged, so its filter is then run here.
+                            if (foldersBottomRadio.Checked)
+                            {
+                                FilterFoldersGridToFolders(foldersBottomRadio, EventArgs.Empty);
+                            }
+                            else
+                            {
+                                foldersBottomRadio.Checked = true;
+                            }
                             break;
                     }
                 }

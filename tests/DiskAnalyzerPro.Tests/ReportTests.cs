@@ -325,6 +325,9 @@ namespace DiskAnalyzerPro.Tests
                 DataGridView grid = Tab(form, 9, "FoldersSubFoldersGrid");
                 Func<string[]> names = () => Ui.Run(() => ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => Convert.ToString(r["FND"])).OrderBy(n => n).ToArray());
                 Assert.Equal(new[] { "sub1", "sub2" }, names());
+                Tab(form, 2, "fileTypesGrid");
+                Tab(form, 9, "FoldersSubFoldersGrid");
+                Assert.Equal(new[] { "sub1", "sub2" }, names());
                 Ui.Run(() => Field<RadioButton>(form, "foldersTopRadio").Checked = true);
                 Assert.Equal(new[] { "deep" }, names());
                 Ui.Run(() => Field<RadioButton>(form, "foldersAllRadio").Checked = true);
