@@ -30,8 +30,8 @@ namespace BackupScanner
 			if (handler == null)
 				return;
 
-			// Unlike DispatchAction, these queued events do not raise the count, yet the worker
-			// still decrements it after each one, so it can fall below zero.
+			// As in DispatchAction, each queued event raises the count, and the worker
+			// decrements it after each one, so the count returns to zero.
 			Delegate[] subscribers = handler.GetInvocationList();
 			foreach (Delegate subscriber in subscribers)
 			{
@@ -45,6 +45,7 @@ namespace BackupScanner
 
 				if (sub != null)
 				{
+					Interlocked.Increment(ref dispatcher.PendingActions);
 					dispatcher.Invoke(raiseEvent);
 				}
 			}
