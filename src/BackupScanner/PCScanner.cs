@@ -185,6 +185,13 @@ namespace BackupScanner
             // The result list created above is replaced by the one FillDirectories returns.
             this.Invoke(new Action(() => ltResults = FillDirectories(drive)));
 
+            DateTime dtEnd = DateTime.Now;
+            long driveFileCount = ltResults != null ? ltResults.Count : 0;
+            Interlocked.Add(ref nFileCount, driveFileCount);
+            DriveCompleteProgress handler = OnDriverScanComplete;
+            if (handler != null)
+                handler(GetDriveLetter(drive), driveFileCount, dtStart.ToString(), dtEnd.ToString(), (dtEnd - dtStart).ToString());
+
             return ltResults;
         }
 
