@@ -177,10 +177,10 @@ namespace DAPLibrary
 
                                 foreach (FileInfo fi in AllFilesInfo)
                                 {
-                                    // A null entry ends this scan at that point, while the other
-                                    // two cases skip nulls and go on.
+                                    // A null entry is skipped and the scan goes on, as in the
+                                    // other two cases.
                                     if (fi == null)
-                                        break;
+                                        continue;
                                     fileSize = 0;
                                     if (fi.Exists)
                                     {
