@@ -566,9 +566,9 @@ namespace DAPLibrary
                         string hrdirPath = ShortPathIfNeeded(path);
                         string hrd = Directory.GetDirectoryRoot(@hrdirPath);
 
-                        // On a non-MFT scan this branch adds nothing to AllFilesInfo, so the list
-                        // returned is whatever an earlier browse left in it.
+                        // On a non-MFT scan the file list is rebuilt from the drive scan result.
                         Console.WriteLine(FileSizeCalculation.CalcSizeOfAllFilesInFolder(hrd));
+                        BrowseFolder(path, Globals.DriveScanInfo);
 
                     }
 
