@@ -232,9 +232,17 @@ namespace DAPLibrary
             {
                 Cursor.Current = Cursors.WaitCursor;
                 List<FileInfo> fileInfoGet = AllFilesInfo;
-                // Sorting by Length calls into the file system for each file; a file that has gone
-                // missing can throw here and end with an empty table through the catch.
-                fileInfoGet = fileInfoGet.Where(f => !f.Extension.EndsWith(".lnk")).OrderByDescending(f => f.Length).ToList();
+                // Sorting uses the same size lookup as the rows below, so a file that FileInfo
+                // does not find is sized through the find-file lookup instead of Length.
+                fileInfoGet = fileInfoGet.Where(f => !f.Extension.EndsWith(".lnk")).OrderByDescending(f =>
+                {
+                    if (f.Exists)
+                    {
+                        return f.Length;
+                    }
+                    string sortPath = typeof(FileSystemInfo).GetField("FullPath", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f).ToString();
+                    return this.GetFindFileSize(sortPath, out WIN32_FIND_DATA sortFindData);
+                }).ToList();
                 fileInfoGet = fileInfoGet.Take(count).ToList();
                 // With no files, one placeholder row is shown and the grid's context menu is
                 // removed so there are no file actions on that row.
