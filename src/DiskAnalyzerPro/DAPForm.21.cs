@@ -541,9 +541,10 @@ namespace DiskAnalyzerPro
             }
             catch (Exception ex)
             {
-                // Export failures are only logged. The user sees no error dialog here, unlike the
-                // tree save and load paths.
+                // Export failures are logged and shown in an error dialog, as in the tree save and
+                // load paths.
                 cGlobalSettings.oLogger.WriteLogException("Error exporting report", ex, false);
+                MessageBox.Show(ex.Message, cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
