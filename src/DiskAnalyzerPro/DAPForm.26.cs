@@ -59,7 +59,7 @@ namespace DiskAnalyzerPro
                 Brush backBrush;
                 // The cell value goes through a string and then a double, so 40 becomes 0.4; the
                 // text drawn later reuses that same string.
-                float percentWidth = (float)(System.Convert.ToDouble(percentText) / 100);
+                float percentWidth = string.IsNullOrEmpty(percentText) ? 0f : (float)(System.Convert.ToDouble(percentText) / 100);
                 backBrush = new SolidBrush(cellStyle.BackColor);
                 foreBrush = new SolidBrush(cellStyle.ForeColor);
                 // The content foreground is masked out so the blank placeholder image is never
@@ -96,7 +96,7 @@ namespace DiskAnalyzerPro
                     // With no fill behind it, text on the current row uses the selection fore
                     // color so it stays readable against the selection background. Other rows keep
                     // the normal fore color.
-                    if (this.DataGridView.CurrentRow.Index == rowIndex)
+                    if (this.DataGridView.CurrentRow != null && this.DataGridView.CurrentRow.Index == rowIndex)
                     {
                         graphics.DrawString(percentText.ToString() + "%", fnt, new SolidBrush(cellStyle.SelectionForeColor), left + 6, top);
                     }
@@ -151,7 +151,7 @@ namespace DiskAnalyzerPro
                 Brush backBrush;
                 // Same conversion as the percentage cell. This drive variant always draws the text
                 // in the normal fore color, including at zero and on the selected row.
-                float percentWidth = (float)(System.Convert.ToDouble(percentText) / 100);
+                float percentWidth = string.IsNullOrEmpty(percentText) ? 0f : (float)(System.Convert.ToDouble(percentText) / 100);
                 backBrush = new SolidBrush(cellStyle.BackColor);
                 foreBrush = new SolidBrush(cellStyle.ForeColor);
                 base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState,
