@@ -144,7 +144,7 @@ namespace DiskAnalyzerPro
                 mainborder.pnl_header.Size = new System.Drawing.Size(activeForm.Size.Width - (sideWidth * 2) * (dpiScale), 35 * (dpiScale));
                 // This reads pnl_header.Size.Height, so the header must be sized on the line above
                 // first.
-                mainborder.pnl_main.Size = new System.Drawing.Size(activeForm.Size.Width - (sideWidth * 2) * (dpiScale), (activeForm.Size.Height) - (mainborder.pnl_header.Size.Height + sideWidth) * (dpiScale));
+                mainborder.pnl_main.Size = new System.Drawing.Size(activeForm.Size.Width - (sideWidth * 2) * (dpiScale), (activeForm.Size.Height) - (mainborder.pnl_header.Size.Height + sideWidth * (dpiScale)));
                 mainborder.pnl_main.Location = new Point(sideWidth * (dpiScale), 34 * (dpiScale));
 
                 mainborder.lblAppTitle.MinimumSize = new System.Drawing.Size(188 * (dpiScale), 3 * (dpiScale));
