@@ -674,13 +674,13 @@ namespace DiskAnalyzerPro
 					{
 						if (ovt.path == path)
 						{
-							// Cached overview tables are recalculated in place from the "Long
+							// A copy of the cached overview table is recalculated from the "Long
 							// Value" byte count whenever a fixed display unit is chosen, so a
 							// change of unit takes effect without a rescan; AUTO uses the cached
 							// values as they are.
 							if (!string.IsNullOrEmpty(DiskDriveDetails.DiskRptDisplayUnit))
 							{
-								DataTable tmpTable = ovt.gridviewTable;
+								DataTable tmpTable = ovt.gridviewTable.Copy();
 								foreach (DataRow dr in tmpTable.Rows)
 								{
 									long rowLonValue = Convert.ToInt64(dr["Size"].ToString());
