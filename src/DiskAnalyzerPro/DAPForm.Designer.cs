@@ -401,21 +401,25 @@ namespace DiskAnalyzerPro {
                 }
                 if ((found == false)) {
                     WaitScreen waitScreen = new WaitScreen();
-                    waitScreen.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-                    waitScreen.ShowInTaskbar = false;
-                    waitScreen.Show(this);
-                    waitScreen.Update();
-                    System.Data.DataTable newTable = diskDriveDetails.PopulateFileOwnershipTab(((FolderInfo)(treeView1.SelectedNode.Tag)), parentSize);
-                    FileOwnershipGrid.DataSource = newTable;
-                    if ((Program.customSearch == false)) {
-                        FileOwnershipInfo newInfo = new FileOwnershipInfo();
-                        newInfo.path = path;
-                        newInfo.gridviewTable = newTable;
-                        Program.FileOnwershipDtList.Add(newInfo);
-                        newInfo = null;
+                    try {
+                        waitScreen.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+                        waitScreen.ShowInTaskbar = false;
+                        waitScreen.Show(this);
+                        waitScreen.Update();
+                        System.Data.DataTable newTable = diskDriveDetails.PopulateFileOwnershipTab(((FolderInfo)(treeView1.SelectedNode.Tag)), parentSize);
+                        FileOwnershipGrid.DataSource = newTable;
+                        if ((Program.customSearch == false)) {
+                            FileOwnershipInfo newInfo = new FileOwnershipInfo();
+                            newInfo.path = path;
+                            newInfo.gridviewTable = newTable;
+                            Program.FileOnwershipDtList.Add(newInfo);
+                            newInfo = null;
+                        }
                     }
-                    waitScreen.Close();
-                    waitScreen = null;
+                    finally {
+                        waitScreen.Close();
+                        waitScreen = null;
+                    }
                 }
                 foreach (System.Windows.Forms.DataGridViewColumn column in FileOwnershipGrid.Columns) {
                     column.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
