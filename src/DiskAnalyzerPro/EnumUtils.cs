@@ -40,13 +40,23 @@ namespace DiskAnalyzerPro
     public static string TValueOf<T>(Enum value)
     {
       FieldInfo field = value.GetType().GetField(value.ToString());
-      // The array is cast to FileNameAttribute[] whatever T is, so this works only for a T whose
-      // attribute array can be cast that way.
-      FileNames.FileNameAttribute[] customAttributes = (FileNames.FileNameAttribute[]) field.GetCustomAttributes(typeof (T), false);
+      // The attributes of type T are read as objects, and the Value member of the first one is
+      // read by name, so any attribute type with a Value member works.
+      object[] customAttributes = field.GetCustomAttributes(typeof (T), false);
       if (customAttributes.Length > 0)
-        return customAttributes[0].Value;
+        return AttributeValue(customAttributes[0]);
       else
         return value.ToString();
+    }
+
+    private static string AttributeValue(object attribute)
+    {
+      Type type = attribute.GetType();
+      PropertyInfo property = type.GetProperty("Value");
+      if (property != null)
+        return (string) property.GetValue(attribute, null);
+      FieldInfo valueField = type.GetField("Value");
+      return (string) valueField.GetValue(attribute);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
