@@ -334,9 +334,16 @@ namespace DiskAnalyzerPro
             try
             {
                 var selectedItems = new List<string>();
-                // The grid and checkboxes are read straight from this worker thread, not
-                // marshalled to the UI thread.
-                DataGridViewRowCollection selectedFilesnFolders = zipFileContentsGridView.Rows;
+                // The grid cell values are copied on the UI thread; the checkboxes are read
+                // straight from this worker thread, not marshalled to the UI thread.
+                var selectedFilesnFolders = new List<object[]>();
+                this.Invoke((MethodInvoker)(() =>
+                {
+                    foreach (DataGridViewRow row in zipFileContentsGridView.Rows)
+                    {
+                        selectedFilesnFolders.Add(new object[] { row.Cells[StringTable.StringLookup.GetString(40062)].Value, row.Cells[StringTable.StringLookup.GetString(39898)].Value, row.Cells[StringTable.StringLookup.GetString(39886)].Value, row.Cells[StringTable.StringLookup.GetString(61470)].Value });
+                    }
+                }));
                 cXceedZip eXceedZip = new cXceedZip();
 
                 // The zip object gets the same hidden-file choice as the filter below, so hidden
@@ -357,12 +364,12 @@ namespace DiskAnalyzerPro
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    foreach (DataGridViewRow srw in selectedFilesnFolders)
+                    foreach (object[] srw in selectedFilesnFolders)
                     {
-                        var itemName = srw.Cells[StringTable.StringLookup.GetString(40062)].Value.ToString();
-                        var itemType = srw.Cells[StringTable.StringLookup.GetString(39898)].Value.ToString();
-                        var itemParentPath = Convert.ToString(srw.Cells[StringTable.StringLookup.GetString(39886)].Value);
-                        var isHidden = srw.Cells[StringTable.StringLookup.GetString(61470)].Value.ToString();
+                        var itemName = srw[0].ToString();
+                        var itemType = srw[1].ToString();
+                        var itemParentPath = Convert.ToString(srw[2]);
+                        var isHidden = srw[3].ToString();
                         var itemPath = "";
                         
                         // A blank parent cell falls back to SelectedPath, so rows without their
