@@ -48,12 +48,11 @@ namespace DiskAnalyzerPro
             try
             {
                 String argument = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "rundll32.exe");
-                // rundll32 is started with the full path of rundll32.exe in the system folder as
-                // the first argument, followed by the shell32 entry point and the target path. The
+                // rundll32 is started from its full path in the system folder, with the shell32
+                // entry point and the target path as its arguments. The
                 // path is appended without quotes, so a path containing spaces arrives as several
                 // tokens.
-                argument = argument + "  shell32.dll,OpenAs_RunDLL " + path;
-                System.Diagnostics.Process.Start("rundll32.exe", argument);
+                System.Diagnostics.Process.Start(argument, "shell32.dll,OpenAs_RunDLL " + path);
             }
             catch (Exception openWithExEx)
             {
