@@ -469,8 +469,14 @@ namespace DiskAnalyzerPro
                         // just for WriteXml and removed again afterwards. This leaves the grid's
                         // source free for the next export.
                         xmlData.Tables.Add((DataTable)this.FileViewerGrid.DataSource);
-                        xmlData.WriteXml(saveFileDialog1.FileName);
-                        xmlData.Tables.Remove((DataTable)this.FileViewerGrid.DataSource);
+                        try
+                        {
+                            xmlData.WriteXml(saveFileDialog1.FileName);
+                        }
+                        finally
+                        {
+                            xmlData.Tables.Remove((DataTable)this.FileViewerGrid.DataSource);
+                        }
                         break;
                 }
             }
