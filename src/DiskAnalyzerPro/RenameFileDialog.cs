@@ -185,17 +185,17 @@ namespace DiskAnalyzerPro
                     if (type == cResourceManager.LoadString("String_Folder")) // "Folder")
                     { 
                         // AllDialogs shows the system progress and confirm dialogs. With
-                        // UICancelOption.DoNothing a user cancel returns without throwing, so
-                        // newFileName is still set.
+                        // UICancelOption.ThrowException a user cancel throws, so
+                        // newFileName is not set.
                         Microsoft.VisualBasic.FileIO.FileSystem.MoveDirectory(oldFileName, fullName,
-                        UIOption.AllDialogs, UICancelOption.DoNothing);
+                        UIOption.AllDialogs, UICancelOption.ThrowException);
                         Program.oMainReference.newFileName = newFolderPath;
                     }
 
                     else
                     {
                         Microsoft.VisualBasic.FileIO.FileSystem.MoveFile(oldFileName, fullName,
-                        UIOption.AllDialogs, UICancelOption.DoNothing);
+                        UIOption.AllDialogs, UICancelOption.ThrowException);
                         Program.oMainReference.newFileName = newFolderPath;
 
                         // Only the file branch passes the new name to FileViewerForm. Folder
