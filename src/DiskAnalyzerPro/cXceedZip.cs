@@ -173,6 +173,7 @@ namespace DiskAnalyzerPro
                 string strParentFoldername = string.Empty;
                 string strFilename = string.Empty;
                 DiskFolder diskFolder = null;
+                List<string> lstFailedFiles = new List<string>();
                 // A single source path is wrapped as a one-item list, so the list path and the
                 // single-file path share one loop. An explicitly passed list takes precedence over
                 // sSourceFileName.
@@ -209,12 +210,13 @@ namespace DiskAnalyzerPro
                     {
                         try
                         {
-                            // A failure on one file is swallowed so that the remaining entries are
-                            // still archived.
+                            // A failure on one file is noted so that the remaining entries are
+                            // still archived; that file is not deleted and the result is false.
                             diskFolder.CopyFilesTo(progression, "", archive, _bIncludeSubfolder, true, strFilename);   
                         }
                         catch (Exception)
                         {
+                            lstFailedFiles.Add(strFoldername);
                         }
                     }
                     else
@@ -269,10 +271,18 @@ namespace DiskAnalyzerPro
                                 // Attributes are reset to Normal before deleting the folder.
                                 info.Attributes = FileAttributes.Normal;
                                 // With subfolders included, the folder and its whole tree are
-                                // deleted permanently, not sent to the recycle bin.
+                                // deleted permanently, not sent to the recycle bin. Hidden items
+                                // that were not archived are kept.
                                 if (_bIncludeSubfolder == true)
                                 {
-                                    info.Delete(_bIncludeSubfolder);
+                                    if (_bIncludeHiddenFiles == true)
+                                    {
+                                        info.Delete(_bIncludeSubfolder);
+                                    }
+                                    else
+                                    {
+                                        DeleteVisibleItems(info);
+                                    }
                                 }
                                 else
                                 {
@@ -299,7 +309,7 @@ namespace DiskAnalyzerPro
                                 cGlobalSettings.oLogger.WriteLogException(Resource.sExportDeleteFolderFailed, ex, false);
                             }
                         }
-                        else if (File.Exists(strFoldername))//If deleting file only
+                        else if (File.Exists(strFoldername) && !lstFailedFiles.Contains(strFoldername))//If deleting file only
                         {
                             // Single files are deleted permanently, unlike the recycle-bin path
                             // used for folder contents.
@@ -307,9 +317,9 @@ namespace DiskAnalyzerPro
                         }
                     }
                 }
-                // True means archiving finished. Deletion errors logged above do not change this
-                // result.
-                bOpStatus = true;
+                // True means every entry was archived. Deletion errors logged above do not
+                // change this result.
+                bOpStatus = lstFailedFiles.Count == 0;
             }
             catch (Exception ex)
             {
@@ -317,6 +327,28 @@ namespace DiskAnalyzerPro
                 cGlobalSettings.oLogger.WriteLogException(Resource.sExportComppressionFailed, ex, false);
             }
             return bOpStatus;
+        }
+
+        private void DeleteVisibleItems(DirectoryInfo folder)
+        {
+            foreach (FileInfo fi in folder.GetFiles())
+            {
+                if ((fi.Attributes & FileAttributes.Hidden) == 0)
+                {
+                    File.Delete(fi.FullName);
+                }
+            }
+            foreach (DirectoryInfo di in folder.GetDirectories())
+            {
+                if ((di.Attributes & FileAttributes.Hidden) == 0)
+                {
+                    DeleteVisibleItems(di);
+                }
+            }
+            if (folder.GetFileSystemInfos().Length == 0)
+            {
+                folder.Delete();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -487,6 +487,15 @@ namespace DiskAnalyzerPro.Tests
             Assert.Equal(new[] { "sub2/d.dat" }, Entries(root + "-2.zip"));
             Assert.False(File.Exists(Path.Combine(root, "sub2", "d.dat")), "top-level file deleted");
             Assert.True(Directory.Exists(Path.Combine(root, "sub2", "inner")), "sub-folder kept");
+
+            // Hidden files left out of the archive stay on disk; the archived ones go.
+            Directory.CreateDirectory(Path.Combine(root, "sub3", "deep"));
+            File.WriteAllText(Path.Combine(root, "sub3", "deep", "e.txt"), "e");
+            File.WriteAllText(Path.Combine(root, "sub3", "deep", ".h.txt"), "h");
+            Assert.True(withSubFolders.CreateArchive(root + "-3.zip", new List<string> { Path.Combine(root, "sub3") }));
+            Assert.Equal(new[] { "sub3/deep/e.txt" }, Entries(root + "-3.zip"));
+            Assert.True(File.Exists(Path.Combine(root, "sub3", "deep", ".h.txt")), "hidden file kept");
+            Assert.False(File.Exists(Path.Combine(root, "sub3", "deep", "e.txt")), "archived file deleted");
         }
 
         [Fact]
