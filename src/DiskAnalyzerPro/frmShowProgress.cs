@@ -153,10 +153,10 @@ namespace DiskAnalyzerPro
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void UpdateStatus(string sMessage)
         {
-            // The text is set through UIThread so worker threads can call this, but Refresh runs
-            // on the calling thread.
+            // The text is set and the label refreshed through UIThread so worker threads can call
+            // this.
             this.Image_Label.UIThread(delegate { this.Image_Label.Text = sMessage; });            
-            this.Image_Label.Refresh();
+            this.Image_Label.UIThread(delegate { this.Image_Label.Refresh(); });
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
