@@ -92,6 +92,7 @@ namespace DiskAnalyzerPro
             this.oProgressDialog.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             // The overlay must be visible before the progress window, which uses it as owner and
             // centers on it.
+            this.Visible = false;
             this.Show(owner);
 
             this.oProgressDialog.Owner = this;
