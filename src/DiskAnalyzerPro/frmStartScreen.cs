@@ -317,7 +317,7 @@ namespace DiskAnalyzerPro
             {
                 Process p = new Process();
                 string path = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "packernotepad.exe");
-                p.StartInfo.FileName = "packernotepad.exe";
+                p.StartInfo.FileName = path;
                 p.StartInfo.Arguments = " " + path;
                 p.Start();
                 p = null;              
