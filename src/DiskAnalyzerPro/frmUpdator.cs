@@ -161,7 +161,7 @@ namespace DiskAnalyzerPro
             try
             {
 
-                // Runs on the pool thread. The label writes in the cases below are not marshalled
+                // Runs on the pool thread. The label writes in the cases below are marshalled
                 // through UIThread.
                 cEnums.eUpdateStatus oUpdateStatus = oUpdator.CheckForUpdate();
 
@@ -174,16 +174,16 @@ namespace DiskAnalyzerPro
                         break;
                     case cEnums.eUpdateStatus.UptoDate:
                         // When the application is up to date
-                        lblSubHeading.Text = cResourceManager.LoadString("Updator.StatusUpdatesAvailable");
+                        lblSubHeading.UIThread(delegate { lblSubHeading.Text = cResourceManager.LoadString("Updator.StatusUpdatesAvailable"); });
                         break;
                     case cEnums.eUpdateStatus.ConnectionError:
                         // When the connection could not be established
-                        lblSubHeading.Text = cResourceManager.LoadString("Updator.StatusUpdatesAvailable");
+                        lblSubHeading.UIThread(delegate { lblSubHeading.Text = cResourceManager.LoadString("Updator.StatusUpdatesAvailable"); });
                         break;
                     case cEnums.eUpdateStatus.NewAppUpDateOpenBrowser:
                     case cEnums.eUpdateStatus.NewAppUpDateOpenBrowserMandatory:
                         // When the update has to be fetched through the browser
-                        lblSubHeading.Text = cResourceManager.LoadString("Updator.StatusUpdatesAvailable");
+                        lblSubHeading.UIThread(delegate { lblSubHeading.Text = cResourceManager.LoadString("Updator.StatusUpdatesAvailable"); });
                         break;
                     default:
                         break;
