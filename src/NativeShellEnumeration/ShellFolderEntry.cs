@@ -109,7 +109,8 @@ namespace NativeShellEnumeration
                 itemPointer = ShellNative.ILCombine(parent.GetItemPointer(), childPointer);
 
                 AttributeFlags dw_file_attr = AttributeFlags.SFGAO_FOLDER | AttributeFlags.SFGAO_HASSUBFOLDER;
-                folder.GetAttributesOf(1, out itemPointer, out dw_file_attr);
+                IntPtr childId = childPointer;
+                folder.GetAttributesOf(1, out childId, out dw_file_attr);
                 SetEnumerable(System.Convert.ToBoolean(dw_file_attr & AttributeFlags.SFGAO_FOLDER));
                 SetVirtual(System.Convert.ToBoolean(dw_file_attr & AttributeFlags.SFGAO_HASSUBFOLDER));
 
@@ -156,9 +157,9 @@ namespace NativeShellEnumeration
          */
         public string ReadItemPath()
         {
-            // Fixed 256-character buffer. Items with no file system path come back as an empty
+            // Fixed MAX_PATH (260-character) buffer. Items with no file system path come back as an empty
             // string.
-            StringBuilder strBuf = new StringBuilder(256);
+            StringBuilder strBuf = new StringBuilder(260);
             ShellNative.GetPathFromIdList(itemPointer, strBuf);
             return strBuf.ToString();
         }
@@ -190,7 +191,7 @@ namespace NativeShellEnumeration
                 // exactly one item.
                 while ((!IDList.Equals(IntPtr.Zero)) && (fetched == 1))
                 {
-                    ShellFolderEntry itemFolder = new ShellFolderEntry(desktopFolder, IDList, this);	// create sub object
+                    ShellFolderEntry itemFolder = new ShellFolderEntry(GetShellFolder(), IDList, this);	// create sub object
 
                     string tstPth = itemFolder.path;
                     // An empty path means the item exists only in the shell namespace, so it is
