@@ -9,14 +9,14 @@ namespace System.Drawing {
         private GraphicsPath _path;
         private bool _isDispose;
         /// <summary>
-        /// Per-point type flags for the four corners: one start, three lines, with the last one
-        /// closing the figure.
+        /// Per-point type flags for the four corners: one start and three lines; the closing
+        /// flag is added per shape when requested.
         /// </summary>
         private static byte[] _types = new byte[] {
       (byte) PathPointType.Start,
       (byte) PathPointType.Line,
       (byte) PathPointType.Line,
-      (byte) PathPointType.Line | (byte) PathPointType.CloseSubpath
+      (byte) PathPointType.Line
     };
         public static readonly Quadrilateral Empty;
 
