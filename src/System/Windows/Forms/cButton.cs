@@ -692,7 +692,17 @@ namespace System.Windows.Forms
         /// </summary>
         public void PerformClick()
         {
+            this.ApplyDialogResult();
             base.OnClick(EventArgs.Empty);
+        }
+
+        private void ApplyDialogResult()
+        {
+            Form form = base.FindForm();
+            if ((form != null) && (this.dialogResult != DialogResult.None))
+            {
+                form.DialogResult = this.dialogResult;
+            }
         }
 
         /// <summary>
@@ -795,7 +805,10 @@ namespace System.Windows.Forms
                     this.currentIcon = this.downIcon;
                 }
             }
-            base.OnMouseDown(e);
+            if (e != null)
+            {
+                base.OnMouseDown(e);
+            }
         }
 
         /// <summary>
@@ -870,7 +883,10 @@ namespace System.Windows.Forms
                     this.currentIcon = this.normalIcon;
                 }
             }
-            base.OnMouseUp(e);
+            if (e != null)
+            {
+                base.OnMouseUp(e);
+            }
         }
 
         /// <summary>
@@ -903,7 +919,7 @@ namespace System.Windows.Forms
                         return true;
                     }
                 }
-                return true;
+                return base.PreProcessMessage(ref msg);
             }
             if (msg.Msg == 0x100)
             {
@@ -922,9 +938,9 @@ namespace System.Windows.Forms
                     this.PerformClick();
                     return true;
                 }
-                return true;
+                return base.PreProcessMessage(ref msg);
             }
-            // Only messages outside the two keyboard branches above reach the base handling.
+            // Messages not handled by the keyboard branches above reach the base handling.
             return base.PreProcessMessage(ref msg);
         }
 
@@ -1045,6 +1061,7 @@ namespace System.Windows.Forms
             }
             else
             {
+                this.ApplyDialogResult();
                 base.OnClick(e);
             }
         }
