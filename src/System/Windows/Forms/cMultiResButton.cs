@@ -1097,7 +1097,10 @@ namespace System.Windows.Forms
 					this.currentIcon = this.normalIcon;
 				}
 			}
-			base.OnMouseUp(e);
+			if (e != null)
+			{
+				base.OnMouseUp(e);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1128,9 +1131,11 @@ namespace System.Windows.Forms
 		{
 			// Copying into a new Bitmap first lets the clone be taken even from non-Bitmap images.
 			// Both bitmaps are created on every paint.
-			Bitmap bitmap = new Bitmap(source);
-			Bitmap cropped = bitmap.Clone(area, bitmap.PixelFormat);
-			return cropped;
+			using (Bitmap bitmap = new Bitmap(source))
+			{
+				Bitmap cropped = bitmap.Clone(area, bitmap.PixelFormat);
+				return cropped;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1181,6 +1186,7 @@ namespace System.Windows.Forms
 					Image middleFrame = CropImage(this.middleImage, new Rectangle(middleOffset, 0, middleWidth, this.middleImage.Height));
 					pe.Graphics.DrawImage(this.leftImage, new Rectangle(0, 0, leftWidth, this.leftImage.Height), leftOffset, 0, leftWidth, this.leftImage.Height, GraphicsUnit.Pixel);
 					pe.Graphics.DrawImage(middleFrame, new Rectangle(leftWidth, 0, stretchWidth, this.middleImage.Height), middleOffset, 0, middleWidth, this.middleImage.Height, GraphicsUnit.Pixel, attributes);
+					middleFrame.Dispose();
 					pe.Graphics.DrawImage(this.rightImage, new Rectangle(leftWidth + stretchWidth, 0, rightWidth, this.rightImage.Height), rightOffset, 0, rightWidth, this.rightImage.Height, GraphicsUnit.Pixel);
 				}
 			}
@@ -1207,6 +1213,7 @@ namespace System.Windows.Forms
 				int offset = index * frameWidth;
 				Image frame = CropImage(this.middleImage, new Rectangle(offset, 0, frameWidth, this.middleImage.Height));
 				pe.Graphics.DrawImage(frame, new Rectangle(0, 0, targetWidth, this.middleImage.Height), offset, 0, frameWidth, this.middleImage.Height, GraphicsUnit.Pixel, tileAttributes);
+				frame.Dispose();
 			}
 			if (pe != null && this.currentIcon != null)
 			{
