@@ -30,8 +30,8 @@ namespace ThreadHelper
             // Keeps the starting count so the countdown can be reset to it later.
             _total = total;
             _value = total;
-            // Starts unset so Wait blocks until the count reaches zero.
-            _finish = new ManualResetEvent(false);
+            // Starts set when there is nothing to count, otherwise Wait blocks until the count reaches zero.
+            _finish = new ManualResetEvent(total == 0);
         }
 
         /// <summary>
