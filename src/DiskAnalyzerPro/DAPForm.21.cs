@@ -342,6 +342,7 @@ namespace DiskAnalyzerPro
         {
 
             SaveFileDialog sfd = new SaveFileDialog();
+            DataSet dataSet = null;
             
             try
             {
@@ -477,13 +478,13 @@ namespace DiskAnalyzerPro
                         }
                         break;
                     case 3:
-                        DataSet dataSet = new DataSet();
+                        dataSet = new DataSet();
                         if (FileTypesTabControl.SelectedIndex == 0)
                         {
                             // DataTables.Add throws ArgumentException when the table already
-                            // belongs to another DataSet. The Clear call after the write detaches
-                            // the grid's table again, so the same tab can be exported to XML more
-                            // than once.
+                            // belongs to another DataSet. The Clear call after the write, or in
+                            // the finally block when the write fails, detaches the grid's table
+                            // again, so the same tab can be exported to XML more than once.
                             dataSet.Tables.Add((DataTable)OverviewFilesGrid.DataSource);
                             dataSet.WriteXml(sfd.FileName);
                         }
@@ -548,6 +549,10 @@ namespace DiskAnalyzerPro
             }
             finally
             {
+                if (dataSet != null)
+                {
+                    dataSet.Tables.Clear();
+                }
                 sfd = null;
             }
         }
