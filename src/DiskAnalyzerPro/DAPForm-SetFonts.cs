@@ -163,7 +163,7 @@ namespace DiskAnalyzerPro
                 // GRIDS
                 this.OverviewFilesGrid.Font = cGlobalSettings.AppFontNormalRegular;
                 // This grid takes the same normal regular font as the other grids.
-                this.nSrtoFYy8L.Font = cGlobalSettings.AppFontNormalRegular;
+                this.OverviewLegendGrid.Font = cGlobalSettings.AppFontNormalRegular;
                 // Grid - File_Explorer
                 this.FileExplorerGrid.Font = cGlobalSettings.AppFontNormalRegular;
                 this.fileTypesGrid.Font = cGlobalSettings.AppFontNormalRegular;

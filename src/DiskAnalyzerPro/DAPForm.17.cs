@@ -266,7 +266,7 @@ namespace DiskAnalyzerPro
                         // Each case casts the grid's DataSource to DataTable; a grid bound to
                         // anything else throws here, and the catch below logs and stops the
                         // conversion.
-                        DataTable nDS = (DataTable)nSrtoFYy8L.DataSource;
+                        DataTable nDS = (DataTable)OverviewLegendGrid.DataSource;
                         foreach (DataRow ds1 in nDS.Rows)
                         {
                             // Raw sizes are read back through ToString and Convert.ToInt64, so a
@@ -278,7 +278,7 @@ namespace DiskAnalyzerPro
 
                         // The same table instance is assigned back to the grid, which makes the
                         // grid show the rewritten values.
-                        nSrtoFYy8L.DataSource = (DataTable)nDS;
+                        OverviewLegendGrid.DataSource = (DataTable)nDS;
 
                         DataTable ods = (DataTable)OverviewFilesGrid.DataSource;
                         foreach (DataRow ds1 in ods.Rows)

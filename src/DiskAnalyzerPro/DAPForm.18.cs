@@ -62,7 +62,7 @@ namespace DiskAnalyzerPro
 
 						// The cast throws InvalidCastException if the grid is bound to anything
 						// other than a DataTable. A null DataSource fails on .Rows instead.
-						dtTypesListView = (DataTable) nSrtoFYy8L.DataSource;
+						dtTypesListView = (DataTable) OverviewLegendGrid.DataSource;
 
 						foreach (DataRow drListView in dtTypesListView.Rows)
 						{
@@ -76,7 +76,7 @@ namespace DiskAnalyzerPro
 
 						// The same table object is assigned back so the grid picks up the edited
 						// cells.
-						nSrtoFYy8L.DataSource = dtTypesListView;
+						OverviewLegendGrid.DataSource = dtTypesListView;
 						dtTypesListView = null;
 
 						DataTable dtTree = (DataTable) OverviewFilesGrid.DataSource;

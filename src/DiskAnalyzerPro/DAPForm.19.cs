@@ -50,11 +50,11 @@ namespace DiskAnalyzerPro
                int iSelectedTab = FileTypesTabControl.SelectedIndex;
                switch (iSelectedTab)
                {
-                   // Tab 0 has two grids. nSrtoFYy8L gets SizeString from Size and
+                   // Tab 0 has two grids. OverviewLegendGrid gets SizeString from Size and
                    // OverviewFilesGrid gets JalraNo_DriveDetails_Size from FileSize.
                    case 0:
                        {
-                           DataTable dtTmp = (DataTable)nSrtoFYy8L.DataSource;
+                           DataTable dtTmp = (DataTable)OverviewLegendGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
                                // Display strings are always rebuilt from the raw byte column,
@@ -64,7 +64,7 @@ namespace DiskAnalyzerPro
                                row["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
                            }
                            // The table is assigned back to the same grid it came from.
-                           nSrtoFYy8L.DataSource = dtTmp;
+                           OverviewLegendGrid.DataSource = dtTmp;
                            dtTmp = null;
 
                            DataTable dtTmp2 = (DataTable)OverviewFilesGrid.DataSource;

@@ -51,7 +51,7 @@ namespace DiskAnalyzerPro
                             // A null DataSource makes the cast yield null, and the foreach then
                             // throws a NullReferenceException. Because the catch below absorbs
                             // that, an unloaded tab simply stays unchanged.
-                            DataTable di = (DataTable)nSrtoFYy8L.DataSource;
+                            DataTable di = (DataTable)OverviewLegendGrid.DataSource;
                             foreach (DataRow row in di.Rows)
                             {
                                 // Each size is rebuilt from the raw byte column, never from the
@@ -66,7 +66,7 @@ namespace DiskAnalyzerPro
                             // Rows are edited in place, so this table is the same object the grid
                             // already shows. It is assigned back as the step that refreshes the
                             // grid.
-                            nSrtoFYy8L.DataSource = di;
+                            OverviewLegendGrid.DataSource = di;
                             di = null;
                             DataTable dt = (DataTable)OverviewFilesGrid.DataSource;
                             foreach (DataRow row in dt.Rows)

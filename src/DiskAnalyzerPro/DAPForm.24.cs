@@ -293,7 +293,7 @@ namespace DiskAnalyzerPro
                     fileViewerForm.startSearchPath_FV = selectedPath;
                     // The FileType cell holds the localised label, so it is compared against
                     // resource strings; a label that matches none falls back to OtherFiles.
-                    string currentFileTypeType = nSrtoFYy8L.Rows[e.RowIndex].Cells["FileType"].Value.ToString();
+                    string currentFileTypeType = OverviewLegendGrid.Rows[e.RowIndex].Cells["FileType"].Value.ToString();
                     cEnums.eCustomFileType eFileType = cEnums.eCustomFileType.OtherFiles;
 
                     if (currentFileTypeType == cResourceManager.LoadString("ImageFiles"))
@@ -361,13 +361,13 @@ namespace DiskAnalyzerPro
         {
             try
             {
-                if (nSrtoFYy8L.Rows.Count == 0)
+                if (OverviewLegendGrid.Rows.Count == 0)
                 {
                     return;
                 }
                 // Both sortable headers sort by the Size column, so "No. of Files" also orders
                 // rows by size.
-                DataGridViewColumn newColumn = nSrtoFYy8L.Columns["Size"];
+                DataGridViewColumn newColumn = OverviewLegendGrid.Columns["Size"];
                 System.ComponentModel.ListSortDirection direction = ListSortDirection.Ascending;
                 // sessionCounter alternates the direction: even counts sort descending and odd
                 // counts ascending. This counter is shared with the overview grid, so clicks on
@@ -376,14 +376,14 @@ namespace DiskAnalyzerPro
                 {
                     direction = ListSortDirection.Descending;
                 }
-                if (nSrtoFYy8L.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("No. of Files"))
+                if (OverviewLegendGrid.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("No. of Files"))
                 {
-                    nSrtoFYy8L.Sort(newColumn, direction);
+                    OverviewLegendGrid.Sort(newColumn, direction);
                     sessionCounter = sessionCounter + 1;
                 }
-                else if (nSrtoFYy8L.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("Size of Files"))
+                else if (OverviewLegendGrid.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("Size of Files"))
                 {
-                    nSrtoFYy8L.Sort(newColumn, direction);
+                    OverviewLegendGrid.Sort(newColumn, direction);
                     sessionCounter = sessionCounter + 1;
                 }
 

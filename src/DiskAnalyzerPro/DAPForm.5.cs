@@ -418,7 +418,7 @@ namespace DiskAnalyzerPro
         {
             try
             {
-                nSrtoFYy8L.DoubleBuffered(true);
+                OverviewLegendGrid.DoubleBuffered(true);
                 OverviewFilesGrid.DoubleBuffered(true);
                 FileExplorerGrid.DoubleBuffered(true);
                 fileTypesGrid.DoubleBuffered(true);

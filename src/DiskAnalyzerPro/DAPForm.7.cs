@@ -100,17 +100,17 @@ namespace DiskAnalyzerPro
             {
                 // Exactly seven rows are set by index, so the legend grid must have at least seven
                 // rows in this fixed order or the indexing throws and is logged.
-                if (nSrtoFYy8L != null)
+                if (OverviewLegendGrid != null)
                 {
                     if (!Program.scaleToHighDPI)
                     {
-                        ((TextAndImageCell)nSrtoFYy8L.Rows[0].Cells[0]).Image = Resources.legend_picture;
-                        ((TextAndImageCell)nSrtoFYy8L.Rows[1].Cells[0]).Image = Resources.legend_document;
-                        ((TextAndImageCell)nSrtoFYy8L.Rows[2].Cells[0]).Image = Resources.legend_videos;
-                        ((TextAndImageCell)nSrtoFYy8L.Rows[3].Cells[0]).Image = Resources.legend_financial;
-                        ((TextAndImageCell)nSrtoFYy8L.Rows[4].Cells[0]).Image = Resources.legend_music;
-                        ((TextAndImageCell)nSrtoFYy8L.Rows[5].Cells[0]).Image = Resources.legend_ebooks;
-                        ((TextAndImageCell)nSrtoFYy8L.Rows[6].Cells[0]).Image = Resources.legend_other;
+                        ((TextAndImageCell)OverviewLegendGrid.Rows[0].Cells[0]).Image = Resources.legend_picture;
+                        ((TextAndImageCell)OverviewLegendGrid.Rows[1].Cells[0]).Image = Resources.legend_document;
+                        ((TextAndImageCell)OverviewLegendGrid.Rows[2].Cells[0]).Image = Resources.legend_videos;
+                        ((TextAndImageCell)OverviewLegendGrid.Rows[3].Cells[0]).Image = Resources.legend_financial;
+                        ((TextAndImageCell)OverviewLegendGrid.Rows[4].Cells[0]).Image = Resources.legend_music;
+                        ((TextAndImageCell)OverviewLegendGrid.Rows[5].Cells[0]).Image = Resources.legend_ebooks;
+                        ((TextAndImageCell)OverviewLegendGrid.Rows[6].Cells[0]).Image = Resources.legend_other;
                     }
                     else
                     {
@@ -118,13 +118,13 @@ namespace DiskAnalyzerPro
                         // other scales keep whatever image the cells already hold.
                         if (dpiScale == 2)
                         {
-                            ((TextAndImageCell)nSrtoFYy8L.Rows[0].Cells[0]).Image = Resources.legend_picture_dpi2;
-                            ((TextAndImageCell)nSrtoFYy8L.Rows[1].Cells[0]).Image = Resources.legend_document_dpi2;
-                            ((TextAndImageCell)nSrtoFYy8L.Rows[2].Cells[0]).Image = Resources.legend_videos_dpi2;
-                            ((TextAndImageCell)nSrtoFYy8L.Rows[3].Cells[0]).Image = Resources.legend_financial_dpi2;
-                            ((TextAndImageCell)nSrtoFYy8L.Rows[4].Cells[0]).Image = Resources.legend_music_dpi2;
-                            ((TextAndImageCell)nSrtoFYy8L.Rows[5].Cells[0]).Image = Resources.legend_ebooks_dpi2;
-                            ((TextAndImageCell)nSrtoFYy8L.Rows[6].Cells[0]).Image = Resources.legend_other_dpi2;
+                            ((TextAndImageCell)OverviewLegendGrid.Rows[0].Cells[0]).Image = Resources.legend_picture_dpi2;
+                            ((TextAndImageCell)OverviewLegendGrid.Rows[1].Cells[0]).Image = Resources.legend_document_dpi2;
+                            ((TextAndImageCell)OverviewLegendGrid.Rows[2].Cells[0]).Image = Resources.legend_videos_dpi2;
+                            ((TextAndImageCell)OverviewLegendGrid.Rows[3].Cells[0]).Image = Resources.legend_financial_dpi2;
+                            ((TextAndImageCell)OverviewLegendGrid.Rows[4].Cells[0]).Image = Resources.legend_music_dpi2;
+                            ((TextAndImageCell)OverviewLegendGrid.Rows[5].Cells[0]).Image = Resources.legend_ebooks_dpi2;
+                            ((TextAndImageCell)OverviewLegendGrid.Rows[6].Cells[0]).Image = Resources.legend_other_dpi2;
                         }
                     }
                 }

@@ -552,7 +552,7 @@ namespace DiskAnalyzerPro {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ParsePercentValues() {
-            System.Data.DataTable table = ((System.Data.DataTable)(nSrtoFYy8L.DataSource));
+            System.Data.DataTable table = ((System.Data.DataTable)(OverviewLegendGrid.DataSource));
             decimal[] values = (table != null) ? new decimal[table.Rows.Count] : null;
             try {
                 if ((table != null)) {

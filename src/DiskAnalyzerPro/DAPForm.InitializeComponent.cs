@@ -15,7 +15,7 @@ namespace DiskAnalyzerPro
         /// table). The code also reaches it as OverviewGridView, summaryGrid, DuplicateFileGrid and
         /// DriveInformationReportGrid: InitializeComponent points those fields at this grid.
         /// </summary>
-        public DataGridView nSrtoFYy8L;
+        public DataGridView OverviewLegendGrid;
         public DataGridView OverviewGridView;
         public DataGridView summaryGrid;
         public DataGridView DuplicateFileGrid;
@@ -512,15 +512,15 @@ namespace DiskAnalyzerPro
             this.languageContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.lnkLanguage = new System.Windows.Forms.LinkLabel();
             this.lnkLanguage2 = new System.Windows.Forms.LinkLabel();
-            this.nSrtoFYy8L = new System.Windows.Forms.DataGridView();
+            this.OverviewLegendGrid = new System.Windows.Forms.DataGridView();
             this.RefreshTimer = new System.Timers.Timer();
             // Further names the code uses for the legend grid, the pie-chart box, two tab pages and
             // three panels.
-            this.OverviewGridView = this.nSrtoFYy8L;
-            this.summaryGrid = this.nSrtoFYy8L;
-            this.DuplicateFileGrid = this.nSrtoFYy8L;
-            this.DriveInformationReportGrid = this.nSrtoFYy8L;
-            this.overviewFoldersGrid = this.nSrtoFYy8L;
+            this.OverviewGridView = this.OverviewLegendGrid;
+            this.summaryGrid = this.OverviewLegendGrid;
+            this.DuplicateFileGrid = this.OverviewLegendGrid;
+            this.DriveInformationReportGrid = this.OverviewLegendGrid;
+            this.overviewFoldersGrid = this.OverviewLegendGrid;
             this.scanBoundPanel = this.ContentPanel19;
             this.panel3 = this.ContentPanel19;
             this.EmptySearchFilesPanel = this.fileTypesTab;
@@ -535,7 +535,7 @@ namespace DiskAnalyzerPro
             this.diskDriveDetails = new DAPLibrary.DiskDriveDetails();
             ((System.ComponentModel.ISupportInitialize)(this.RefreshTimer)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.DriveListGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nSrtoFYy8L)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.OverviewLegendGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.OverviewFilesGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.FileExplorerGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.fileTypesGrid)).BeginInit();
@@ -1404,7 +1404,7 @@ namespace DiskAnalyzerPro
             this.overviewGridPanel.Controls.Add(this.overviewCloseImage);
             this.overviewGridPanel.Controls.Add(this.overviewLogoImage);
             this.overviewGridPanel.Controls.Add(this.overviewDividerImage);
-            this.overviewGridPanel.Controls.Add(this.nSrtoFYy8L);
+            this.overviewGridPanel.Controls.Add(this.OverviewLegendGrid);
             this.overviewGridPanel.Location = new System.Drawing.Point(357, 40);
             this.overviewGridPanel.Size = new System.Drawing.Size(532, 200);
             this.overviewGridPanel.Name = "overviewGridPanel";
@@ -2413,24 +2413,24 @@ namespace DiskAnalyzerPro
             this.driveIconColumn.HeaderText = "";
             this.driveIconColumn.Width = 25;
             //
-            // nSrtoFYy8L
+            // OverviewLegendGrid
             //
-            this.nSrtoFYy8L.Location = new System.Drawing.Point(1, 0);
-            this.nSrtoFYy8L.Size = new System.Drawing.Size(530, 199);
-            this.nSrtoFYy8L.AllowUserToAddRows = false;
-            this.nSrtoFYy8L.AllowUserToDeleteRows = false;
-            this.nSrtoFYy8L.AllowUserToResizeRows = false;
-            this.nSrtoFYy8L.AutoGenerateColumns = false;
-            this.nSrtoFYy8L.BackgroundColor = System.Drawing.Color.White;
-            this.nSrtoFYy8L.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.nSrtoFYy8L.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.nSrtoFYy8L.ReadOnly = true;
-            this.nSrtoFYy8L.RowHeadersVisible = false;
-            this.nSrtoFYy8L.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.nSrtoFYy8L.MultiSelect = true;
-            this.nSrtoFYy8L.ColumnHeadersHeight = 25;
-            this.nSrtoFYy8L.Name = "nSrtoFYy8L";
-            this.nSrtoFYy8L.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.OverviewLegendGrid.Location = new System.Drawing.Point(1, 0);
+            this.OverviewLegendGrid.Size = new System.Drawing.Size(530, 199);
+            this.OverviewLegendGrid.AllowUserToAddRows = false;
+            this.OverviewLegendGrid.AllowUserToDeleteRows = false;
+            this.OverviewLegendGrid.AllowUserToResizeRows = false;
+            this.OverviewLegendGrid.AutoGenerateColumns = false;
+            this.OverviewLegendGrid.BackgroundColor = System.Drawing.Color.White;
+            this.OverviewLegendGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.OverviewLegendGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            this.OverviewLegendGrid.ReadOnly = true;
+            this.OverviewLegendGrid.RowHeadersVisible = false;
+            this.OverviewLegendGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.OverviewLegendGrid.MultiSelect = true;
+            this.OverviewLegendGrid.ColumnHeadersHeight = 25;
+            this.OverviewLegendGrid.Name = "OverviewLegendGrid";
+            this.OverviewLegendGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.overviewNameColumn,
             this.countValueColumn,
             this.overviewSizeColumn,
@@ -2438,8 +2438,8 @@ namespace DiskAnalyzerPro
             this.sizeValueColumn,
             this.settingsIconColumn,
             NewHiddenColumn("FileType", "Name")});
-            this.nSrtoFYy8L.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewEx1_CellDoubleClick);
-            this.nSrtoFYy8L.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnFileTypesHeaderClick);
+            this.OverviewLegendGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewEx1_CellDoubleClick);
+            this.OverviewLegendGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnFileTypesHeaderClick);
             //
             // overviewNameColumn
             //
@@ -3782,7 +3782,7 @@ namespace DiskAnalyzerPro
             this.EmptyScreenSplitContainer.Panel2.ResumeLayout(false);
             this.EmptyScreenSplitContainer.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.DriveListGrid)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nSrtoFYy8L)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.OverviewLegendGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.OverviewFilesGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.FileExplorerGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fileTypesGrid)).EndInit();

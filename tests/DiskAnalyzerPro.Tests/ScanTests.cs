@@ -79,7 +79,7 @@ namespace DiskAnalyzerPro.Tests
 
         private static DataRow OtherRow(DAPForm form)
         {
-            return ((DataTable)form.nSrtoFYy8L.DataSource).Rows[6];
+            return ((DataTable)form.OverviewLegendGrid.DataSource).Rows[6];
         }
 
         [Fact]
@@ -324,7 +324,7 @@ namespace DiskAnalyzerPro.Tests
             DAPForm form = StartOn(MakeFolder());
             Ui.Run(() =>
             {
-                DataTable legend = (DataTable)form.nSrtoFYy8L.DataSource;
+                DataTable legend = (DataTable)form.OverviewLegendGrid.DataSource;
                 Assert.Equal(7, legend.Rows.Count);
                 Assert.Equal("100%", OtherRow(form)["Percent"]);
                 Assert.Equal(125007L, OtherRow(form)["Size"]);
@@ -335,7 +335,7 @@ namespace DiskAnalyzerPro.Tests
                     top.Rows.Cast<DataRow>().Select(r => (string)r["JalraNo_FonTcleaner_XXL_Provider_Test_File"]));
             });
             Task open = Begin(() => typeof(DataGridView).GetMethod("OnCellDoubleClick", Any)
-                .Invoke(form.nSrtoFYy8L, new object[] { new DataGridViewCellEventArgs(0, 6) }));
+                .Invoke(form.OverviewLegendGrid, new object[] { new DataGridViewCellEventArgs(0, 6) }));
             Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<FileViewerForm>().Any(f => f.Visible)));
             Ui.Run(() =>
             {
