@@ -444,7 +444,7 @@ namespace DiskAnalyzerPro
                 ContentPanel11.SetDoubleBuffered();
                 ContentPanel14.SetDoubleBuffered();
                 ContentPanel13.SetDoubleBuffered();
-                IbTEdxteUH.SetDoubleBuffered();
+                foldersPanel.SetDoubleBuffered();
                 ContentPanel01.SetDoubleBuffered();
                 ContentPanel17.SetDoubleBuffered();
                 ContentPanel10.SetDoubleBuffered();
@@ -458,7 +458,7 @@ namespace DiskAnalyzerPro
                 ContentPanel27.SetDoubleBuffered();
                 ContentPanel16.SetDoubleBuffered();
                 ContentPanel18.SetDoubleBuffered();
-                xbatHdfDHY.SetDoubleBuffered();
+                fileTimePanel.SetDoubleBuffered();
 
             }
             catch (Exception ex)

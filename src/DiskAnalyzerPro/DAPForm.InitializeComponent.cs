@@ -22,15 +22,13 @@ namespace DiskAnalyzerPro
         public DataGridView DriveInformationReportGrid;
 
         // Further names for existing containers, set in InitializeComponent: the pie-chart box of
-        // the overview tab (scanBoundPanel, panel3), the file-types and file-sizes tab pages, the
-        // header strip of the folders tab, and two grid panels.
+        // the overview tab (scanBoundPanel, panel3), the file-types and file-sizes tab pages, and
+        // a grid panel.
         private Panel BigFileSearchFilesPanel;
         private Panel EmptySearchFilesPanel;
-        private Panel IbTEdxteUH;
         private Panel duplicateFileBackPanel;
         private Panel panel3;
         private Panel scanBoundPanel;
-        private Panel xbatHdfDHY;
 
         /// <summary>
         /// Enabled by the start-search browser (startSearchBrowser.cs) once a path is chosen.
@@ -515,7 +513,7 @@ namespace DiskAnalyzerPro
             this.OverviewLegendGrid = new System.Windows.Forms.DataGridView();
             this.RefreshTimer = new System.Timers.Timer();
             // Further names the code uses for the legend grid, the pie-chart box, two tab pages and
-            // three panels.
+            // a panel.
             this.OverviewGridView = this.OverviewLegendGrid;
             this.summaryGrid = this.OverviewLegendGrid;
             this.DuplicateFileGrid = this.OverviewLegendGrid;
@@ -526,8 +524,6 @@ namespace DiskAnalyzerPro
             this.EmptySearchFilesPanel = this.fileTypesTab;
             this.BigFileSearchFilesPanel = this.fileSizeTab;
             this.duplicateFileBackPanel = this.ContentPanel15;
-            this.IbTEdxteUH = this.foldersPanel;
-            this.xbatHdfDHY = this.fileTimePanel;
             // Not controls, but needed before the first layout and scan: the factor the code
             // multiplies design sizes by (updateSizeAndLocForDPI raises it on high-DPI screens)
             // and the scan engine.
