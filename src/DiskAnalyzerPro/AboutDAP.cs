@@ -180,7 +180,7 @@ namespace DiskAnalyzerPro
         private void btnWebsite_Click(object c, EventArgs e)
         {
             // The website address is started through the shell, so the default browser opens it.
-            Process.Start(cGlobalSettings.b3CUVMU0mr());
+            Process.Start(cGlobalSettings.GetProductWebSite());
         }
 
         // form loaded

@@ -690,7 +690,7 @@ namespace DiskAnalyzerPro
                                 // The branches are tested in order, so a minimized
                                 // frmShowTransDialog is hidden rather than restored when the flag
                                 // is false.
-                                if (frm is frmShowTransDialog && !cGlobalSettings.qeXOcVeq3t)
+                                if (frm is frmShowTransDialog && !cGlobalSettings.ShowOverlayOnRestore)
                                 {
                                     frm.Hide();
                                 }
@@ -708,7 +708,7 @@ namespace DiskAnalyzerPro
                         }
                     }
 
-                    cGlobalSettings.i4dU0U2HW7();
+                    cGlobalSettings.ActivateMainWindowAfterRestore();
                 }
                 #endregion
 

@@ -152,7 +152,7 @@ namespace DiskAnalyzerPro
         /// Whether the dimming overlay (frmShowTransDialog) is shown again when the main window
         /// comes back from the tray; it stays hidden unless set.
         /// </summary>
-        public static bool qeXOcVeq3t;
+        public static bool ShowOverlayOnRestore;
 
         public static bool IsScanInProgress()
         {
@@ -163,7 +163,7 @@ namespace DiskAnalyzerPro
         /// Ends the restore from the tray (DAPForm.LaunchAndRefresh): once every window is back,
         /// the main window takes the focus.
         /// </summary>
-        public static void i4dU0U2HW7()
+        public static void ActivateMainWindowAfterRestore()
         {
             if (Program.oMainReference != null && !Program.oMainReference.IsDisposed)
             {
@@ -398,7 +398,7 @@ namespace DiskAnalyzerPro
         /// <summary>
         /// The product's web page (About dialog, "Website" button).
         /// </summary>
-        public static string b3CUVMU0mr()
+        public static string GetProductWebSite()
         {
             return ConfigurationManager.AppSettings["ProductWebSite"];
         }
