@@ -249,16 +249,16 @@ namespace DiskAnalyzerPro
         {
             try
             {
-                // When ynAT7gxerQ is unchecked, every sub-option is enabled and checked. When it
+                // When filterAllCheck is unchecked, every sub-option is enabled and checked. When it
                 // is checked, they are all disabled and cleared. The two branches must list the
                 // same seven controls.
-                if (!ynAT7gxerQ.Checked)
+                if (!filterAllCheck.Checked)
                 {
                     dateCheckBox.Enabled = true;
                     filterImagesCheck.Enabled = true;
                     filterDocumentsCheck.Enabled = true;
                     attributesCheckBox.Enabled = true;
-                    bSNTA3l6va.Enabled = true;
+                    hiddenCheckBox.Enabled = true;
                     filterExecutablesCheck.Enabled = true;
                     archiveCheckBox.Enabled = true;
 
@@ -266,7 +266,7 @@ namespace DiskAnalyzerPro
                     filterImagesCheck.Checked = true;
                     filterDocumentsCheck.Checked = true;
                     attributesCheckBox.Checked = true;
-                    bSNTA3l6va.Checked = true;
+                    hiddenCheckBox.Checked = true;
                     filterExecutablesCheck.Checked = true;
                     archiveCheckBox.Checked = true;
                 }
@@ -276,7 +276,7 @@ namespace DiskAnalyzerPro
                     filterImagesCheck.Enabled = false;
                     filterDocumentsCheck.Enabled = false;
                     attributesCheckBox.Enabled = false;
-                    bSNTA3l6va.Enabled = false;
+                    hiddenCheckBox.Enabled = false;
                     filterExecutablesCheck.Enabled = false;
                     archiveCheckBox.Enabled = false;
 
@@ -284,14 +284,14 @@ namespace DiskAnalyzerPro
                     filterImagesCheck.Checked = false;
                     filterDocumentsCheck.Checked = false;
                     attributesCheckBox.Checked = false;
-                    bSNTA3l6va.Checked = false;
+                    hiddenCheckBox.Checked = false;
                     filterExecutablesCheck.Checked = false;
                     archiveCheckBox.Checked = false;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.WriteLogException("FileViewerForm ynAT7gxerQ_CheckedChanged", ex, false);
+                cGlobalSettings.oLogger.WriteLogException("FileViewerForm filterAllCheck_CheckedChanged", ex, false);
             }
         }
 
@@ -302,17 +302,17 @@ namespace DiskAnalyzerPro
 
             try
             {
-                // Any non-empty text filter, an unchecked ynAT7gxerQ, or a radio other than
+                // Any non-empty text filter, an unchecked filterAllCheck, or a radio other than
                 // anyTypeRadioButton counts as a filter being set.
                 if (!string.IsNullOrEmpty(nameFilterTextBox.Text)) { return false; }
                 if (!string.IsNullOrEmpty(FileTypeTextBox.Text)) { return false; }
                 if (!string.IsNullOrEmpty(FilePathTextBox.Text)) { return false; }
-                if (!ynAT7gxerQ.Checked) { return false; }
+                if (!filterAllCheck.Checked) { return false; }
                 if (!anyTypeRadioButton.Checked) { return false; }
                 if (!string.IsNullOrEmpty(fileTypeComboBox.Text)) { return false; }
-                // The date and value fields count only while iMmTb8lpum is unchecked. The date
+                // The date and value fields count only while scopeAllRadio is unchecked. The date
                 // range needs both ends filled in before it counts.
-                if (!iMmTb8lpum.Checked)
+                if (!scopeAllRadio.Checked)
                 {
                     if (scopeFolderRadio.Checked && !string.IsNullOrEmpty(DateFilterText.Text) && !string.IsNullOrEmpty(DateFilterFromText.Text))
                     { return false; }

@@ -20,31 +20,24 @@ namespace DiskAnalyzerPro
         /// <summary>The window border with its title bar; the same control as mainBorder.</summary>
         private ucMainBorder titleBar;
 
-        /// <summary>Size filter "all sizes"; also reached as rbAll and iMmTb8lpum.</summary>
+        /// <summary>Size filter "all sizes"; also reached as rbAll.</summary>
         private RadioButton scopeAllRadio;
 
         private RadioButton rbAll;
 
-        private RadioButton iMmTb8lpum;
-
         /// <summary>Size filter "range" choice; the same control as scopeFolderRadio.</summary>
         private RadioButton dateFolderRadio;
 
-        /// <summary>Attribute filter "all attributes"; also reached as ynAT7gxerQ,
-        /// chk_IncludeRefreshAll and rbAttributesAll.</summary>
+        /// <summary>Attribute filter "all attributes"; also reached as chk_IncludeRefreshAll and
+        /// rbAttributesAll.</summary>
         private CheckBox filterAllCheck;
-
-        private CheckBox ynAT7gxerQ;
 
         private CheckBox chk_IncludeRefreshAll;
 
         private CheckBox rbAttributesAll;
 
-        /// <summary>Attribute filter "Archive"; also reached as bSNTA3l6va, cbArchive and
-        /// chkIncludeExts.</summary>
+        /// <summary>Attribute filter "Archive"; also reached as cbArchive and chkIncludeExts.</summary>
         private CheckBox hiddenCheckBox;
-
-        private CheckBox bSNTA3l6va;
 
         private CheckBox cbArchive;
 
@@ -198,12 +191,9 @@ namespace DiskAnalyzerPro
             // The other names of the controls above.
             this.titleBar = this.mainBorder;
             this.rbAll = this.scopeAllRadio;
-            this.iMmTb8lpum = this.scopeAllRadio;
             this.dateFolderRadio = this.scopeFolderRadio;
-            this.ynAT7gxerQ = this.filterAllCheck;
             this.chk_IncludeRefreshAll = this.filterAllCheck;
             this.rbAttributesAll = this.filterAllCheck;
-            this.bSNTA3l6va = this.hiddenCheckBox;
             this.cbArchive = this.hiddenCheckBox;
             this.chkIncludeExts = this.hiddenCheckBox;
 
