@@ -480,12 +480,12 @@ namespace DiskAnalyzerPro
             Program.oMainReference.FireEventTrackingPixelInThread("TRACKING-ID-PLACEHOLDER",
                     cEnums.eUTM_BTN_TYPE.FileViewer_ContextMenu.ToString(), "SelectAll");
 
-            // RowActionMenuItem and feix3a6SU5 are always switched in opposite directions.
+            // RowActionMenuItem and SelectNoneMenuItem are always switched in opposite directions.
             // Select-all disables the first and enables the second, and clearing the selection
             // reverses this.
             this.FileViewerGrid.SelectAll();
             this.RowActionMenuItem.Enabled = false;
-            this.feix3a6SU5.Enabled = true;
+            this.SelectNoneMenuItem.Enabled = true;
         }
 
         private void ClearRowSelection(object sender, EventArgs e)
@@ -494,7 +494,7 @@ namespace DiskAnalyzerPro
                     cEnums.eUTM_BTN_TYPE.FileViewer_ContextMenu.ToString(), "UnSelectAll");
 
             FileViewerGrid.ClearSelection();
-            this.feix3a6SU5.Enabled = false;
+            this.SelectNoneMenuItem.Enabled = false;
             this.RowActionMenuItem.Enabled = true;
         }
 

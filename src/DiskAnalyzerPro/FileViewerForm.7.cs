@@ -232,7 +232,7 @@ namespace DiskAnalyzerPro
         {
             // Row actions become available only after a cell has been clicked.
             this.RowActionMenuItem.Enabled = true;
-            this.feix3a6SU5.Enabled = true;
+            this.SelectNoneMenuItem.Enabled = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -47,7 +47,7 @@ namespace DiskAnalyzerPro
         private Label maxSizeLabel;
 
         /// <summary>Context menu "select none"; switched against RowActionMenuItem (select all).</summary>
-        private ToolStripMenuItem feix3a6SU5;
+        private ToolStripMenuItem SelectNoneMenuItem;
 
         private ToolStripMenuItem copyToItem;
 
@@ -175,7 +175,7 @@ namespace DiskAnalyzerPro
             this.runAsAdminItem = new ToolStripMenuItem();
             this.copyPathItem = new ToolStripMenuItem();
             this.RowActionMenuItem = new ToolStripMenuItem();
-            this.feix3a6SU5 = new ToolStripMenuItem();
+            this.SelectNoneMenuItem = new ToolStripMenuItem();
             this.refreshItem = new ToolStripMenuItem();
             this.exportItem = new ToolStripMenuItem();
             this.hideItem = new ToolStripMenuItem();
@@ -773,7 +773,7 @@ namespace DiskAnalyzerPro
                 new ToolStripSeparator(),
                 this.copyPathItem,
                 this.RowActionMenuItem,
-                this.feix3a6SU5,
+                this.SelectNoneMenuItem,
                 new ToolStripSeparator(),
                 this.refreshItem,
                 this.exportItem,
@@ -827,9 +827,9 @@ namespace DiskAnalyzerPro
             this.RowActionMenuItem.Name = "RowActionMenuItem";
             this.RowActionMenuItem.Text = "Select all";
             this.RowActionMenuItem.Click += new EventHandler(this.SelectAllRows);
-            this.feix3a6SU5.Name = "feix3a6SU5";
-            this.feix3a6SU5.Text = "Select none";
-            this.feix3a6SU5.Click += new EventHandler(this.ClearRowSelection);
+            this.SelectNoneMenuItem.Name = "SelectNoneMenuItem";
+            this.SelectNoneMenuItem.Text = "Select none";
+            this.SelectNoneMenuItem.Click += new EventHandler(this.ClearRowSelection);
             this.refreshItem.Name = "refreshItem";
             this.refreshItem.Text = "Refresh";
             this.refreshItem.Click += new EventHandler(this.ApplyFilterClick);

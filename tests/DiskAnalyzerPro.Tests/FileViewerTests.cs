@@ -554,7 +554,7 @@ namespace DiskAnalyzerPro.Tests
                 string copied = Ui.Run(() => Clipboard.GetText());
                 Assert.Contains(Path.Combine(root, "sub2/huge.dat"), copied);
                 Assert.Contains(Path.Combine(root, "alpha.txt"), copied);
-                MenuClick(v, "feix3a6SU5");
+                MenuClick(v, "SelectNoneMenuItem");
                 Assert.Equal(0, Ui.Run(() => v.FileViewerGrid.SelectedRows.Count));
 
                 SplitContainer split = Field<SplitContainer>(v, "contentSplitter");
