@@ -6,7 +6,6 @@ using System.Reflection;
 using DAPLibrary;
 using DiskAnalyzerPro;
 using DiskAnalyzerPro.Forms;
-using DPsLWl0V48d4ysZVSQ;
 
 namespace DAPLibrary
 {

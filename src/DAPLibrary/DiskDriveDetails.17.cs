@@ -195,7 +195,7 @@ namespace DAPLibrary
             public void ReportProgress()
             {
                 // Nothing is shown while this flag is set or while no progress window is open.
-                if (DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled)
+                if (ScanControl.IsEnabled)
                 {
                     return;
                 }
@@ -237,7 +237,7 @@ namespace DAPLibrary
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReportProgress()
             {
-                if (DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled)
+                if (ScanControl.IsEnabled)
                 {
                     return;
                 }
@@ -277,7 +277,7 @@ namespace DAPLibrary
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void ReportProgress()
             {
-                if (DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled)
+                if (ScanControl.IsEnabled)
                 {
                     return;
                 }

@@ -102,7 +102,7 @@ namespace DiskAnalyzerPro
         {
             try
             {
-                DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = false;
+                ScanControl.IsEnabled = false;
                 var SelRows = DriveListGrid.SelectedRows;
                 if (SelRows != null && SelRows.Count >= 1)
                 {
@@ -608,7 +608,7 @@ namespace DiskAnalyzerPro
                     // check for right click, context menu  integration trigger path
 
                     Program.customSearch = false;
-                    DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = false;
+                    ScanControl.IsEnabled = false;
                     Program.oMainReference.folderBrowserSelectedPath = sParams[0];
                     Program.oMainReference.StartSearchButton.Enabled = true;
                     Program.oMainReference.startButtonClick();

@@ -20,7 +20,7 @@ namespace DiskAnalyzerPro
 
             // The cancel flag of an earlier scan is cleared before any check runs, so an early
             // return on an excluded path or a null path also leaves it cleared.
-            DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = false;
+            ScanControl.IsEnabled = false;
             // Reset before the scan thread starts so code reading this flag sees an unfinished
             // scan; it is cleared even when the scan is refused below.
             cGlobalSettings.bScanComplete = false;

@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using DiskAnalyzerPro.Forms;
 using DiskAnalyzerPro.Properties;
 using DAPLibrary;
-using DPsLWl0V48d4ysZVSQ;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
 using System.Security.Principal;

@@ -143,7 +143,7 @@ namespace DiskAnalyzerPro
                 {
                     // Cancelling only sets a shared flag; the search loop is expected to poll it
                     // and stop, so this form does not close itself here.
-                    DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = true;
+                    ScanControl.IsEnabled = true;
                 }
                 catch(Exception ex)
                 {
@@ -251,7 +251,7 @@ namespace DiskAnalyzerPro
                 {
                     // The close button also just flags the search to stop, same as Cancel, so both
                     // routes end the search the same way.
-                    DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = true;
+                    ScanControl.IsEnabled = true;
                 }
                 catch(Exception ex)
                 {

@@ -1,7 +1,6 @@
 namespace DiskAnalyzerPro
 {
     using DiskAnalyzerPro.UserControls;
-    using DPsLWl0V48d4ysZVSQ;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -62,7 +62,7 @@ namespace DiskAnalyzerPro.Tests
         /// <summary>Starts the main window on a folder, as Program.Main does with an argument, and waits for the tree.</summary>
         private static DAPForm StartOn(string path)
         {
-            DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = false; // a new process starts uncancelled
+            ScanControl.IsEnabled = false; // a new process starts uncancelled
             DAPForm form = Ui.Run(() => new DAPForm(path));
             Assert.True(Ui.WaitFor(() => cGlobalSettings.bScanComplete && form.treeView1.Nodes.Count > 0 && form.treeView1.SelectedNode != null));
             return form;
@@ -88,7 +88,7 @@ namespace DiskAnalyzerPro.Tests
             string root = MakeFolder();
             Activation.RegistrySettings.SetShowGettingStartedGuide(0);
             cGlobalSettings.bScanComplete = false; // as at a program start
-            DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = true; // a cancel of an earlier scan must not stop this one
+            ScanControl.IsEnabled = true; // a cancel of an earlier scan must not stop this one
             DAPForm form = null;
             Task start = Begin(() => form = new DAPForm());
             Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<frmStartSearch>().Any(f => f.Visible)));
@@ -232,7 +232,7 @@ namespace DiskAnalyzerPro.Tests
         [Fact]
         public void A_running_scan_goes_to_the_tray_comes_back_and_is_cancelled()
         {
-            DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = false;
+            ScanControl.IsEnabled = false;
             DAPForm form = Ui.Run(() => new DAPForm("/"));
             Assert.True(Ui.WaitFor(() => form.progressForm != null && form.progressForm.Visible));
             Ui.Run(() => Click(form.progressForm.btn_minimized));

@@ -79,7 +79,7 @@ namespace DiskAnalyzerPro.Forms
             {
                 // The scan itself reads this flag; the click only raises it and leaves the window
                 // open.
-                DPsLWl0V48d4ysZVSQ.ScanControl.IsEnabled = true;
+                ScanControl.IsEnabled = true;
             }
             catch (Exception ex)
             {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace DPsLWl0V48d4ysZVSQ
+namespace DiskAnalyzerPro
 {
     internal static class Theme
     {

@@ -1,4 +1,4 @@
-namespace DPsLWl0V48d4ysZVSQ
+namespace DiskAnalyzerPro
 {
     /// <summary>
     /// The one cancel flag of a running scan or search. The Cancel and Close buttons of the
