@@ -2,7 +2,7 @@ namespace DiskAnalyzerPro
 {
     /// <summary>
     /// Markup and key strings of the report export (DAPForm.15.cs), the folder-tree text
-    /// (DAPForm.13.cs), the duplicate-file kinds (DiskDriveDetails.6.cs) and the tracking pixel
+    /// (DAPForm.13.cs), the duplicate-file kinds (DiskDriveDetails.DuplicatesAndBrowse.cs) and the tracking pixel
     /// (DAPForm.22.cs).
     /// </summary>
     public static class Constants

@@ -10,7 +10,7 @@ namespace DiskAnalyzerPro
 {
     /// <summary>
     /// Designer part of the file viewer: builds the controls declared in FileViewerForm.cs and
-    /// wires them to the handlers of FileViewerForm.3-.8.cs.
+    /// wires them to the handlers of the other FileViewerForm parts.
     /// </summary>
     public partial class FileViewerForm : Form
     {
