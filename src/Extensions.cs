@@ -13,14 +13,14 @@ public static class TimeSpanExtensionMethods
 		TimeSpan TSP = default(TimeSpan);
 		TSP = DateTime.Now.Subtract(dtStart);
 		// Only the day-less components are formatted, so 25 elapsed hours show as 1 hour.
-		return string.Format(StringTable.StringLookup.eyvMzXMTDW(76), TSP.Hours, TSP.Minutes, TSP.Seconds, TSP.Milliseconds);
+		return string.Format(StringTable.StringLookup.GetString(76), TSP.Hours, TSP.Minutes, TSP.Seconds, TSP.Milliseconds);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static string GetTimeSpanEx(this Stopwatch stopWatch)
 	{
 		TimeSpan TSP = stopWatch.Elapsed;
-		return string.Format(StringTable.StringLookup.eyvMzXMTDW(76), TSP.Hours, TSP.Minutes, TSP.Seconds, TSP.Milliseconds);
+		return string.Format(StringTable.StringLookup.GetString(76), TSP.Hours, TSP.Minutes, TSP.Seconds, TSP.Milliseconds);
 	}
 	#endregion
 }

@@ -25,14 +25,14 @@ namespace DAPLibrary
             DataTable oResultTable = new DataTable();
 
             //  add columns
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(107156), typeof(string));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(38092), typeof(long));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(11798), typeof(string));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(52812), typeof(string));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40306), typeof(long));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40332), typeof(long));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(84304), typeof(int));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(68416), typeof(int));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(107156), typeof(string));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(38092), typeof(long));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(11798), typeof(string));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(52812), typeof(string));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(40306), typeof(long));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(40332), typeof(long));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(84304), typeof(int));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(68416), typeof(int));
 
             //  for performance reasons, quit if there are no files
             if (AllFilesInfo.Count == 0)
@@ -106,7 +106,7 @@ namespace DAPLibrary
                             else
                             {
                                 //  HACK: to speed up access time to FileSystemInfo.FullPath variable
-                                strRuntimeFieldDirectoryPath = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
+                                strRuntimeFieldDirectoryPath = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
                                 //  HACK: this is speed coding because FindFirstFile(...) takes longer than FileInfo ... however not for extremely large file hierarchies
                                 ulCurrentFileSize = GetFindFileSize(strRuntimeFieldDirectoryPath, out oFindData);
                                 // FILETIME is split into two 32-bit halves. The low half is cast
@@ -150,7 +150,7 @@ namespace DAPLibrary
                                 iRowFlag = 0;
 
                                 //  localized value
-                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155092));  // Today
+                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155092));  // Today
                             }
                             else if (j == 1)
                             {
@@ -158,7 +158,7 @@ namespace DAPLibrary
                                 iRowFlag = 1;
 
                                 //  localized value
-                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155120));  // Yesterday
+                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155120));  // Yesterday
                             }
 
                             // Column 1 is the file count. Columns 2 and 3 hold the formatted text.
@@ -234,7 +234,7 @@ namespace DAPLibrary
                             else
                             {
                                 //  HACK: to speed up access time to FileSystemInfo.FullPath variable
-                                strRuntimeFieldDirectoryPath = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
+                                strRuntimeFieldDirectoryPath = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
 
                                 //  HACK: this is speed coding because FindFirstFile(...) takes longer than FileInfo ... however not for extremely large file hierarchies
                                 ulCurrentFileSize = GetFindFileSize(strRuntimeFieldDirectoryPath, out oFindData);
@@ -264,7 +264,7 @@ namespace DAPLibrary
 
                             // The label is built as a localized prefix, a separator, the number of
                             // days, another separator and a localized suffix.
-                            oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155156)) + StringTable.StringLookup.eyvMzXMTDW(5182) + k.ToString() + StringTable.StringLookup.eyvMzXMTDW(5182) + DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155182));  // Last n days
+                            oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155156)) + StringTable.StringLookup.GetString(5182) + k.ToString() + StringTable.StringLookup.GetString(5182) + DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155182));  // Last n days
                             oNewDR[1] = count;
                             oNewDR[2] = ToFileSize(ulFileSize);
                             oNewDR[3] = ToFileSize(ulFileSizeOnDisk);
@@ -314,7 +314,7 @@ namespace DAPLibrary
                             else
                             {
                                 //  HACK: to speed up access time to FileSystemInfo.FullPath variable
-                                strRuntimeFieldDirectoryPath = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
+                                strRuntimeFieldDirectoryPath = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
 
                                 //  HACK: this is speed coding because FindFirstFile(...) takes longer than FileInfo ... however not for extremely large file hierarchies
                                 ulCurrentFileSize = GetFindFileSize(strRuntimeFieldDirectoryPath, out oFindData);
@@ -396,13 +396,13 @@ namespace DAPLibrary
                             //  display string
                             if (j == 0)
                             {
-                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155208));  // This month
+                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155208));  // This month
                             }
                             else
                             {
                                 // The label reuses the prefix and separator from the day rows,
                                 // with the number of months in the middle.
-                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155156)) + StringTable.StringLookup.eyvMzXMTDW(5182) + j.ToString() + StringTable.StringLookup.eyvMzXMTDW(5182) + DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155246)); // Last n months
+                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155156)) + StringTable.StringLookup.GetString(5182) + j.ToString() + StringTable.StringLookup.GetString(5182) + DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155246)); // Last n months
                             }
 
                             oNewDR[1] = count;
@@ -442,7 +442,7 @@ namespace DAPLibrary
                             else
                             {
                                 //  HACK: to speed up access time to FileSystemInfo.FullPath variable
-                                strRuntimeFieldDirectoryPath = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
+                                strRuntimeFieldDirectoryPath = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
 
                                 //  HACK: this is speed coding because FindFirstFile(...) takes longer than FileInfo ... however not for extremely large file hierarchies
                                 ulCurrentFileSize = GetFindFileSize(strRuntimeFieldDirectoryPath, out oFindData);
@@ -506,15 +506,15 @@ namespace DAPLibrary
                             //  display string
                             if (j == 0)
                             {
-                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155276));  // This year
+                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155276));  // This year
                             }
                             else if (j == 1)
                             {
-                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155312));  // Last year
+                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155312));  // Last year
                             }
                             else
                             {
-                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155348));   // Older than n years
+                                oNewDR[0] = DiskAnalyzerPro.cResourceManager.LoadString(StringTable.StringLookup.GetString(155348));   // Older than n years
                             }
 
                             oNewDR[1] = count;
@@ -538,13 +538,13 @@ namespace DAPLibrary
             {
                 // On any failure, the rows already added stay in the returned table, so a partial
                 // result can be shown without a signal to the caller.
-                DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(156046), ex, false);
+                DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(156046), ex, false);
             } // user is not authorized access to something
             catch (Exception ex)
             {  // some other exception other than something not being there
                 // Any other failure is logged and swallowed in the same way. The table is returned
                 // with whatever rows were built before the exception.
-                DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(156234), ex, false);
+                DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(156234), ex, false);
             }
             finally
             {
@@ -564,21 +564,21 @@ namespace DAPLibrary
             DataTable oResultTable = new DataTable();
 
             //  add columns
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40062), typeof(string));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(40062), typeof(string));
             // The column order matters because rows are filled by index, and the indexes below
             // must follow this order.
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39886), typeof(string));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39898), typeof(string));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(11798), typeof(string));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(52812), typeof(string));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(39886), typeof(string));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(39898), typeof(string));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(11798), typeof(string));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(52812), typeof(string));
             // These three DateTime columns share names with the selector values compared against s
             // below.
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40166), typeof(DateTime));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(38842), typeof(string));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40224), typeof(DateTime));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40278), typeof(DateTime));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40306), typeof(long));
-            oResultTable.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40332), typeof(long));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(40166), typeof(DateTime));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(38842), typeof(string));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(40224), typeof(DateTime));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(40278), typeof(DateTime));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(40306), typeof(long));
+            oResultTable.Columns.Add(StringTable.StringLookup.GetString(40332), typeof(long));
 
             //  result table
             DataRow oDR;
@@ -605,13 +605,13 @@ namespace DAPLibrary
                 Cluster = CalculateClusterSize();
 
                 // created today
-                if (s == StringTable.StringLookup.eyvMzXMTDW(40224))
+                if (s == StringTable.StringLookup.GetString(40224))
                 {
                     //  for each file, go thru and do MATCHING 
                     foreach (System.IO.FileInfo fileInfo in AllFilesInfo)
                     {
                         // grab fast info :: BUT NOT GREAT FOR ACCURATE size ~ disk size
-                        pathRuntimeField = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
+                        pathRuntimeField = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
 
                         //  get file size
                         ulFileSize = 0;
@@ -663,7 +663,7 @@ namespace DAPLibrary
                             oDR[1] = pathRuntimeField;
 
                             //  types
-                            oDR[2] = fileInfo.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.eyvMzXMTDW(149738);
+                            oDR[2] = fileInfo.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.GetString(149738);
                             oDR[3] = ToFileSize(ulFileSize);
                             // The on-disk size is rounded up to whole clusters. With a 512-byte
                             // cluster, 1000 bytes becomes 1024.
@@ -683,13 +683,13 @@ namespace DAPLibrary
                     }
                 }
                 // accessed today
-                else if (s == StringTable.StringLookup.eyvMzXMTDW(40278))
+                else if (s == StringTable.StringLookup.GetString(40278))
                 {
                     //  for each file, go thru and do MATCHING 
                     foreach (System.IO.FileInfo fileInfo in AllFilesInfo)
                     {
                         // grab fast info :: BUT NOT GREAT FOR ACCURATE size ~ disk size
-                        pathRuntimeField = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
+                        pathRuntimeField = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
 
                         //  get file size
                         ulFileSize = 0;
@@ -747,13 +747,13 @@ namespace DAPLibrary
                     }
                 }
                 // modified today
-                else if (s == StringTable.StringLookup.eyvMzXMTDW(40166))
+                else if (s == StringTable.StringLookup.GetString(40166))
                 {
                     //  for each file, go thru and do MATCHING 
                     foreach (System.IO.FileInfo fileInfo in AllFilesInfo)
                     {
                         // grab fast info :: BUT NOT GREAT FOR ACCURATE size ~ disk size
-                        pathRuntimeField = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
+                        pathRuntimeField = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileInfo).ToString();
 
                         //  get file size
                         ulFileSize = 0;
@@ -815,7 +815,7 @@ namespace DAPLibrary
             {  // some other exception other than something not being there
                 // If s matches none of the three selectors, no branch runs, and the method returns
                 // an empty table that still has all its columns.
-                DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(156386), ex, false);
+                DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(156386), ex, false);
             }
             // The table is always returned, even after a logged exception, so callers get no null
             // but may get a partial list.

@@ -17,17 +17,17 @@ namespace DAPLibrary
         public DataTable GetFilesOfOwner(string owner, FolderInfo info)
         {
             DataTable dt = new DataTable();
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40062), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39886), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39898), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(11798), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(52812), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40166), typeof(DateTime));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(38842), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40224), typeof(DateTime));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40278), typeof(DateTime));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40306), typeof(long));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40332), typeof(long));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40062), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(39886), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(39898), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(11798), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(52812), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40166), typeof(DateTime));
+            dt.Columns.Add(StringTable.StringLookup.GetString(38842), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40224), typeof(DateTime));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40278), typeof(DateTime));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40306), typeof(long));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40332), typeof(long));
 
             long clusterSize = CalculateClusterSize();
 
@@ -49,7 +49,7 @@ namespace DAPLibrary
             catch (Exception ex)
             {
                 //To log errors in identifying owner sids. 
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(154766), ex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(154766), ex, false);
                 owner = owner.TrimStart(new char[] { '\\' });
             }
             finally
@@ -81,7 +81,7 @@ namespace DAPLibrary
                         // The full path is read from a non-public field of FileSystemInfo by
                         // reflection. If the field is not found, pr is null, GetValue throws, and
                         // the catch drops the rest of this folder.
-                        FieldInfo pr = typeof(System.IO.FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo pr = typeof(System.IO.FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic);
                         var fullName = pr.GetValue(fI).ToString();
                         pr = null;
                         long fileSize = 0;
@@ -114,7 +114,7 @@ namespace DAPLibrary
                         row[1] = fullName;
                         // Type text is the extension in upper case without its dot, followed by a
                         // fixed suffix; a file with no extension gets the suffix alone.
-                        row[2] = fI.Extension.ToUpper().TrimStart(new char[] { '.' }) + StringTable.StringLookup.eyvMzXMTDW(149738);
+                        row[2] = fI.Extension.ToUpper().TrimStart(new char[] { '.' }) + StringTable.StringLookup.GetString(149738);
                         row[3] = ToFileSize(fileSize);
                         // Size on disk rounds the byte count up to a whole number of clusters:
                         // with a 4096-byte cluster, 5000 bytes gives (5000 + 4095) / 4096 = 2
@@ -141,7 +141,7 @@ namespace DAPLibrary
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(154890), ex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(154890), ex, false);
             }
             return dt;
         }
@@ -150,17 +150,17 @@ namespace DAPLibrary
         public DataTable GetFilesOfDate(int dateRange, string property)
         {
             DataTable dt = new DataTable();
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40062), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39886), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39898), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(11798), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(52812), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40166), typeof(DateTime));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(38842), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40224), typeof(DateTime));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40278), typeof(DateTime));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40306), typeof(long));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40332), typeof(long));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40062), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(39886), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(39898), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(11798), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(52812), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40166), typeof(DateTime));
+            dt.Columns.Add(StringTable.StringLookup.GetString(38842), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40224), typeof(DateTime));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40278), typeof(DateTime));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40306), typeof(long));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40332), typeof(long));
             try
             {
                 switch (dateRange)
@@ -179,7 +179,7 @@ namespace DAPLibrary
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(154990), ex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(154990), ex, false);
             }
             return dt;
         }
@@ -188,14 +188,14 @@ namespace DAPLibrary
         private DataTable BuildFileAgeSummary()
         {
             DataTable dt = new DataTable();
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(107156), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(38092), typeof(long));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(11798), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(52812), typeof(string));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40306), typeof(long));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40332), typeof(long));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(84304), typeof(int));
-            dt.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(68416), typeof(int));
+            dt.Columns.Add(StringTable.StringLookup.GetString(107156), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(38092), typeof(long));
+            dt.Columns.Add(StringTable.StringLookup.GetString(11798), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(52812), typeof(string));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40306), typeof(long));
+            dt.Columns.Add(StringTable.StringLookup.GetString(40332), typeof(long));
+            dt.Columns.Add(StringTable.StringLookup.GetString(84304), typeof(int));
+            dt.Columns.Add(StringTable.StringLookup.GetString(68416), typeof(int));
 
             // An empty list returns the columns with no rows.
             if (AllFilesInfo.Count == 0)
@@ -231,7 +231,7 @@ namespace DAPLibrary
                         }
                         else
                         {
-                            FieldInfo pr = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic);
+                            FieldInfo pr = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic);
                             var fullName = pr.GetValue(fI).ToString();
                             pr = null;
                             WIN32_FIND_DATA wIN32_FIND_DATA;
@@ -254,12 +254,12 @@ namespace DAPLibrary
                         DataRow row = dt.NewRow();
                         if (i == 0)
                         {
-                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155092));
+                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.GetString(155092));
                             TreeviewFileType = 0;
                         }
                         else
                         {
-                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155120));
+                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.GetString(155120));
                             TreeviewFileType = 1;
                         }
                         row[1] = nofileof;
@@ -294,7 +294,7 @@ namespace DAPLibrary
                         }
                         else
                         {
-                            FieldInfo pr = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic);
+                            FieldInfo pr = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic);
                             var fullName = pr.GetValue(fI).ToString();
                             pr = null;
                             WIN32_FIND_DATA wIN32_FIND_DATA;
@@ -313,7 +313,7 @@ namespace DAPLibrary
                         DataRow row = dt.NewRow();
                         // The label is built from two resource strings with the day count j
                         // between separators.
-                        row[0] = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155156)) + StringTable.StringLookup.eyvMzXMTDW(5182) + j + StringTable.StringLookup.eyvMzXMTDW(5182) + cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155182));
+                        row[0] = cResourceManager.LoadString(StringTable.StringLookup.GetString(155156)) + StringTable.StringLookup.GetString(5182) + j + StringTable.StringLookup.GetString(5182) + cResourceManager.LoadString(StringTable.StringLookup.GetString(155182));
                         row[1] = nofileof;
                         row[2] = ToFileSize(FileSize);
                         row[3] = ToFileSize(FileSizeOnDisk);
@@ -342,7 +342,7 @@ namespace DAPLibrary
                         }
                         else
                         {
-                            FieldInfo pr = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic);
+                            FieldInfo pr = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic);
                             var fullName = pr.GetValue(fI).ToString();
                             pr = null;
                             WIN32_FIND_DATA wIN32_FIND_DATA;
@@ -393,13 +393,13 @@ namespace DAPLibrary
                         DataRow row = dt.NewRow();
                         if (i == 0)
                         {
-                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155208));
+                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.GetString(155208));
                         }
                         else
                         {
                             // Gives the "3" and "6" month rows; the current month has a label of
                             // its own.
-                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155156)) + StringTable.StringLookup.eyvMzXMTDW(5182) + i + StringTable.StringLookup.eyvMzXMTDW(5182) + cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155246));
+                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.GetString(155156)) + StringTable.StringLookup.GetString(5182) + i + StringTable.StringLookup.GetString(5182) + cResourceManager.LoadString(StringTable.StringLookup.GetString(155246));
                         }
                         row[1] = nofileof;
                         row[2] = ToFileSize(FileSize);
@@ -427,7 +427,7 @@ namespace DAPLibrary
                         }
                         else
                         {
-                            FieldInfo pr = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic);
+                            FieldInfo pr = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic);
                             var fullName = pr.GetValue(fI).ToString();
                             pr = null;
                             WIN32_FIND_DATA wIN32_FIND_DATA;
@@ -472,15 +472,15 @@ namespace DAPLibrary
                         DataRow row = dt.NewRow();
                         if (i == 0)
                         {
-                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155276));
+                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.GetString(155276));
                         }
                         else if (i == 1)
                         {
-                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155312));
+                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.GetString(155312));
                         }
                         else
                         {
-                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(155348));
+                            row[0] = cResourceManager.LoadString(StringTable.StringLookup.GetString(155348));
                         }
                         row[1] = nofileof;
                         row[2] = ToFileSize(FileSize);
@@ -496,11 +496,11 @@ namespace DAPLibrary
             }
             catch (UnauthorizedAccessException hex)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(155400), hex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(155400), hex, false);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(155578), ex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(155578), ex, false);
             }
             finally
             {

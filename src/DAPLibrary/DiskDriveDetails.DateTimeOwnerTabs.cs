@@ -32,7 +32,7 @@ namespace DAPLibrary
                         dtCloned = BuildFileAgeSummary();
                         break;
                 }
-                string sortExpression = StringTable.StringLookup.eyvMzXMTDW(40306) + " DESC";
+                string sortExpression = StringTable.StringLookup.GetString(40306) + " DESC";
                 DataRow[] dayRows = dtCloned.Select(null, sortExpression);
                 // An empty selection would make CopyToDataTable throw, so the table is kept as
                 // built.

@@ -431,7 +431,7 @@ namespace DAPLibrary
             // The columns take the names that the creation and access date tables and
             // FileDateGrid use, column by column.
             int[] dateTabColumns = { 107156, 38092, 11798, 52812, 40306, 40332, 84304, 68416 };
-            for (int c = 0; c < dateTabColumns.Length; c++) mdtModifiedfileType.Columns[c].ColumnName = StringTable.StringLookup.eyvMzXMTDW(dateTabColumns[c]);
+            for (int c = 0; c < dateTabColumns.Length; c++) mdtModifiedfileType.Columns[c].ColumnName = StringTable.StringLookup.GetString(dateTabColumns[c]);
             // Always returns the table, even after an exception, so the caller never receives
             // null.
             return mdtModifiedfileType;

@@ -19,17 +19,17 @@ namespace DAPLibrary
 			// eleven-column layout even when the scan fails. Row indexes 0 to 10 below depend on
 			// this column order.
 			DataTable table = new DataTable();
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40062), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39886), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39898), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(11798), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(52812), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40166), typeof(DateTime));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(38842), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40224), typeof(DateTime));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40278), typeof(DateTime));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40306), typeof(long));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40332), typeof(long));
+			table.Columns.Add(StringTable.StringLookup.GetString(40062), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(39886), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(39898), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(11798), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(52812), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(40166), typeof(DateTime));
+			table.Columns.Add(StringTable.StringLookup.GetString(38842), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(40224), typeof(DateTime));
+			table.Columns.Add(StringTable.StringLookup.GetString(40278), typeof(DateTime));
+			table.Columns.Add(StringTable.StringLookup.GetString(40306), typeof(long));
+			table.Columns.Add(StringTable.StringLookup.GetString(40332), typeof(long));
 			string attributes;
 			try
 			{
@@ -54,7 +54,7 @@ namespace DAPLibrary
 				// keeps files whose matching date falls in the window.
 				if (dateColumn != null)
 				{
-					if (dateColumn == StringTable.StringLookup.eyvMzXMTDW(40224))
+					if (dateColumn == StringTable.StringLookup.GetString(40224))
 					{
 						foreach (FileInfo file in this.AllFilesInfo)
 						{
@@ -62,7 +62,7 @@ namespace DAPLibrary
 							// reflection, not from a public property. If the field is missing,
 							// GetField returns null and the call throws, which ends the whole
 							// table through the catch.
-							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
+							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
 							long size = 0L;
 							DateTime creationTime;
 							DateTime lastAccessTime;
@@ -104,7 +104,7 @@ namespace DAPLibrary
 								// found, LastIndexOf returns -1 and Remove throws.
 								path = path.Remove(path.LastIndexOf(file.Name));
 								dataRow[1] = path;
-								dataRow[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.eyvMzXMTDW(149738);
+								dataRow[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.GetString(149738);
 								dataRow[3] = this.ToFileSize(size);
 								// Size on disk rounds the byte size up to a whole number of
 								// clusters. With a cluster size of 4096, a 5000-byte file gives
@@ -126,11 +126,11 @@ namespace DAPLibrary
 							}
 						}
 					}
-					else if (dateColumn == StringTable.StringLookup.eyvMzXMTDW(40278))
+					else if (dateColumn == StringTable.StringLookup.GetString(40278))
 					{
 						foreach (FileInfo file in this.AllFilesInfo)
 						{
-							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
+							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
 							long size = 0L;
 							DateTime creationTime;
 							DateTime lastAccessTime;
@@ -158,7 +158,7 @@ namespace DAPLibrary
 								dataRow2[0] = file.Name;
 								path = path.Remove(path.LastIndexOf(file.Name));
 								dataRow2[1] = path;
-								dataRow2[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.eyvMzXMTDW(149738);
+								dataRow2[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.GetString(149738);
 								dataRow2[3] = this.ToFileSize(size);
 								dataRow2[4] = this.ToFileSize(clusterSize * ((size + clusterSize - 1L) / clusterSize));
 								dataRow2[5] = lastWriteTime;
@@ -171,11 +171,11 @@ namespace DAPLibrary
 							}
 						}
 					}
-					else if (dateColumn == StringTable.StringLookup.eyvMzXMTDW(40166))
+					else if (dateColumn == StringTable.StringLookup.GetString(40166))
 					{
 						foreach (FileInfo file in this.AllFilesInfo)
 						{
-							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
+							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
 							long size = 0L;
 							DateTime creationTime;
 							DateTime lastAccessTime;
@@ -203,7 +203,7 @@ namespace DAPLibrary
 								dataRow3[0] = file.Name;
 								path = path.Remove(path.LastIndexOf(file.Name));
 								dataRow3[1] = path;
-								dataRow3[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.eyvMzXMTDW(149738);
+								dataRow3[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.GetString(149738);
 								dataRow3[3] = this.ToFileSize(size);
 								dataRow3[4] = this.ToFileSize(clusterSize * ((size + clusterSize - 1L) / clusterSize));
 								dataRow3[5] = lastWriteTime;
@@ -220,7 +220,7 @@ namespace DAPLibrary
 			}
 			catch (Exception ex)
 			{
-				DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(156646), ex, false);
+				DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(156646), ex, false);
 			}
 			return table;
 		}
@@ -229,17 +229,17 @@ namespace DAPLibrary
 		private DataTable BuildCurrentMonthFilesTable(string dateColumn)
 		{
 			DataTable table = new DataTable();
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40062), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39886), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(39898), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(11798), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(52812), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40166), typeof(DateTime));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(38842), typeof(string));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40224), typeof(DateTime));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40278), typeof(DateTime));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40306), typeof(long));
-			table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(40332), typeof(long));
+			table.Columns.Add(StringTable.StringLookup.GetString(40062), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(39886), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(39898), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(11798), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(52812), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(40166), typeof(DateTime));
+			table.Columns.Add(StringTable.StringLookup.GetString(38842), typeof(string));
+			table.Columns.Add(StringTable.StringLookup.GetString(40224), typeof(DateTime));
+			table.Columns.Add(StringTable.StringLookup.GetString(40278), typeof(DateTime));
+			table.Columns.Add(StringTable.StringLookup.GetString(40306), typeof(long));
+			table.Columns.Add(StringTable.StringLookup.GetString(40332), typeof(long));
 			// The cluster size is read outside the try block, so a failure here reaches the caller
 			// instead of being logged.
 			long clusterSize = this.CalculateClusterSize();
@@ -248,11 +248,11 @@ namespace DAPLibrary
 			{
 				if (dateColumn != null)
 				{
-					if (dateColumn == StringTable.StringLookup.eyvMzXMTDW(40224))
+					if (dateColumn == StringTable.StringLookup.GetString(40224))
 					{
 						foreach (FileInfo file in this.AllFilesInfo)
 						{
-							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
+							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
 							long size = 0L;
 							DateTime creationTime;
 							DateTime lastAccessTime;
@@ -283,7 +283,7 @@ namespace DAPLibrary
 								dataRow[0] = file.Name;
 								path = path.Remove(path.LastIndexOf(file.Name));
 								dataRow[1] = path;
-								dataRow[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.eyvMzXMTDW(149738);
+								dataRow[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.GetString(149738);
 								dataRow[3] = this.ToFileSize(size);
 								dataRow[4] = this.ToFileSize(clusterSize * ((size + clusterSize - 1L) / clusterSize));
 								dataRow[5] = lastWriteTime;
@@ -296,11 +296,11 @@ namespace DAPLibrary
 							}
 						}
 					}
-					else if (dateColumn == StringTable.StringLookup.eyvMzXMTDW(40278))
+					else if (dateColumn == StringTable.StringLookup.GetString(40278))
 					{
 						foreach (FileInfo file in this.AllFilesInfo)
 						{
-							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
+							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
 							long size = 0L;
 							DateTime creationTime;
 							DateTime lastAccessTime;
@@ -328,7 +328,7 @@ namespace DAPLibrary
 								dataRow2[0] = file.Name;
 								path = path.Remove(path.LastIndexOf(file.Name));
 								dataRow2[1] = path;
-								dataRow2[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.eyvMzXMTDW(149738);
+								dataRow2[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.GetString(149738);
 								dataRow2[3] = this.ToFileSize(size);
 								dataRow2[4] = this.ToFileSize(clusterSize * ((size + clusterSize - 1L) / clusterSize));
 								dataRow2[5] = lastWriteTime;
@@ -341,11 +341,11 @@ namespace DAPLibrary
 							}
 						}
 					}
-					else if (dateColumn == StringTable.StringLookup.eyvMzXMTDW(40166))
+					else if (dateColumn == StringTable.StringLookup.GetString(40166))
 					{
 						foreach (FileInfo file in this.AllFilesInfo)
 						{
-							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.eyvMzXMTDW(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
+							string path = typeof(FileSystemInfo).GetField(StringTable.StringLookup.GetString(87196), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(file).ToString();
 							long size = 0L;
 							DateTime creationTime;
 							DateTime lastAccessTime;
@@ -373,7 +373,7 @@ namespace DAPLibrary
 								dataRow3[0] = file.Name;
 								path = path.Remove(path.LastIndexOf(file.Name));
 								dataRow3[1] = path;
-								dataRow3[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.eyvMzXMTDW(149738);
+								dataRow3[2] = file.Extension.ToUpper().TrimStart('.') + StringTable.StringLookup.GetString(149738);
 								dataRow3[3] = this.ToFileSize(size);
 								dataRow3[4] = this.ToFileSize(clusterSize * ((size + clusterSize - 1L) / clusterSize));
 								dataRow3[5] = lastWriteTime;
@@ -390,7 +390,7 @@ namespace DAPLibrary
 			}
 			catch (Exception ex)
 			{
-				DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(156790), ex, false);
+				DiskAnalyzerPro.cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(156790), ex, false);
 			}
 			return table;
 		}

@@ -145,22 +145,22 @@ namespace DiskAnalyzerPro
                 mainBorder.lnkddImage.Visible = false;
 
                 if (cGlobalSettings.cRegDetails.IsRegistered && !cGlobalSettings.cRegDetails.IsExpired)
-                    lblCaption.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(17986));
+                    lblCaption.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(17986));
                 else
-                    lblCaption.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18046));
+                    lblCaption.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18046));
 
                 // The localized prefix and a separator string are joined to the running
                 // application version.
-                lblVersion.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18096)) + StringTable.StringLookup.eyvMzXMTDW(5182) + cGlobalSettings.GetApplicationVersion();
-                lblFramework.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18134));
-                lblInfo.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18172));
+                lblVersion.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18096)) + StringTable.StringLookup.GetString(5182) + cGlobalSettings.GetApplicationVersion();
+                lblFramework.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18134));
+                lblInfo.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18172));
                 lblCopyright.Text = cGlobalSettings.GetApplicationCopyrightInfo();
-                btnWebsite.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18210));
-                btnOk.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18256));
-                lnkEmail.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18280));
-                lnkEula.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18330));
-                lnkPrivacyPolicy.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18372));
-                lnkUninstall.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(18410));
+                btnWebsite.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18210));
+                btnOk.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18256));
+                lnkEmail.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18280));
+                lnkEula.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18330));
+                lnkPrivacyPolicy.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18372));
+                lnkUninstall.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(18410));
             }
             catch (Exception ex)
             {

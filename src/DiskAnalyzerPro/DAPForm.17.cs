@@ -351,10 +351,10 @@ namespace DiskAnalyzerPro
                         DataTable ds5 = (DataTable)FileDateGrid.DataSource;
                         foreach (DataRow ds1 in ds5.Rows)
                         {
-                            long fileSize = Convert.ToInt64(ds1[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                            long occupiedSize = Convert.ToInt64(ds1[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                            ds1[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
-                            ds1[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
+                            long fileSize = Convert.ToInt64(ds1[StringTable.StringLookup.GetString(40306)].ToString());
+                            long occupiedSize = Convert.ToInt64(ds1[StringTable.StringLookup.GetString(40332)].ToString());
+                            ds1[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
+                            ds1[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
                         FileDateGrid.DataSource = (DataTable)ds5;
                         break;

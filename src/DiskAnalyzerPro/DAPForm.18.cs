@@ -192,12 +192,12 @@ namespace DiskAnalyzerPro
 
 						foreach (DataRow drListView5 in dtTypesListView5.Rows)
 						{
-							long lListViewFileSize5 = Convert.ToInt64(drListView5[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
+							long lListViewFileSize5 = Convert.ToInt64(drListView5[StringTable.StringLookup.GetString(40306)].ToString());
 
-							drListView5[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize5, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							drListView5[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(lListViewFileSize5, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
-							long lComprSize = Convert.ToInt64(drListView5[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-							drListView5[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+							long lComprSize = Convert.ToInt64(drListView5[StringTable.StringLookup.GetString(40332)].ToString());
+							drListView5[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(lComprSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
 
 						}
 

@@ -154,11 +154,11 @@ namespace DiskAnalyzerPro
                            DataTable dtTmp = (DataTable)FileDateGrid.DataSource;
                            foreach (DataRow row in dtTmp.Rows)
                            {
-                               long fileSizeInBytes = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                               row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
+                               long fileSizeInBytes = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                               row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSizeInBytes, "MB");
 
-                               long ActualSizeInBytes = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                               row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
+                               long ActualSizeInBytes = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                               row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(ActualSizeInBytes, "MB");
                            }
                            FileDateGrid.DataSource = dtTmp;
                            dtTmp = null;

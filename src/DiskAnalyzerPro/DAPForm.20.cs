@@ -25,7 +25,7 @@ namespace DiskAnalyzerPro
                 // Tracking runs first. If it throws, the catch skips the font highlight, the
                 // stored unit and every grid, so the click changes nothing.
                 DAPForm cf = Program.oMainReference;
-                cf.FireEventTrackingPixelInThread(StringTable.StringLookup.eyvMzXMTDW(12428), new object[] { cEnums.eUTM_BTN_TYPE.Menu_View.ToString(), StringTable.StringLookup.eyvMzXMTDW(92714) });
+                cf.FireEventTrackingPixelInThread(StringTable.StringLookup.GetString(12428), new object[] { cEnums.eUTM_BTN_TYPE.Menu_View.ToString(), StringTable.StringLookup.GetString(92714) });
                 // Only one View item is bold at a time. Every other unit item is reset to regular
                 // so the previous choice loses its highlight.
                 FileMenuItem.Font = cGlobalSettings.AppFontNormalRegular;
@@ -37,7 +37,7 @@ namespace DiskAnalyzerPro
                 // tab 0 reads DiskDriveDetails.DiskRptDisplayUnit, while every other loop passes
                 // the same lookup key directly. Moving this line below the switch would leave that
                 // grid converted to the previous unit.
-                DiskDriveDetails.DiskRptDisplayUnit = StringTable.StringLookup.eyvMzXMTDW(7706);
+                DiskDriveDetails.DiskRptDisplayUnit = StringTable.StringLookup.GetString(7706);
                 // Only the tab that is open is recalculated. Other tabs keep their old unit until
                 // they are open when a unit is next picked. An index of -1 or above 9 matches no
                 // case, yet the fonts and the stored unit have already changed.
@@ -61,7 +61,7 @@ namespace DiskAnalyzerPro
                                 // swallows it, leaving earlier rows converted and later rows in
                                 // the old unit.
                                 long fileSize = Convert.ToInt64(row["Size"].ToString());
-                                row["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                row["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             // Rows are edited in place, so this table is the same object the grid
                             // already shows. It is assigned back as the step that refreshes the
@@ -86,13 +86,13 @@ namespace DiskAnalyzerPro
                             DataTable dt = FileExplorerDT;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                                 // Besides the first size pair, these tabs carry a second raw
                                 // column and its matching display column, and both pairs are
                                 // converted per row.
-                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             FileExplorerGrid.DataSource = dt;
                             // FileExplorerDT is written back so later code that reads the field
@@ -110,10 +110,10 @@ namespace DiskAnalyzerPro
                             DataTable dt = (DataTable)fileTypesGrid.DataSource;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
-                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
+                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             fileTypesGrid.DataSource = dt;
                             dt = null;
@@ -124,10 +124,10 @@ namespace DiskAnalyzerPro
                             DataTable dt = (DataTable)attributesGrid.DataSource;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
-                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
+                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             attributesGrid.DataSource = dt;
                             dt = null;
@@ -138,10 +138,10 @@ namespace DiskAnalyzerPro
                             DataTable dt = (DataTable)FileSizeGrid.DataSource;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
-                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
+                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             FileSizeGrid.DataSource = dt;
                             dt = null;
@@ -152,10 +152,10 @@ namespace DiskAnalyzerPro
                             DataTable dt = (DataTable)FileDateGrid.DataSource;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
-                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
+                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             FileDateGrid.DataSource = dt;
                             dt = null;
@@ -166,10 +166,10 @@ namespace DiskAnalyzerPro
                             DataTable dt = (DataTable)FileTimeGrid.DataSource;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
-                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
+                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             FileTimeGrid.DataSource = dt;
                             dt = null;
@@ -180,10 +180,10 @@ namespace DiskAnalyzerPro
                             DataTable dt = (DataTable)FileOwnershipGrid.DataSource;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
-                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
+                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             FileOwnershipGrid.DataSource = dt;
                             dt = null;
@@ -194,10 +194,10 @@ namespace DiskAnalyzerPro
                             DataTable dt = (DataTable)CustomTypesSummaryGrid.DataSource;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
-                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
+                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             CustomTypesSummaryGrid.DataSource = dt;
                             dt = null;
@@ -208,10 +208,10 @@ namespace DiskAnalyzerPro
                             DataTable dt = (DataTable)FoldersSubFoldersGrid.DataSource;
                             foreach (DataRow row in dt.Rows)
                             {
-                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
-                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.eyvMzXMTDW(7706));
+                                long fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
+                                fileSize = Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, StringTable.StringLookup.GetString(7706));
                             }
                             FoldersSubFoldersGrid.DataSource = dt;
                             dt = null;
@@ -225,7 +225,7 @@ namespace DiskAnalyzerPro
                 // Any failure is logged with the false flag and not rethrown. The menu stays
                 // usable, but the grid may hold a mix of old and new units until a unit is picked
                 // again.
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(92724), ex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(92724), ex, false);
             }
         }
     }

@@ -26,7 +26,7 @@ namespace DiskAnalyzerPro
             try
             {
                 DAPForm f = Program.oMainReference;
-                string a = StringTable.StringLookup.eyvMzXMTDW(12428);
+                string a = StringTable.StringLookup.GetString(12428);
                 f.FireEventTrackingPixelInThread(a, new[] { cEnums.eUTM_BTN_TYPE.Menu_View.ToString(), "View Results in" });
                 // Every unit menu item is reset to regular weight and only the chosen one is made
                 // bold, so the bold item is the visible marker of the active unit.
@@ -40,7 +40,7 @@ namespace DiskAnalyzerPro
                 // The chosen unit is stored globally before any grid is touched, because the
                 // overview loop below reads it back from DiskRptDisplayUnit while the other loops
                 // pass the lookup directly. Both must name the same unit.
-                DiskDriveDetails.DiskRptDisplayUnit = StringTable.StringLookup.eyvMzXMTDW(10620);
+                DiskDriveDetails.DiskRptDisplayUnit = StringTable.StringLookup.GetString(10620);
                 
                 // Only the grid on the currently selected tab is converted. Grids on other tabs
                 // keep whatever unit they last showed until this handler runs again with their tab
@@ -60,7 +60,7 @@ namespace DiskAnalyzerPro
                             // compounds rounding. A value that does not parse throws, and the
                             // catch below leaves the remaining rows in the previous unit.
                             long fs = Convert.ToInt64(r["Size"].ToString());
-                            r["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["SizeString"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
                         }
 
                         // Assigning the same table back to DataSource makes the grid show the
@@ -90,13 +90,13 @@ namespace DiskAnalyzerPro
                         foreach (DataRow r in dt_FE.Rows)
                         {
                             long fs = Convert.ToInt64(r["SIZE_BYTES"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
 
                             // Tabs other than 0 also carry a size-on-disk column. Each needs its
                             // own raw long column, or the two displayed sizes would drift apart
                             // when the unit changes.
                             long FileSizeOnDsk = Convert.ToInt64(r["RawAllocated"].ToString());
-                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.GetString(10620));
 
                         }
 
@@ -113,10 +113,10 @@ namespace DiskAnalyzerPro
                         foreach (DataRow r in dt_GFE.Rows)
                         {
                             long fs = Convert.ToInt64(r["SIZE_BYTES"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
 
                             long FileSizeOnDsk = Convert.ToInt64(r["RawAllocated"].ToString());
-                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.GetString(10620));
 
                         }
 
@@ -129,10 +129,10 @@ namespace DiskAnalyzerPro
                         foreach (DataRow r in atddt.Rows)
                         {
                             long fs = Convert.ToInt64(r["SIZE_BYTES"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
 
                             long FileSizeOnDsk = Convert.ToInt64(r["RawAllocated"].ToString());
-                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.GetString(10620));
 
                         }
 
@@ -145,10 +145,10 @@ namespace DiskAnalyzerPro
                         foreach (DataRow r in fs_dt.Rows)
                         {
                             long fs = Convert.ToInt64(r["SIZE_BYTES"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
 
                             long FileSizeOnDsk = Convert.ToInt64(r["RawAllocated"].ToString());
-                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.GetString(10620));
 
                         }
 
@@ -160,11 +160,11 @@ namespace DiskAnalyzerPro
 
                         foreach (DataRow r in fd_dt.Rows)
                         {
-                            long fs = Convert.ToInt64(r[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                            r[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long fs = Convert.ToInt64(r[StringTable.StringLookup.GetString(40306)].ToString());
+                            r[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
 
-                            long FileSizeOnDsk = Convert.ToInt64(r[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                            r[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            long FileSizeOnDsk = Convert.ToInt64(r[StringTable.StringLookup.GetString(40332)].ToString());
+                            r[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.GetString(10620));
 
                         }
 
@@ -177,10 +177,10 @@ namespace DiskAnalyzerPro
                         foreach (DataRow r in ft_dt.Rows)
                         {
                             long fs = Convert.ToInt64(r["Size_2"].ToString());
-                            r["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
 
                             long FileSizeOnDsk = Convert.ToInt64(r["SizeOnDisk_2"].ToString());
-                            r["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.GetString(10620));
 
 
                         }
@@ -194,10 +194,10 @@ namespace DiskAnalyzerPro
                         foreach (DataRow r in fo_dt.Rows)
                         {
                             long fs = Convert.ToInt64(r["Size_2"].ToString());
-                            r["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
 
                             long FileSizeOnDsk = Convert.ToInt64(r["SizeOnDisk_2"].ToString());
-                            r["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.GetString(10620));
 
 
                         }
@@ -211,10 +211,10 @@ namespace DiskAnalyzerPro
                         foreach (DataRow r in cts_dt.Rows)
                         {
                             long fs = Convert.ToInt64(r["FileSizeRaw"].ToString());
-                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
 
                             long FileSizeOnDsk = Convert.ToInt64(r["FileSizeOnDiskRaw"].ToString());
-                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.GetString(10620));
 
 
                         }
@@ -228,10 +228,10 @@ namespace DiskAnalyzerPro
                         foreach (DataRow r in dt_FSD.Rows)
                         {
                             long fs = Convert.ToInt64(r["FSLB"].ToString());
-                            r["FSL"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["FSL"] = diskDriveDetails.convertFileSizeToDesiredUnit(fs, StringTable.StringLookup.GetString(10620));
 
                             long FileSizeOnDsk = Convert.ToInt64(r["FSODB"].ToString());
-                            r["FSOD"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.eyvMzXMTDW(10620));
+                            r["FSOD"] = diskDriveDetails.convertFileSizeToDesiredUnit(FileSizeOnDsk, StringTable.StringLookup.GetString(10620));
 
 
                         }
@@ -245,7 +245,7 @@ namespace DiskAnalyzerPro
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(92806), ex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(92806), ex, false);
             }
         }
 
@@ -261,9 +261,9 @@ namespace DiskAnalyzerPro
                     // The extension test uses string.EndsWith with the current culture and is case
                     // sensitive, so a file differing only in letter case is rejected with the
                     // error dialog.
-                    if (!file_to_load.EndsWith(StringTable.StringLookup.eyvMzXMTDW(92878)))
+                    if (!file_to_load.EndsWith(StringTable.StringLookup.GetString(92878)))
                     {
-                        MessageBox.Show(cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(92890)), cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(cResourceManager.LoadString(StringTable.StringLookup.GetString(92890)), cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
@@ -279,7 +279,7 @@ namespace DiskAnalyzerPro
                         }
 
                         DAPForm dapf = Program.oMainReference;
-                        string ua_str = StringTable.StringLookup.eyvMzXMTDW(12428);
+                        string ua_str = StringTable.StringLookup.GetString(12428);
                         dapf.FireEventTrackingPixelInThread(ua_str, new[] { cEnums.eUTM_BTN_TYPE.Menu_Tools.ToString(), "Load 'dap' file" });
                         LoadTree(treeView1, openFileDialog.FileName);
 
@@ -291,7 +291,7 @@ namespace DiskAnalyzerPro
                 }
                 catch (Exception ex)
                 {
-                    cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(92994), ex, false);
+                    cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(92994), ex, false);
                     MessageBox.Show(ex.Message, cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
@@ -308,13 +308,13 @@ namespace DiskAnalyzerPro
            
             try
             {
-                tfd.Filter = StringTable.StringLookup.eyvMzXMTDW(87502);
+                tfd.Filter = StringTable.StringLookup.GetString(87502);
                 // Cancelling the dialog returns before the tracking event and before any file is
                 // written.
                 if (tfd.ShowDialog() != DialogResult.OK) { return; }
 
                 DAPForm dapf = Program.oMainReference;
-                string ua_str = StringTable.StringLookup.eyvMzXMTDW(12428);
+                string ua_str = StringTable.StringLookup.GetString(12428);
                 dapf.FireEventTrackingPixelInThread(ua_str, new[] { cEnums.eUTM_BTN_TYPE.Menu_Tools.ToString(), "Generate 'TreeF' file" });
 
                 // The wait cursor is restored in both the success path and the catch, since
@@ -322,7 +322,7 @@ namespace DiskAnalyzerPro
                 this.Cursor = Cursors.WaitCursor;
                 SaveTree(treeView1, tfd.FileName);
                 // The confirmation includes the full saved path on its own line.
-                MessageBox.Show(cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(87552)) + "\r\n" + tfd.FileName, cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(cResourceManager.LoadString(StringTable.StringLookup.GetString(87552)) + "\r\n" + tfd.FileName, cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.Cursor = Cursors.Default;
             }
             catch (Exception ex)
@@ -346,7 +346,7 @@ namespace DiskAnalyzerPro
             
             try
             {
-                sfd.Filter = StringTable.StringLookup.eyvMzXMTDW(51864);
+                sfd.Filter = StringTable.StringLookup.GetString(51864);
                 // Falls back to the desktop when no default export folder is stored or the stored
                 // value is empty.
                 if (!string.IsNullOrEmpty(RegistrySettings.GetExportDefaultPath()))
@@ -366,8 +366,8 @@ namespace DiskAnalyzerPro
                
 
                 DAPForm dapf = Program.oMainReference;
-                string ua_str = StringTable.StringLookup.eyvMzXMTDW(12428);
-                dapf.FireEventTrackingPixelInThread(ua_str, new[] { cEnums.eUTM_BTN_TYPE.Menu_Tools.ToString(), StringTable.StringLookup.eyvMzXMTDW(93218) });
+                string ua_str = StringTable.StringLookup.GetString(12428);
+                dapf.FireEventTrackingPixelInThread(ua_str, new[] { cEnums.eUTM_BTN_TYPE.Menu_Tools.ToString(), StringTable.StringLookup.GetString(93218) });
 
                 // FilterIndex is 1-based and follows the order of the entries in the filter string
                 // set above. The branches assume 1 is HTML, 2 is CSV and 3 is XML, so reordering
@@ -563,12 +563,12 @@ namespace DiskAnalyzerPro
             {
 
                 DAPForm dapf = Program.oMainReference;
-                string ua_str = StringTable.StringLookup.eyvMzXMTDW(12428);
+                string ua_str = StringTable.StringLookup.GetString(12428);
                 dapf.FireEventTrackingPixelInThread(ua_str, new[] { cEnums.eUTM_BTN_TYPE.Menu_Tools.ToString(), "Clear" });
 
                 // Nothing is removed unless the user answers Yes; any other answer leaves the
                 // method after only the tracking event.
-                DialogResult dr = MessageBox.Show(cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(93386)), cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(93450)), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                DialogResult dr = MessageBox.Show(cResourceManager.LoadString(StringTable.StringLookup.GetString(93386)), cResourceManager.LoadString(StringTable.StringLookup.GetString(93450)), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                 if (dr == DialogResult.Yes)
                 { 
@@ -581,7 +581,7 @@ namespace DiskAnalyzerPro
                     int recordCount = GetCount();
                     if (recordCount == 0)
                     {
-                        MessageBox.Show(cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(93506)), cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(cResourceManager.LoadString(StringTable.StringLookup.GetString(93506)), cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         ScanBtn.Enabled = false;
                     }
                     else
@@ -594,7 +594,7 @@ namespace DiskAnalyzerPro
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(93572), ex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(93572), ex, false);
             }
         }
 

@@ -373,9 +373,9 @@ namespace DiskAnalyzerPro
                                                                                   cEnums.eUTM_BTN_TYPE.DAP_Manual.ToString(), string.Empty);
                             Process manualProcess = new Process();
                             string manualPath = Path.Combine(System.Windows.Forms.Application.StartupPath,
-                                                             StringLookup.eyvMzXMTDW(24666));
-                            manualProcess.StartInfo.FileName = StringLookup.eyvMzXMTDW(24666);
-                            manualProcess.StartInfo.Arguments = StringLookup.eyvMzXMTDW(24706) + manualPath;
+                                                             StringLookup.GetString(24666));
+                            manualProcess.StartInfo.FileName = StringLookup.GetString(24666);
+                            manualProcess.StartInfo.Arguments = StringLookup.GetString(24706) + manualPath;
                             manualProcess.Start();
                             break;
                         }

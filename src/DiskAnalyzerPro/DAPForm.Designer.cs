@@ -264,10 +264,10 @@ namespace DiskAnalyzerPro {
                             if ((DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit != null)) {
                                 table = info.gridviewTable;
                                 foreach (System.Data.DataRow row in table.Rows) {
-                                    rawSize = System.Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40306)].ToString());
-                                    row[StringTable.StringLookup.eyvMzXMTDW(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
-                                    rawAllocated = System.Convert.ToInt64(row[StringTable.StringLookup.eyvMzXMTDW(40332)].ToString());
-                                    row[StringTable.StringLookup.eyvMzXMTDW(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawSize = System.Convert.ToInt64(row[StringTable.StringLookup.GetString(40306)].ToString());
+                                    row[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(rawSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
+                                    rawAllocated = System.Convert.ToInt64(row[StringTable.StringLookup.GetString(40332)].ToString());
+                                    row[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(rawAllocated, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                                 }
                                 FileDateGrid.DataSource = table;
                                 FileDateGrid.Columns["PercentComparison"].Visible = false;

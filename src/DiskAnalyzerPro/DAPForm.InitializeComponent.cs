@@ -3007,49 +3007,49 @@ namespace DiskAnalyzerPro
             this.settingsNoteColumn,
             this.settingsHeaderColumn,
             this.settingsFooterColumn,
-            NewHiddenColumn("PercentComparison", StringTable.StringLookup.eyvMzXMTDW(68416)),
-            NewHiddenColumn("Name", StringTable.StringLookup.eyvMzXMTDW(107156)),
-            NewHiddenColumn("Size", StringTable.StringLookup.eyvMzXMTDW(40306)),
-            NewHiddenColumn("DateModified", StringTable.StringLookup.eyvMzXMTDW(84304)),
-            NewHiddenColumn("DateVal", StringTable.StringLookup.eyvMzXMTDW(68416)),
-            NewHiddenColumn("DateDesc", StringTable.StringLookup.eyvMzXMTDW(107156)),
-            NewHiddenColumn("Date Year ", StringTable.StringLookup.eyvMzXMTDW(68416)),
-            NewHiddenColumn("Year", StringTable.StringLookup.eyvMzXMTDW(107156))});
+            NewHiddenColumn("PercentComparison", StringTable.StringLookup.GetString(68416)),
+            NewHiddenColumn("Name", StringTable.StringLookup.GetString(107156)),
+            NewHiddenColumn("Size", StringTable.StringLookup.GetString(40306)),
+            NewHiddenColumn("DateModified", StringTable.StringLookup.GetString(84304)),
+            NewHiddenColumn("DateVal", StringTable.StringLookup.GetString(68416)),
+            NewHiddenColumn("DateDesc", StringTable.StringLookup.GetString(107156)),
+            NewHiddenColumn("Date Year ", StringTable.StringLookup.GetString(68416)),
+            NewHiddenColumn("Year", StringTable.StringLookup.GetString(107156))});
             this.FileDateGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.FileDateGridCellClick);
             this.FileDateGrid.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnFileDateHeaderClick);
             this.FileDateGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnFileDateGridMouseDown);
             //
             // settingsDateColumn
             //
-            this.settingsDateColumn.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(107156);
+            this.settingsDateColumn.DataPropertyName = StringTable.StringLookup.GetString(107156);
             this.settingsDateColumn.Name = StringTable.StringLookup.Get(61962);
             this.settingsDateColumn.ReadOnly = true;
             this.settingsDateColumn.Width = 100;
             //
             // settingsCountColumn
             //
-            this.settingsCountColumn.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(38092);
+            this.settingsCountColumn.DataPropertyName = StringTable.StringLookup.GetString(38092);
             this.settingsCountColumn.Name = StringTable.StringLookup.Get(62012);
             this.settingsCountColumn.ReadOnly = true;
             this.settingsCountColumn.Width = 100;
             //
             // settingsPercentColumn
             //
-            this.settingsPercentColumn.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(11798);
+            this.settingsPercentColumn.DataPropertyName = StringTable.StringLookup.GetString(11798);
             this.settingsPercentColumn.Name = StringTable.StringLookup.Get(62060);
             this.settingsPercentColumn.ReadOnly = true;
             this.settingsPercentColumn.Width = 100;
             //
             // settingsTotalColumn
             //
-            this.settingsTotalColumn.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(52812);
+            this.settingsTotalColumn.DataPropertyName = StringTable.StringLookup.GetString(52812);
             this.settingsTotalColumn.Name = StringTable.StringLookup.Get(62104);
             this.settingsTotalColumn.ReadOnly = true;
             this.settingsTotalColumn.Width = 100;
             //
             // settingsAttributeColumn
             //
-            this.settingsAttributeColumn.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(40306);
+            this.settingsAttributeColumn.DataPropertyName = StringTable.StringLookup.GetString(40306);
             this.settingsAttributeColumn.Name = "settingsAttributeColumn";
             this.settingsAttributeColumn.ReadOnly = true;
             this.settingsAttributeColumn.Visible = false;
@@ -3057,7 +3057,7 @@ namespace DiskAnalyzerPro
             //
             // settingsNoteColumn
             //
-            this.settingsNoteColumn.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(40332);
+            this.settingsNoteColumn.DataPropertyName = StringTable.StringLookup.GetString(40332);
             this.settingsNoteColumn.Name = "settingsNoteColumn";
             this.settingsNoteColumn.ReadOnly = true;
             this.settingsNoteColumn.Visible = false;
@@ -3065,7 +3065,7 @@ namespace DiskAnalyzerPro
             //
             // settingsHeaderColumn
             //
-            this.settingsHeaderColumn.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(84304);
+            this.settingsHeaderColumn.DataPropertyName = StringTable.StringLookup.GetString(84304);
             this.settingsHeaderColumn.Name = "settingsHeaderColumn";
             this.settingsHeaderColumn.ReadOnly = true;
             this.settingsHeaderColumn.Visible = false;
@@ -3073,7 +3073,7 @@ namespace DiskAnalyzerPro
             //
             // settingsFooterColumn
             //
-            this.settingsFooterColumn.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(68416);
+            this.settingsFooterColumn.DataPropertyName = StringTable.StringLookup.GetString(68416);
             this.settingsFooterColumn.Name = "settingsFooterColumn";
             this.settingsFooterColumn.ReadOnly = true;
             this.settingsFooterColumn.Visible = false;

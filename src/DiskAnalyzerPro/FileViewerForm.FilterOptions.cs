@@ -24,7 +24,7 @@ namespace DiskAnalyzerPro
                 {
                     try
                     {
-                        Program.oMainReference.FireEventTrackingPixelInThread(StringTable.StringLookup.eyvMzXMTDW(12428),
+                        Program.oMainReference.FireEventTrackingPixelInThread(StringTable.StringLookup.GetString(12428),
                             cEnums.eUTM_BTN_TYPE.FileViewer_ContextMenu.ToString(), "openWithToolStripMenuItem");
                         // The file name is read from col_name_FV and the folder from folder_col_FV. A null
                         // cell value throws here, and the catch below logs it, so the menu item
@@ -72,7 +72,7 @@ namespace DiskAnalyzerPro
                 {
                     try
                     {
-                        Program.oMainReference.FireEventTrackingPixelInThread(StringTable.StringLookup.eyvMzXMTDW(12428),
+                        Program.oMainReference.FireEventTrackingPixelInThread(StringTable.StringLookup.GetString(12428),
                             cEnums.eUTM_BTN_TYPE.FileViewer_ContextMenu.ToString(), "propertyToolStripMenuItem1");
                         string filename = selectedRow.Cells["col_name_FV"].Value.ToString();
                         string filepath = selectedRow.Cells["folder_col_FV"].Value.ToString();

@@ -25,7 +25,7 @@ namespace DiskAnalyzerPro
             IsEnabled = false;
 
             // The family name comes from the string table lookup.
-            FontFamilyName = StringTable.StringLookup.eyvMzXMTDW(128886);
+            FontFamilyName = StringTable.StringLookup.GetString(128886);
 
             LargeFontSize = 21f;
             BodyFontSize = 11f;

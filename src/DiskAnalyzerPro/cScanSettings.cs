@@ -119,33 +119,33 @@ namespace DiskAnalyzerPro
           // An empty code is replaced with the lookup default before writing, so an empty string
           // is never stored.
           if (string.IsNullOrEmpty(this.LanguageCode))
-            this.LanguageCode = StringTable.StringLookup.eyvMzXMTDW(12136);
+            this.LanguageCode = StringTable.StringLookup.GetString(12136);
           // Opened writable, and created if missing. CreateSubKey can still fail, and the null
           // check below covers a key that is not returned.
-          RegistryKey registryKey1 = Registry.CurrentUser.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.eyvMzXMTDW(147562), true) ?? Registry.CurrentUser.CreateSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.eyvMzXMTDW(147562));
+          RegistryKey registryKey1 = Registry.CurrentUser.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.GetString(147562), true) ?? Registry.CurrentUser.CreateSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.GetString(147562));
           if (registryKey1 != null)
           {
-            registryKey1.SetValue(StringTable.StringLookup.eyvMzXMTDW(147576), (object) this.LanguageCode, RegistryValueKind.String);
-            registryKey1.SetValue(StringTable.StringLookup.eyvMzXMTDW(147596), (object) this.LanguageID, RegistryValueKind.DWord);
+            registryKey1.SetValue(StringTable.StringLookup.GetString(147576), (object) this.LanguageCode, RegistryValueKind.String);
+            registryKey1.SetValue(StringTable.StringLookup.GetString(147596), (object) this.LanguageID, RegistryValueKind.DWord);
           }
           // Writing under LocalMachine needs rights the process may lack. The exception is caught
           // and logged just below, and the current-user values already written stay in place.
-          RegistryKey registryKey2 = Registry.LocalMachine.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.eyvMzXMTDW(147562), true) ?? Registry.LocalMachine.CreateSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.eyvMzXMTDW(147562));
+          RegistryKey registryKey2 = Registry.LocalMachine.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.GetString(147562), true) ?? Registry.LocalMachine.CreateSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.GetString(147562));
           if (registryKey2 != null)
           {
-            registryKey2.SetValue(StringTable.StringLookup.eyvMzXMTDW(147576), (object) this.LanguageCode, RegistryValueKind.String);
-            registryKey2.SetValue(StringTable.StringLookup.eyvMzXMTDW(147596), (object) this.LanguageID, RegistryValueKind.DWord);
+            registryKey2.SetValue(StringTable.StringLookup.GetString(147576), (object) this.LanguageCode, RegistryValueKind.String);
+            registryKey2.SetValue(StringTable.StringLookup.GetString(147596), (object) this.LanguageID, RegistryValueKind.DWord);
           }
         }
         catch (Exception ex)
         {
-          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.eyvMzXMTDW(147612), (object) this, (object) ex.Message), false);
+          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147612), (object) this, (object) ex.Message), false);
         }
         try
         {
           // Second pass on the current-user key: it rewrites the values only when a value whose
           // lowercased name matches the lookup string exists there.
-          RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.eyvMzXMTDW(147562), true);
+          RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.GetString(147562), true);
           if (registryKey == null)
             return;
           string[] valueNames = registryKey.GetValueNames();
@@ -154,20 +154,20 @@ namespace DiskAnalyzerPro
           if (string.IsNullOrEmpty(System.Linq.Enumerable.FirstOrDefault<string>((IEnumerable<string>) valueNames, (Func<string, bool>) (valueName =>
           {
             string name = valueName;
-            return name != null && name.ToLower() == StringTable.StringLookup.eyvMzXMTDW(148108);
+            return name != null && name.ToLower() == StringTable.StringLookup.GetString(148108);
           }))))
             return;
-          registryKey.SetValue(StringTable.StringLookup.eyvMzXMTDW(147576), (object) this.LanguageCode, RegistryValueKind.String);
-          registryKey.SetValue(StringTable.StringLookup.eyvMzXMTDW(147596), (object) this.LanguageID, RegistryValueKind.DWord);
+          registryKey.SetValue(StringTable.StringLookup.GetString(147576), (object) this.LanguageCode, RegistryValueKind.String);
+          registryKey.SetValue(StringTable.StringLookup.GetString(147596), (object) this.LanguageID, RegistryValueKind.DWord);
         }
         catch (Exception ex)
         {
-          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.eyvMzXMTDW(147720), (object) this, (object) ex.Message), false);
+          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147720), (object) this, (object) ex.Message), false);
         }
       }
       catch (Exception ex)
       {
-        cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.eyvMzXMTDW(147826), (object) this, (object) ex.Message), false);
+        cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147826), (object) this, (object) ex.Message), false);
       }
     }
 
@@ -179,19 +179,19 @@ namespace DiskAnalyzerPro
     public void GetLanguageFromRegistry()
     {
       // These defaults are kept when neither hive supplies a value.
-      string str = StringTable.StringLookup.eyvMzXMTDW(12136);
+      string str = StringTable.StringLookup.GetString(12136);
       int num = 0;
       try
       {
         try
         {
-          RegistryKey registryKey1 = Registry.LocalMachine.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.eyvMzXMTDW(147562), false);
+          RegistryKey registryKey1 = Registry.LocalMachine.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.GetString(147562), false);
           if (registryKey1 != null)
           {
             // A missing value yields an empty string and ID 0 rather than the default, because the
             // defaults passed to GetValue are empty and 0.
-            str = Convert.ToString(registryKey1.GetValue(StringTable.StringLookup.eyvMzXMTDW(147576), (object) string.Empty));
-            num = Convert.ToInt32(registryKey1.GetValue(StringTable.StringLookup.eyvMzXMTDW(147596), (object) 0));
+            str = Convert.ToString(registryKey1.GetValue(StringTable.StringLookup.GetString(147576), (object) string.Empty));
+            num = Convert.ToInt32(registryKey1.GetValue(StringTable.StringLookup.GetString(147596), (object) 0));
             // Assigned here as well, so the machine values stay set even if reading the
             // current-user key throws later.
             this.LanguageID = num;
@@ -200,20 +200,20 @@ namespace DiskAnalyzerPro
         }
         catch (Exception ex)
         {
-          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.eyvMzXMTDW(147908), (object) this, (object) ex.Message), false);
+          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147908), (object) this, (object) ex.Message), false);
         }
-        RegistryKey registryKey2 = Registry.CurrentUser.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.eyvMzXMTDW(147562), false);
+        RegistryKey registryKey2 = Registry.CurrentUser.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.GetString(147562), false);
         if (registryKey2 != null)
         {
           string[] valueNames = registryKey2.GetValueNames();
           if (!string.IsNullOrEmpty(System.Linq.Enumerable.FirstOrDefault<string>((IEnumerable<string>) valueNames, (Func<string, bool>) (valueName =>
           {
             string name = valueName;
-            return name != null && name.ToLower() == StringTable.StringLookup.eyvMzXMTDW(148108);
+            return name != null && name.ToLower() == StringTable.StringLookup.GetString(148108);
           }))))
           {
-            str = Convert.ToString(registryKey2.GetValue(StringTable.StringLookup.eyvMzXMTDW(147576), (object) string.Empty));
-            num = Convert.ToInt32(registryKey2.GetValue(StringTable.StringLookup.eyvMzXMTDW(147596), (object) 0));
+            str = Convert.ToString(registryKey2.GetValue(StringTable.StringLookup.GetString(147576), (object) string.Empty));
+            num = Convert.ToInt32(registryKey2.GetValue(StringTable.StringLookup.GetString(147596), (object) 0));
           }
         }
         // Runs whether or not either key was found. With no keys, this restores the default code
@@ -223,7 +223,7 @@ namespace DiskAnalyzerPro
       }
       catch (Exception ex)
       {
-        cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.eyvMzXMTDW(148026), (object) this, (object) ex.Message), false);
+        cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(148026), (object) this, (object) ex.Message), false);
       }
     }
   }

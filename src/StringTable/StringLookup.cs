@@ -1,7 +1,7 @@
 namespace StringTable
 {
     /// <summary>
-    /// The program's pool of hidden strings. Each text is read by its id; the four entry points
+    /// The program's pool of hidden strings. Each text is read by its id; the three entry points
     /// are the same lookup under different names. The texts are not part of this source: every
     /// id comes back as the stable token "S" + id, which the resources and settings use as the
     /// name of the entry it stands for.
@@ -14,11 +14,6 @@ namespace StringTable
         }
 
         public static string GetString(int id)
-        {
-            return Get(id);
-        }
-
-        public static string eyvMzXMTDW(int id)
         {
             return Get(id);
         }

@@ -389,7 +389,7 @@ namespace DiskAnalyzerPro.Tests
         public void Size_unit_menu_rewrites_the_sizes_of_tabs_1_to_9_from_the_raw_bytes_their_builders_write()
         {
             DAPForm form = StartOn(MakeFolder());
-            Func<int, string> hidden = StringTable.StringLookup.eyvMzXMTDW;
+            Func<int, string> hidden = StringTable.StringLookup.GetString;
             // per tab: its grid, then each raw byte column followed by its shown column
             string[][] tabs = {
                 new[] { "FileExplorerGrid", "SIZE_BYTES", "FileSize", "RawAllocated", "Allocated" },

@@ -94,7 +94,7 @@ namespace DiskAnalyzerPro.Tests
             {
                 FolderInfo scanned = Ui.Run(() => (FolderInfo)form.treeView1.Nodes[0].Tag);
                 // The name ends as the program's load check wants it.
-                string file = Path.Combine(dir + "-out", "analysis." + StringTable.StringLookup.eyvMzXMTDW(92878));
+                string file = Path.Combine(dir + "-out", "analysis." + StringTable.StringLookup.GetString(92878));
                 File.WriteAllText(file, "an older file");
 
                 Thread save = Begin(() => Call(form, "ExportTreeClick", null, EventArgs.Empty));
@@ -606,7 +606,7 @@ namespace DiskAnalyzerPro.Tests
         /// </summary>
         private sealed class LanguageKeysRestore : IDisposable
         {
-            private static readonly string LanguageKey = cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.eyvMzXMTDW(147562);
+            private static readonly string LanguageKey = cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.GetString(147562);
             private readonly string topNewMachineKey;
             private readonly Dictionary<string, object> machineValues = new Dictionary<string, object>();
 

@@ -95,8 +95,8 @@ namespace DiskAnalyzerPro
         public static DataTable loadFiltersDataGrid()
         {
             DataTable table = new DataTable();
-            table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(11362), typeof(string));
-            table.Columns.Add(StringTable.StringLookup.eyvMzXMTDW(11386), typeof(string));
+            table.Columns.Add(StringTable.StringLookup.GetString(11362), typeof(string));
+            table.Columns.Add(StringTable.StringLookup.GetString(11386), typeof(string));
             try
             {
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + @"\Filter"))

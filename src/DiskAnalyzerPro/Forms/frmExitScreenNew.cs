@@ -159,7 +159,7 @@ namespace DiskAnalyzerPro.Forms
             {
                 // Layout failures are logged and swallowed. The form still shows with whatever
                 // layout was applied up to the failing line.
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(124262), exception, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(124262), exception, false);
             }
         }
 
@@ -189,7 +189,7 @@ namespace DiskAnalyzerPro.Forms
             }
             catch (Exception exception)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(124378), exception, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(124378), exception, false);
             }
         }
 
@@ -201,22 +201,22 @@ namespace DiskAnalyzerPro.Forms
         {
             try
             {
-                this.lblThankYou.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124476));
-                this.lblUninstall.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124530));
-                this.lblProduct.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124570));
-                this.lblTrial.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124612));
-                this.lblLicensed.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124654));
-                this.lblChoose.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124696));
-                this.lblInfo.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124738));
-                this.lblPurchase.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124780));
-                this.lblWeb.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124822));
-                this.btnExit.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124864));
-                this.btnPurchase.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124892));
-                this.btnEnterKey.Text = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(124936));
+                this.lblThankYou.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124476));
+                this.lblUninstall.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124530));
+                this.lblProduct.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124570));
+                this.lblTrial.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124612));
+                this.lblLicensed.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124654));
+                this.lblChoose.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124696));
+                this.lblInfo.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124738));
+                this.lblPurchase.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124780));
+                this.lblWeb.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124822));
+                this.btnExit.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124864));
+                this.btnPurchase.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124892));
+                this.btnEnterKey.Text = cResourceManager.LoadString(StringTable.StringLookup.GetString(124936));
             }
             catch (Exception exception)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(124974), exception, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(124974), exception, false);
             }
         }
 
@@ -233,7 +233,7 @@ namespace DiskAnalyzerPro.Forms
             }
             catch (Exception exception)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(125066), exception, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(125066), exception, false);
             }
         }
 
@@ -250,7 +250,7 @@ namespace DiskAnalyzerPro.Forms
             }
             catch (Exception exception)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(125168), exception, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(125168), exception, false);
             }
         }
 
@@ -264,7 +264,7 @@ namespace DiskAnalyzerPro.Forms
             }
             catch (Exception exception)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(125266), exception, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(125266), exception, false);
             }
         }
 
@@ -283,7 +283,7 @@ namespace DiskAnalyzerPro.Forms
             }
             catch (Exception exception)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(125372), exception, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(125372), exception, false);
             }
         }
 

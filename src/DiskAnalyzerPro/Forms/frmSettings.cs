@@ -467,8 +467,8 @@ namespace DiskAnalyzerPro.Forms
                 clbFileInfo.Items.Add(cResourceManager.LoadString("strColumnSizeOnDisk"));
                 clbFileInfo.Items.Add(cResourceManager.LoadString("strColumnFiles"));
                 clbFileInfo.Items.Add(cResourceManager.LoadString("strColumnFolders"));
-                clbFileInfo.Items.Add(cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(2898)));
-                clbFileInfo.Items.Add(cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(2940)));
+                clbFileInfo.Items.Add(cResourceManager.LoadString(StringTable.StringLookup.GetString(2898)));
+                clbFileInfo.Items.Add(cResourceManager.LoadString(StringTable.StringLookup.GetString(2940)));
 
                 clbFolderInfo.Items.Add(cResourceManager.LoadString("strTotalSize"));
                 clbFolderInfo.Items.Add(cResourceManager.LoadString("strSizeOnDisk"));
@@ -478,7 +478,7 @@ namespace DiskAnalyzerPro.Forms
                 clbFolderInfo.Items.Add(cResourceManager.LoadString("strFileSystem"));
                 clbFolderInfo.Items.Add(cResourceManager.LoadString("strFreeSpace"));
                 clbFolderInfo.Items.Add(cResourceManager.LoadString("strUsedSpace"));
-                clbFolderInfo.Items.Add(cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(3366)));
+                clbFolderInfo.Items.Add(cResourceManager.LoadString(StringTable.StringLookup.GetString(3366)));
 
                 clbOtherInfo.Items.Add(cResourceManager.LoadString("strEncryptedFiles"));
                 clbOtherInfo.Items.Add(cResourceManager.LoadString("strCompressedFiles"));
@@ -770,7 +770,7 @@ namespace DiskAnalyzerPro.Forms
                 // selects Other and is shown in the free-text box.
                 if (RegistrySettings.GetCsvSeparator() != null)
                 {
-                    if (RegistrySettings.GetCsvSeparator() == StringTable.StringLookup.eyvMzXMTDW(4910))
+                    if (RegistrySettings.GetCsvSeparator() == StringTable.StringLookup.GetString(4910))
                     {
                         rdbSeparator3.Checked = true;
                     }
@@ -778,7 +778,7 @@ namespace DiskAnalyzerPro.Forms
                     {
                         rdbSeparator1.Checked = true;
                     }
-                    else if (RegistrySettings.GetCsvSeparator() == StringTable.StringLookup.eyvMzXMTDW(4922))
+                    else if (RegistrySettings.GetCsvSeparator() == StringTable.StringLookup.GetString(4922))
                     {
                         rdbSeparator2.Checked = true;
                     }
@@ -911,7 +911,7 @@ namespace DiskAnalyzerPro.Forms
 
                 if (rdbSeparator3.Checked)
                 {
-                    RegistrySettings.SetCsvSeparator(StringTable.StringLookup.eyvMzXMTDW(4910));
+                    RegistrySettings.SetCsvSeparator(StringTable.StringLookup.GetString(4910));
                 }
                 else if (rdbSeparator1.Checked)
                 {
@@ -919,7 +919,7 @@ namespace DiskAnalyzerPro.Forms
                 }
                 else if (rdbSeparator2.Checked)
                 {
-                    RegistrySettings.SetCsvSeparator(StringTable.StringLookup.eyvMzXMTDW(4922));
+                    RegistrySettings.SetCsvSeparator(StringTable.StringLookup.GetString(4922));
                 }
                 else if (rdbOther.Checked)
                 {
@@ -1132,7 +1132,7 @@ namespace DiskAnalyzerPro.Forms
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(5444), ex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(5444), ex, false);
             }
         }
         #endregion
@@ -1329,7 +1329,7 @@ namespace DiskAnalyzerPro.Forms
 
                     // Input is split on commas only when it contains the looked-up separator text.
                     // Duplicates are not filtered, unlike excluded folders.
-                    if (FileName.Contains(StringTable.StringLookup.eyvMzXMTDW(4910)))
+                    if (FileName.Contains(StringTable.StringLookup.GetString(4910)))
                     {
                         string[] Lfiles = FileName.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToArray();
 
@@ -1465,8 +1465,8 @@ namespace DiskAnalyzerPro.Forms
                 RegistrySettings.SetFEVisibleColumns("1 1 1 1 1 1 1 1 1 ");
                 RegistrySettings.SetFVVisibleColumns("1 1 1 1 1 1 1 1 ");
                 RegistrySettings.SetFSFVisibleColumns("1 1 1 1 1 1 0 ");
-                RegistrySettings.SetOldFilesFilter(StringTable.StringLookup.eyvMzXMTDW(6638));
-                RegistrySettings.SetCsvSeparator(StringTable.StringLookup.eyvMzXMTDW(4910));
+                RegistrySettings.SetOldFilesFilter(StringTable.StringLookup.GetString(6638));
+                RegistrySettings.SetCsvSeparator(StringTable.StringLookup.GetString(4910));
                 RegistrySettings.SetExportDefaultPath(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
                 RegistrySettings.SetShowGettingStartedGuide(1);
                 RegistrySettings.SetDecimalPlaces(2);
@@ -1730,7 +1730,7 @@ namespace DiskAnalyzerPro.Forms
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(7438), ex, false);
+                cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(7438), ex, false);
                 MessageBox.Show(this, cResourceManager.LoadString("strChooseValidValue"), cGlobalSettings.GetProductNameFromDesc(), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -1799,7 +1799,7 @@ namespace DiskAnalyzerPro.Forms
 
                 // The tree is rebuilt on reset unless the current unit already equals the compared
                 // value.
-                if (RegistrySettings.GetFolderTreeUnit() == StringTable.StringLookup.eyvMzXMTDW(7706))
+                if (RegistrySettings.GetFolderTreeUnit() == StringTable.StringLookup.GetString(7706))
                 {
                     updateTree = false;
                 }
@@ -1961,7 +1961,7 @@ namespace DiskAnalyzerPro.Forms
             // picSettingsIcon
             // 
             picSettingsIcon.BackColor = System.Drawing.Color.FromArgb(83, 83, 83);
-            picSettingsIcon.Image = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.eyvMzXMTDW(7824));
+            picSettingsIcon.Image = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.GetString(7824));
             picSettingsIcon.Location = new System.Drawing.Point(5, 5);
             picSettingsIcon.Name = "picSettingsIcon";
             picSettingsIcon.Size = new System.Drawing.Size(24, 24);
@@ -2004,19 +2004,19 @@ namespace DiskAnalyzerPro.Forms
             btnDefault.IconLeft = 0F;
             btnDefault.IconTop = 0F;
             btnDefault.ImageContainsDisableImage = false;
-            btnDefault.LeftImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.eyvMzXMTDW(7970));
+            btnDefault.LeftImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.GetString(7970));
             btnDefault.Location = new System.Drawing.Point(224, 6);
-            btnDefault.MiddleImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.eyvMzXMTDW(8010));
+            btnDefault.MiddleImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.GetString(8010));
             btnDefault.MinimumFontSize = 7F;
             btnDefault.Name = "btnDefault";
             btnDefault.NormalFont = null;
             btnDefault.NormalForeColor = System.Drawing.Color.Empty;
             btnDefault.NormalIcon = null;
-            btnDefault.RightImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.eyvMzXMTDW(8074));
+            btnDefault.RightImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.GetString(8074));
             btnDefault.Size = new System.Drawing.Size(100, 32);
             btnDefault.TabIndex = 23;
             btnDefault.TabStop = false;
-            btnDefault.Text = StringTable.StringLookup.eyvMzXMTDW(8116);
+            btnDefault.Text = StringTable.StringLookup.GetString(8116);
             btnDefault.TextLeft = 0F;
             btnDefault.TextTop = 0F;
             btnDefault.ThreePartImage = true;
@@ -2043,19 +2043,19 @@ namespace DiskAnalyzerPro.Forms
             btnOk.IconLeft = 0F;
             btnOk.IconTop = 0F;
             btnOk.ImageContainsDisableImage = false;
-            btnOk.LeftImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.eyvMzXMTDW(8130));
+            btnOk.LeftImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.GetString(8130));
             btnOk.Location = new System.Drawing.Point(339, 6);
-            btnOk.MiddleImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.eyvMzXMTDW(8168));
+            btnOk.MiddleImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.GetString(8168));
             btnOk.MinimumFontSize = 7F;
             btnOk.Name = "btnOk";
             btnOk.NormalFont = null;
             btnOk.NormalForeColor = System.Drawing.Color.Empty;
             btnOk.NormalIcon = null;
-            btnOk.RightImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.eyvMzXMTDW(8228));
+            btnOk.RightImage = (System.Drawing.Image)resources.GetObject(StringTable.StringLookup.GetString(8228));
             btnOk.Size = new System.Drawing.Size(100, 32);
             btnOk.TabIndex = 21;
             btnOk.TabStop = false;
-            btnOk.Text = StringTable.StringLookup.eyvMzXMTDW(8268);
+            btnOk.Text = StringTable.StringLookup.GetString(8268);
             btnOk.TextLeft = 0F;
             btnOk.TextTop = 0F;
             btnOk.ThreePartImage = true;
@@ -2100,7 +2100,7 @@ namespace DiskAnalyzerPro.Forms
             tabTree.Padding = new System.Windows.Forms.Padding(3);
             tabTree.Size = new System.Drawing.Size(452, 404);
             tabTree.TabIndex = 0;
-            tabTree.Text = StringTable.StringLookup.eyvMzXMTDW(8342);
+            tabTree.Text = StringTable.StringLookup.GetString(8342);
             tabTree.UseVisualStyleBackColor = true;
             // 
             // lblTreeLine
@@ -2118,12 +2118,12 @@ namespace DiskAnalyzerPro.Forms
             lblOtherInfo.Name = "lblOtherInfo";
             lblOtherInfo.Size = new System.Drawing.Size(132, 13);
             lblOtherInfo.TabIndex = 11;
-            lblOtherInfo.Text = StringTable.StringLookup.eyvMzXMTDW(8410);
+            lblOtherInfo.Text = StringTable.StringLookup.GetString(8410);
             // 
             // clbOtherInfo
             // 
             clbOtherInfo.CheckOnClick = true;
-            clbOtherInfo.Font = new System.Drawing.Font(StringTable.StringLookup.eyvMzXMTDW(8466), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            clbOtherInfo.Font = new System.Drawing.Font(StringTable.StringLookup.GetString(8466), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             clbOtherInfo.FormattingEnabled = true;
             clbOtherInfo.Location = new System.Drawing.Point(320, 88);
             clbOtherInfo.Name = "clbOtherInfo";
@@ -2137,12 +2137,12 @@ namespace DiskAnalyzerPro.Forms
             lblFolderInfo.Name = "lblFolderInfo";
             lblFolderInfo.Size = new System.Drawing.Size(100, 13);
             lblFolderInfo.TabIndex = 9;
-            lblFolderInfo.Text = StringTable.StringLookup.eyvMzXMTDW(8562);
+            lblFolderInfo.Text = StringTable.StringLookup.GetString(8562);
             // 
             // clbFolderInfo
             // 
             clbFolderInfo.CheckOnClick = true;
-            clbFolderInfo.Font = new System.Drawing.Font(StringTable.StringLookup.eyvMzXMTDW(8466), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            clbFolderInfo.Font = new System.Drawing.Font(StringTable.StringLookup.GetString(8466), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             clbFolderInfo.FormattingEnabled = true;
             clbFolderInfo.Location = new System.Drawing.Point(167, 88);
             clbFolderInfo.Name = "clbFolderInfo";
@@ -2156,12 +2156,12 @@ namespace DiskAnalyzerPro.Forms
             lblFileInfo.Name = "lblFileInfo";
             lblFileInfo.Size = new System.Drawing.Size(106, 13);
             lblFileInfo.TabIndex = 7;
-            lblFileInfo.Text = StringTable.StringLookup.eyvMzXMTDW(8656);
+            lblFileInfo.Text = StringTable.StringLookup.GetString(8656);
             // 
             // clbFileInfo
             // 
             clbFileInfo.CheckOnClick = true;
-            clbFileInfo.Font = new System.Drawing.Font(StringTable.StringLookup.eyvMzXMTDW(8466), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            clbFileInfo.Font = new System.Drawing.Font(StringTable.StringLookup.GetString(8466), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             clbFileInfo.FormattingEnabled = true;
             clbFileInfo.Location = new System.Drawing.Point(16, 88);
             clbFileInfo.Name = "clbFileInfo";
@@ -2175,7 +2175,7 @@ namespace DiskAnalyzerPro.Forms
             lblTreeTitle.Name = "lblTreeTitle";
             lblTreeTitle.Size = new System.Drawing.Size(47, 13);
             lblTreeTitle.TabIndex = 0;
-            lblTreeTitle.Text = StringTable.StringLookup.eyvMzXMTDW(8772);
+            lblTreeTitle.Text = StringTable.StringLookup.GetString(8772);
             // 
             // tabLaunch
             // 
@@ -2194,7 +2194,7 @@ namespace DiskAnalyzerPro.Forms
             tabLaunch.Padding = new System.Windows.Forms.Padding(3);
             tabLaunch.Size = new System.Drawing.Size(452, 404);
             tabLaunch.TabIndex = 1;
-            tabLaunch.Text = StringTable.StringLookup.eyvMzXMTDW(8790);
+            tabLaunch.Text = StringTable.StringLookup.GetString(8790);
             tabLaunch.UseVisualStyleBackColor = true;
             // 
             // lblLaunchLine
@@ -2220,7 +2220,7 @@ namespace DiskAnalyzerPro.Forms
             lblFolderTreeUnit.Name = "lblFolderTreeUnit";
             lblFolderTreeUnit.Size = new System.Drawing.Size(130, 18);
             lblFolderTreeUnit.TabIndex = 23;
-            lblFolderTreeUnit.Text = StringTable.StringLookup.eyvMzXMTDW(8886);
+            lblFolderTreeUnit.Text = StringTable.StringLookup.GetString(8886);
             // 
             // nudDecimalPlaces
             // 
@@ -2239,7 +2239,7 @@ namespace DiskAnalyzerPro.Forms
             lblDecimalPlaces.Name = "lblDecimalPlaces";
             lblDecimalPlaces.Size = new System.Drawing.Size(80, 13);
             lblDecimalPlaces.TabIndex = 21;
-            lblDecimalPlaces.Text = StringTable.StringLookup.eyvMzXMTDW(8980);
+            lblDecimalPlaces.Text = StringTable.StringLookup.GetString(8980);
             // 
             // cmbDiskReportSummaryUnit
             // 
@@ -2257,7 +2257,7 @@ namespace DiskAnalyzerPro.Forms
             lblDiskReportSummaryUnit.Name = "lblDiskReportSummaryUnit";
             lblDiskReportSummaryUnit.Size = new System.Drawing.Size(109, 13);
             lblDiskReportSummaryUnit.TabIndex = 19;
-            lblDiskReportSummaryUnit.Text = StringTable.StringLookup.eyvMzXMTDW(9072);
+            lblDiskReportSummaryUnit.Text = StringTable.StringLookup.GetString(9072);
             // 
             // cmbDiskReportUnit
             // 
@@ -2275,7 +2275,7 @@ namespace DiskAnalyzerPro.Forms
             lblDiskReportUnit.Name = "lblDiskReportUnit";
             lblDiskReportUnit.Size = new System.Drawing.Size(77, 13);
             lblDiskReportUnit.TabIndex = 17;
-            lblDiskReportUnit.Text = StringTable.StringLookup.eyvMzXMTDW(9174);
+            lblDiskReportUnit.Text = StringTable.StringLookup.GetString(9174);
             // 
             // lblLaunchTitle
             // 
@@ -2284,7 +2284,7 @@ namespace DiskAnalyzerPro.Forms
             lblLaunchTitle.Name = "lblLaunchTitle";
             lblLaunchTitle.Size = new System.Drawing.Size(35, 13);
             lblLaunchTitle.TabIndex = 0;
-            lblLaunchTitle.Text = StringTable.StringLookup.eyvMzXMTDW(266);
+            lblLaunchTitle.Text = StringTable.StringLookup.GetString(266);
             // 
             // tabExclude
             // 
@@ -2304,7 +2304,7 @@ namespace DiskAnalyzerPro.Forms
             tabExclude.Name = "tabExclude";
             tabExclude.Size = new System.Drawing.Size(452, 404);
             tabExclude.TabIndex = 2;
-            tabExclude.Text = StringTable.StringLookup.eyvMzXMTDW(9254);
+            tabExclude.Text = StringTable.StringLookup.GetString(9254);
             tabExclude.UseVisualStyleBackColor = true;
             // 
             // lblExcludeLine
@@ -2333,12 +2333,12 @@ namespace DiskAnalyzerPro.Forms
             // 
             // btnExcludedFilesRemoveAll
             // 
-            btnExcludedFilesRemoveAll.Font = new System.Drawing.Font(StringTable.StringLookup.eyvMzXMTDW(8466), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            btnExcludedFilesRemoveAll.Font = new System.Drawing.Font(StringTable.StringLookup.GetString(8466), 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             btnExcludedFilesRemoveAll.Location = new System.Drawing.Point(372, 226);
             btnExcludedFilesRemoveAll.Name = "btnExcludedFilesRemoveAll";
             btnExcludedFilesRemoveAll.Size = new System.Drawing.Size(70, 24);
             btnExcludedFilesRemoveAll.TabIndex = 19;
-            btnExcludedFilesRemoveAll.Text = StringTable.StringLookup.eyvMzXMTDW(8116);
+            btnExcludedFilesRemoveAll.Text = StringTable.StringLookup.GetString(8116);
             btnExcludedFilesRemoveAll.UseVisualStyleBackColor = true;
             btnExcludedFilesRemoveAll.Click += new System.EventHandler(btnExcludedFoldersRemoveAll_Click);
             // 
@@ -2348,7 +2348,7 @@ namespace DiskAnalyzerPro.Forms
             btnExcludedFilesDelete.Name = "btnExcludedFilesDelete";
             btnExcludedFilesDelete.Size = new System.Drawing.Size(26, 24);
             btnExcludedFilesDelete.TabIndex = 18;
-            btnExcludedFilesDelete.Text = StringTable.StringLookup.eyvMzXMTDW(9474);
+            btnExcludedFilesDelete.Text = StringTable.StringLookup.GetString(9474);
             btnExcludedFilesDelete.UseVisualStyleBackColor = true;
             btnExcludedFilesDelete.Click += new System.EventHandler(btnExcludedFilesDelete_Click);
             // 
@@ -2358,7 +2358,7 @@ namespace DiskAnalyzerPro.Forms
             btnExcludedFilesAdd.Name = "btnExcludedFilesAdd";
             btnExcludedFilesAdd.Size = new System.Drawing.Size(26, 24);
             btnExcludedFilesAdd.TabIndex = 17;
-            btnExcludedFilesAdd.Text = StringTable.StringLookup.eyvMzXMTDW(9526);
+            btnExcludedFilesAdd.Text = StringTable.StringLookup.GetString(9526);
             btnExcludedFilesAdd.UseVisualStyleBackColor = true;
             btnExcludedFilesAdd.Click += new System.EventHandler(btnExcludedFilesAdd_Click);
             // 
@@ -2376,7 +2376,7 @@ namespace DiskAnalyzerPro.Forms
             lblExcludedFiles.Name = "lblExcludedFiles";
             lblExcludedFiles.Size = new System.Drawing.Size(264, 13);
             lblExcludedFiles.TabIndex = 15;
-            lblExcludedFiles.Text = StringTable.StringLookup.eyvMzXMTDW(9596);
+            lblExcludedFiles.Text = StringTable.StringLookup.GetString(9596);
             // 
             // btnExcludedFoldersDelete
             // 
@@ -2384,7 +2384,7 @@ namespace DiskAnalyzerPro.Forms
             btnExcludedFoldersDelete.Name = "btnExcludedFoldersDelete";
             btnExcludedFoldersDelete.Size = new System.Drawing.Size(31, 25);
             btnExcludedFoldersDelete.TabIndex = 14;
-            btnExcludedFoldersDelete.Text = StringTable.StringLookup.eyvMzXMTDW(9474);
+            btnExcludedFoldersDelete.Text = StringTable.StringLookup.GetString(9474);
             btnExcludedFoldersDelete.UseVisualStyleBackColor = true;
             btnExcludedFoldersDelete.Click += new System.EventHandler(btnExcludedFoldersDelete_Click);
             // 
@@ -2394,7 +2394,7 @@ namespace DiskAnalyzerPro.Forms
             btnFolderBrowse.Name = "btnFolderBrowse";
             btnFolderBrowse.Size = new System.Drawing.Size(32, 24);
             btnFolderBrowse.TabIndex = 13;
-            btnFolderBrowse.Text = StringTable.StringLookup.eyvMzXMTDW(9526);
+            btnFolderBrowse.Text = StringTable.StringLookup.GetString(9526);
             btnFolderBrowse.UseVisualStyleBackColor = true;
             btnFolderBrowse.Click += new System.EventHandler(btnFolderBrowse_Click);
             // 
@@ -2405,7 +2405,7 @@ namespace DiskAnalyzerPro.Forms
             lblExcludedFolders.Name = "lblExcludedFolders";
             lblExcludedFolders.Size = new System.Drawing.Size(75, 13);
             lblExcludedFolders.TabIndex = 12;
-            lblExcludedFolders.Text = StringTable.StringLookup.eyvMzXMTDW(9800);
+            lblExcludedFolders.Text = StringTable.StringLookup.GetString(9800);
             // 
             // lblExcludeTitle
             // 
@@ -2414,7 +2414,7 @@ namespace DiskAnalyzerPro.Forms
             lblExcludeTitle.Name = "lblExcludeTitle";
             lblExcludeTitle.Size = new System.Drawing.Size(35, 13);
             lblExcludeTitle.TabIndex = 0;
-            lblExcludeTitle.Text = StringTable.StringLookup.eyvMzXMTDW(266);
+            lblExcludeTitle.Text = StringTable.StringLookup.GetString(266);
             // 
             // tabFilter
             // 
@@ -2427,7 +2427,7 @@ namespace DiskAnalyzerPro.Forms
             tabFilter.Name = "tabFilter";
             tabFilter.Size = new System.Drawing.Size(452, 404);
             tabFilter.TabIndex = 3;
-            tabFilter.Text = StringTable.StringLookup.eyvMzXMTDW(9866);
+            tabFilter.Text = StringTable.StringLookup.GetString(9866);
             tabFilter.UseVisualStyleBackColor = true;
             // 
             // grpGettingStarted
@@ -2438,7 +2438,7 @@ namespace DiskAnalyzerPro.Forms
             grpGettingStarted.Size = new System.Drawing.Size(424, 59);
             grpGettingStarted.TabIndex = 15;
             grpGettingStarted.TabStop = false;
-            grpGettingStarted.Text = StringTable.StringLookup.eyvMzXMTDW(9938);
+            grpGettingStarted.Text = StringTable.StringLookup.GetString(9938);
             // 
             // chkShowGettingStartedGuide
             // 
@@ -2449,7 +2449,7 @@ namespace DiskAnalyzerPro.Forms
             chkShowGettingStartedGuide.Name = "chkShowGettingStartedGuide";
             chkShowGettingStartedGuide.Size = new System.Drawing.Size(209, 17);
             chkShowGettingStartedGuide.TabIndex = 14;
-            chkShowGettingStartedGuide.Text = StringTable.StringLookup.eyvMzXMTDW(10012);
+            chkShowGettingStartedGuide.Text = StringTable.StringLookup.GetString(10012);
             chkShowGettingStartedGuide.UseVisualStyleBackColor = true;
             // 
             // lblFilterLine
@@ -2472,7 +2472,7 @@ namespace DiskAnalyzerPro.Forms
             grpOldFiles.Size = new System.Drawing.Size(425, 101);
             grpOldFiles.TabIndex = 3;
             grpOldFiles.TabStop = false;
-            grpOldFiles.Text = StringTable.StringLookup.eyvMzXMTDW(10166);
+            grpOldFiles.Text = StringTable.StringLookup.GetString(10166);
             // 
             // nudOldFilesAge
             // 
@@ -2499,7 +2499,7 @@ namespace DiskAnalyzerPro.Forms
             lblOldFilesBefore.Name = "lblOldFilesBefore";
             lblOldFilesBefore.Size = new System.Drawing.Size(69, 13);
             lblOldFilesBefore.TabIndex = 4;
-            lblOldFilesBefore.Text = StringTable.StringLookup.eyvMzXMTDW(10326);
+            lblOldFilesBefore.Text = StringTable.StringLookup.GetString(10326);
             // 
             // cmbOldFilesMode
             // 
@@ -2517,7 +2517,7 @@ namespace DiskAnalyzerPro.Forms
             lblOldFilesAbout.Name = "lblOldFilesAbout";
             lblOldFilesAbout.Size = new System.Drawing.Size(95, 13);
             lblOldFilesAbout.TabIndex = 1;
-            lblOldFilesAbout.Text = StringTable.StringLookup.eyvMzXMTDW(10422);
+            lblOldFilesAbout.Text = StringTable.StringLookup.GetString(10422);
             // 
             // grpBigFiles
             // 
@@ -2529,7 +2529,7 @@ namespace DiskAnalyzerPro.Forms
             grpBigFiles.Size = new System.Drawing.Size(425, 55);
             grpBigFiles.TabIndex = 2;
             grpBigFiles.TabStop = false;
-            grpBigFiles.Text = StringTable.StringLookup.eyvMzXMTDW(10522);
+            grpBigFiles.Text = StringTable.StringLookup.GetString(10522);
             // 
             // nudBigFileSize
             // 
@@ -2546,8 +2546,8 @@ namespace DiskAnalyzerPro.Forms
             cmbBigFileUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             cmbBigFileUnit.FormattingEnabled = true;
             cmbBigFileUnit.Items.AddRange(new object[] {
-            StringTable.StringLookup.eyvMzXMTDW(7706),
-            StringTable.StringLookup.eyvMzXMTDW(10620)});
+            StringTable.StringLookup.GetString(7706),
+            StringTable.StringLookup.GetString(10620)});
             cmbBigFileUnit.Location = new System.Drawing.Point(330, 21);
             cmbBigFileUnit.Name = "cmbBigFileUnit";
             cmbBigFileUnit.Size = new System.Drawing.Size(64, 21);
@@ -2560,7 +2560,7 @@ namespace DiskAnalyzerPro.Forms
             lblBigFiles.Name = "lblBigFiles";
             lblBigFiles.Size = new System.Drawing.Size(133, 13);
             lblBigFiles.TabIndex = 0;
-            lblBigFiles.Text = StringTable.StringLookup.eyvMzXMTDW(10694);
+            lblBigFiles.Text = StringTable.StringLookup.GetString(10694);
             // 
             // lblFilterTitle
             // 
@@ -2569,7 +2569,7 @@ namespace DiskAnalyzerPro.Forms
             lblFilterTitle.Name = "lblFilterTitle";
             lblFilterTitle.Size = new System.Drawing.Size(35, 13);
             lblFilterTitle.TabIndex = 0;
-            lblFilterTitle.Text = StringTable.StringLookup.eyvMzXMTDW(266);
+            lblFilterTitle.Text = StringTable.StringLookup.GetString(266);
             // 
             // tabExport
             // 
@@ -2588,7 +2588,7 @@ namespace DiskAnalyzerPro.Forms
             tabExport.Name = "tabExport";
             tabExport.Size = new System.Drawing.Size(452, 404);
             tabExport.TabIndex = 4;
-            tabExport.Text = StringTable.StringLookup.eyvMzXMTDW(10796);
+            tabExport.Text = StringTable.StringLookup.GetString(10796);
             tabExport.UseVisualStyleBackColor = true;
             // 
             // lblExportLine
@@ -2605,7 +2605,7 @@ namespace DiskAnalyzerPro.Forms
             btnExportPathBrowse.Name = "btnExportPathBrowse";
             btnExportPathBrowse.Size = new System.Drawing.Size(75, 23);
             btnExportPathBrowse.TabIndex = 17;
-            btnExportPathBrowse.Text = StringTable.StringLookup.eyvMzXMTDW(10866);
+            btnExportPathBrowse.Text = StringTable.StringLookup.GetString(10866);
             btnExportPathBrowse.UseVisualStyleBackColor = true;
             btnExportPathBrowse.Click += new System.EventHandler(btnPreLocation_Click);
             // 
@@ -2623,7 +2623,7 @@ namespace DiskAnalyzerPro.Forms
             lblExportPath.Name = "lblExportPath";
             lblExportPath.Size = new System.Drawing.Size(41, 13);
             lblExportPath.TabIndex = 15;
-            lblExportPath.Text = StringTable.StringLookup.eyvMzXMTDW(9286);
+            lblExportPath.Text = StringTable.StringLookup.GetString(9286);
             // 
             // txtOtherSeparator
             // 
@@ -2642,7 +2642,7 @@ namespace DiskAnalyzerPro.Forms
             rdbOther.Size = new System.Drawing.Size(85, 17);
             rdbOther.TabIndex = 13;
             rdbOther.TabStop = true;
-            rdbOther.Text = StringTable.StringLookup.eyvMzXMTDW(10998);
+            rdbOther.Text = StringTable.StringLookup.GetString(10998);
             rdbOther.UseVisualStyleBackColor = true;
             rdbOther.CheckedChanged += new System.EventHandler(rdbOther_CheckedChanged);
             // 
@@ -2654,7 +2654,7 @@ namespace DiskAnalyzerPro.Forms
             rdbSeparator2.Size = new System.Drawing.Size(85, 17);
             rdbSeparator2.TabIndex = 12;
             rdbSeparator2.TabStop = true;
-            rdbSeparator2.Text = StringTable.StringLookup.eyvMzXMTDW(11040);
+            rdbSeparator2.Text = StringTable.StringLookup.GetString(11040);
             rdbSeparator2.UseVisualStyleBackColor = true;
             // 
             // rdbSeparator1
@@ -2665,7 +2665,7 @@ namespace DiskAnalyzerPro.Forms
             rdbSeparator1.Size = new System.Drawing.Size(85, 17);
             rdbSeparator1.TabIndex = 11;
             rdbSeparator1.TabStop = true;
-            rdbSeparator1.Text = StringTable.StringLookup.eyvMzXMTDW(11094);
+            rdbSeparator1.Text = StringTable.StringLookup.GetString(11094);
             rdbSeparator1.UseVisualStyleBackColor = true;
             // 
             // rdbSeparator3
@@ -2677,7 +2677,7 @@ namespace DiskAnalyzerPro.Forms
             rdbSeparator3.Size = new System.Drawing.Size(85, 17);
             rdbSeparator3.TabIndex = 10;
             rdbSeparator3.TabStop = true;
-            rdbSeparator3.Text = StringTable.StringLookup.eyvMzXMTDW(11140);
+            rdbSeparator3.Text = StringTable.StringLookup.GetString(11140);
             rdbSeparator3.UseVisualStyleBackColor = true;
             // 
             // lblSeparator
@@ -2687,7 +2687,7 @@ namespace DiskAnalyzerPro.Forms
             lblSeparator.Name = "lblSeparator";
             lblSeparator.Size = new System.Drawing.Size(41, 13);
             lblSeparator.TabIndex = 9;
-            lblSeparator.Text = StringTable.StringLookup.eyvMzXMTDW(9286);
+            lblSeparator.Text = StringTable.StringLookup.GetString(9286);
             // 
             // lblExportTitle
             // 
@@ -2696,7 +2696,7 @@ namespace DiskAnalyzerPro.Forms
             lblExportTitle.Name = "lblExportTitle";
             lblExportTitle.Size = new System.Drawing.Size(35, 13);
             lblExportTitle.TabIndex = 0;
-            lblExportTitle.Text = StringTable.StringLookup.eyvMzXMTDW(266);
+            lblExportTitle.Text = StringTable.StringLookup.GetString(266);
             // 
             // tabFileSearch
             // 
@@ -2715,7 +2715,7 @@ namespace DiskAnalyzerPro.Forms
             tabFileSearch.Name = "tabFileSearch";
             tabFileSearch.Size = new System.Drawing.Size(452, 404);
             tabFileSearch.TabIndex = 5;
-            tabFileSearch.Text = StringTable.StringLookup.eyvMzXMTDW(11224);
+            tabFileSearch.Text = StringTable.StringLookup.GetString(11224);
             tabFileSearch.UseVisualStyleBackColor = true;
             // 
             // lblFileSearchLine
@@ -2733,7 +2733,7 @@ namespace DiskAnalyzerPro.Forms
             lblFileSearchTitle.Name = "lblFileSearchTitle";
             lblFileSearchTitle.Size = new System.Drawing.Size(41, 13);
             lblFileSearchTitle.TabIndex = 18;
-            lblFileSearchTitle.Text = StringTable.StringLookup.eyvMzXMTDW(9286);
+            lblFileSearchTitle.Text = StringTable.StringLookup.GetString(9286);
             // 
             // dgvFilters
             // 
@@ -2749,7 +2749,7 @@ namespace DiskAnalyzerPro.Forms
             colSearchDesc});
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font(StringTable.StringLookup.eyvMzXMTDW(8466), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            dataGridViewCellStyle1.Font = new System.Drawing.Font(StringTable.StringLookup.GetString(8466), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.Color.SkyBlue;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.ControlText;
@@ -2771,8 +2771,8 @@ namespace DiskAnalyzerPro.Forms
             // colSearchText
             // 
             colSearchText.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            colSearchText.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(11362);
-            colSearchText.HeaderText = StringTable.StringLookup.eyvMzXMTDW(4446);
+            colSearchText.DataPropertyName = StringTable.StringLookup.GetString(11362);
+            colSearchText.HeaderText = StringTable.StringLookup.GetString(4446);
             colSearchText.Name = "colSearchText";
             colSearchText.ReadOnly = true;
             colSearchText.Resizable = System.Windows.Forms.DataGridViewTriState.True;
@@ -2782,8 +2782,8 @@ namespace DiskAnalyzerPro.Forms
             // colSearchDesc
             // 
             colSearchDesc.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
-            colSearchDesc.DataPropertyName = StringTable.StringLookup.eyvMzXMTDW(11386);
-            colSearchDesc.HeaderText = StringTable.StringLookup.eyvMzXMTDW(4522);
+            colSearchDesc.DataPropertyName = StringTable.StringLookup.GetString(11386);
+            colSearchDesc.HeaderText = StringTable.StringLookup.GetString(4522);
             colSearchDesc.Name = "colSearchDesc";
             colSearchDesc.ReadOnly = true;
             colSearchDesc.Resizable = System.Windows.Forms.DataGridViewTriState.True;
@@ -2796,7 +2796,7 @@ namespace DiskAnalyzerPro.Forms
             btnDeleteFilter.Name = "btnDeleteFilter";
             btnDeleteFilter.Size = new System.Drawing.Size(59, 23);
             btnDeleteFilter.TabIndex = 16;
-            btnDeleteFilter.Text = StringTable.StringLookup.eyvMzXMTDW(11436);
+            btnDeleteFilter.Text = StringTable.StringLookup.GetString(11436);
             btnDeleteFilter.UseVisualStyleBackColor = true;
             btnDeleteFilter.Click += new System.EventHandler(btnDelete_Click);
             // 
@@ -2806,7 +2806,7 @@ namespace DiskAnalyzerPro.Forms
             btnUpdateFilter.Name = "btnUpdateFilter";
             btnUpdateFilter.Size = new System.Drawing.Size(59, 23);
             btnUpdateFilter.TabIndex = 15;
-            btnUpdateFilter.Text = StringTable.StringLookup.eyvMzXMTDW(11484);
+            btnUpdateFilter.Text = StringTable.StringLookup.GetString(11484);
             btnUpdateFilter.UseVisualStyleBackColor = true;
             btnUpdateFilter.Click += new System.EventHandler(btnUpdate_Click);
             // 
@@ -2816,7 +2816,7 @@ namespace DiskAnalyzerPro.Forms
             btnEditFilter.Name = "btnEditFilter";
             btnEditFilter.Size = new System.Drawing.Size(59, 23);
             btnEditFilter.TabIndex = 14;
-            btnEditFilter.Text = StringTable.StringLookup.eyvMzXMTDW(11520);
+            btnEditFilter.Text = StringTable.StringLookup.GetString(11520);
             btnEditFilter.UseVisualStyleBackColor = true;
             btnEditFilter.Click += new System.EventHandler(btnEdit_Click);
             // 
@@ -2827,7 +2827,7 @@ namespace DiskAnalyzerPro.Forms
             btnNewFilter.Name = "btnNewFilter";
             btnNewFilter.Size = new System.Drawing.Size(59, 23);
             btnNewFilter.TabIndex = 13;
-            btnNewFilter.Text = StringTable.StringLookup.eyvMzXMTDW(10866);
+            btnNewFilter.Text = StringTable.StringLookup.GetString(10866);
             btnNewFilter.UseVisualStyleBackColor = true;
             btnNewFilter.Click += new System.EventHandler(btnAdd_Click);
             // 
@@ -2852,7 +2852,7 @@ namespace DiskAnalyzerPro.Forms
             lblSearchDesc.Name = "lblSearchDesc";
             lblSearchDesc.Size = new System.Drawing.Size(35, 13);
             lblSearchDesc.TabIndex = 10;
-            lblSearchDesc.Text = StringTable.StringLookup.eyvMzXMTDW(9158);
+            lblSearchDesc.Text = StringTable.StringLookup.GetString(9158);
             // 
             // lblSearchText
             // 
@@ -2861,13 +2861,13 @@ namespace DiskAnalyzerPro.Forms
             lblSearchText.Name = "lblSearchText";
             lblSearchText.Size = new System.Drawing.Size(35, 13);
             lblSearchText.TabIndex = 9;
-            lblSearchText.Text = StringTable.StringLookup.eyvMzXMTDW(266);
+            lblSearchText.Text = StringTable.StringLookup.GetString(266);
             // 
             // mainBorder
             // 
             mainBorder.BackColor = System.Drawing.Color.FromArgb(83, 83, 83);
             mainBorder.Dock = System.Windows.Forms.DockStyle.Fill;
-            mainBorder.Font = new System.Drawing.Font(StringTable.StringLookup.eyvMzXMTDW(11694), 8.25F);
+            mainBorder.Font = new System.Drawing.Font(StringTable.StringLookup.GetString(11694), 8.25F);
             mainBorder.Location = new System.Drawing.Point(0, 0);
             mainBorder.Name = "mainBorder";
             mainBorder.Size = new System.Drawing.Size(602, 487);
@@ -2884,11 +2884,11 @@ namespace DiskAnalyzerPro.Forms
             this.Controls.Add(picSettingsIcon);
             this.Controls.Add(mainBorder);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Icon = (System.Drawing.Icon)resources.GetObject(StringTable.StringLookup.eyvMzXMTDW(11748));
+            this.Icon = (System.Drawing.Icon)resources.GetObject(StringTable.StringLookup.GetString(11748));
             this.Name = "frmSettings";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = StringTable.StringLookup.eyvMzXMTDW(11772);
+            this.Text = StringTable.StringLookup.GetString(11772);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(frmSetting_FormClosed);
             ((System.ComponentModel.ISupportInitialize)picSettingsIcon).EndInit();
             pnlButtons.ResumeLayout(false);

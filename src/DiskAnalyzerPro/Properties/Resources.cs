@@ -93,11 +93,11 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap LockIcon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                // The resource name comes from eyvMzXMTDW rather than a literal, so it cannot be
+                // The resource name comes from GetString rather than a literal, so it cannot be
                 // read at this point in the source. The integer argument is what ties this
                 // property to its entry. Moving an argument to another property reads a different
                 // entry, and if that entry is not a Bitmap the cast below fails.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131620), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131620), resourceCulture);
                 // GetObject returns null when no entry has the requested name, and casting null to
                 // a reference type does not throw. A missing image therefore reaches the caller as
                 // null. An entry that exists but holds another type throws InvalidCastException
@@ -116,7 +116,7 @@ namespace DiskAnalyzerPro.Properties {
                 // with one exception further down. New entries cannot be slotted in by guessing a
                 // number between neighbours; each argument has to be the one that yields the
                 // intended name.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131632), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131632), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -130,7 +130,7 @@ namespace DiskAnalyzerPro.Properties {
                 // This and about_icon are two separate entries with their own keys. Nothing in
                 // this class picks between them; the caller decides which one it asks for, and a
                 // missing one does not fall back to the other.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131656), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131656), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -144,7 +144,7 @@ namespace DiskAnalyzerPro.Properties {
                 // The entry is read as raw bytes, and nothing in this class interprets them. The
                 // cast to byte[] requires the entry to be stored as a binary resource; an image or
                 // string under this name would throw InvalidCastException.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131690), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131690), resourceCulture);
                 // A missing entry comes back as null, not as an empty array, so a caller that only
                 // tests Length will throw NullReferenceException instead.
                 return ((byte[])(obj));
@@ -160,7 +160,7 @@ namespace DiskAnalyzerPro.Properties {
                 // GetString returns null when the name is not found and throws
                 // InvalidOperationException when the entry exists but is not a string. With
                 // Culture left null, the text follows the calling thread's CurrentUICulture.
-                return ResourceManager.GetString(StringTable.StringLookup.eyvMzXMTDW(131706), resourceCulture);
+                return ResourceManager.GetString(StringTable.StringLookup.GetString(131706), resourceCulture);
             }
         }
         
@@ -172,7 +172,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // A separate entry from afterupdateoffer with its own key. If this one is missing,
                 // the result is null and the other text is not used in its place.
-                return ResourceManager.GetString(StringTable.StringLookup.eyvMzXMTDW(131742), resourceCulture);
+                return ResourceManager.GetString(StringTable.StringLookup.GetString(131742), resourceCulture);
             }
         }
         
@@ -185,7 +185,7 @@ namespace DiskAnalyzerPro.Properties {
                 // Like every Bitmap property here, this reads the entry on each access instead of
                 // keeping a field in this class. Code that needs the same image repeatedly can
                 // hold the returned reference rather than calling the property again.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131780), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131780), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -196,7 +196,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap allFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131800), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131800), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -207,7 +207,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap allocatedSizePrefix_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131838), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131838), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -221,7 +221,7 @@ namespace DiskAnalyzerPro.Properties {
                 // Lookups are by exact key through the manager. A culture-specific satellite that
                 // contains an entry under the same name overrides this image for that culture, and
                 // the neutral entry is used only when no closer culture has one.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131890), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131890), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -235,7 +235,7 @@ namespace DiskAnalyzerPro.Properties {
                 // Application_name, Application_name_2 and the entries after them are each looked
                 // up on their own. Which variant a window shows depends entirely on which property
                 // its code reads.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131916), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131916), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -246,7 +246,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Application_name_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131952), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131952), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -257,7 +257,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Application_name_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(131992), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(131992), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -270,7 +270,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The _personal entries are distinct from the plain Application_name entries.
                 // Nothing here chooses between them at run time.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132038), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132038), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -281,7 +281,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Application_name_personal_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132092), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132092), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -292,7 +292,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap arrow_left_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132156), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132156), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -303,7 +303,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap arrow_left_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132194), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132194), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -314,7 +314,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap asp_icon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132236), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132236), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -325,7 +325,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap audioFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132256), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132256), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -336,7 +336,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap auto_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132298), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132298), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -347,7 +347,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap base_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132320), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132320), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -358,7 +358,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap bg_icon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132342), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132342), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -369,7 +369,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap bigSizeFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132360), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132360), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -382,7 +382,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The rounded-corner pieces are independent lookups. If one corner's entry is
                 // missing, that property returns null while the other corners still load.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132406), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132406), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -393,7 +393,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap blue_round_ract_right_top_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132468), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132468), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -406,7 +406,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // bottom_left, bottom_mid and bottom_right are three separate entries. Code that
                 // draws them together has to handle any one of them being null on its own.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132532), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132532), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -417,7 +417,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap bottom_mid {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132558), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132558), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -428,7 +428,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap bottom_middle_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132582), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132582), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -439,7 +439,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap bottom_right {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132622), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132622), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -450,7 +450,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Button_Play_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132650), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132650), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -461,7 +461,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap byte_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132696), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132696), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -475,7 +475,7 @@ namespace DiskAnalyzerPro.Properties {
                 // This entry is read as System.Drawing.Icon, unlike the Bitmap entries around it.
                 // Changing the resx entry to a bitmap would make this cast throw, and a caller
                 // that needs a Bitmap has to convert the Icon itself.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132718), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132718), resourceCulture);
                 // A missing icon comes back as null, in the same way as the Bitmap properties.
                 return ((global::System.Drawing.Icon)(obj));
             }
@@ -487,7 +487,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap check_mark {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132740), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132740), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -498,7 +498,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap close_2dpi {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132764), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132764), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -511,7 +511,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // close_btn and close_btn_2 are separate entries. A missing one yields null and
                 // does not fall back to the other.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132788), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132788), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -522,7 +522,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap close_btn_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132810), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132810), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -535,7 +535,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The _FV entries and their _dpi2 counterparts each have their own key; neither is
                 // derived from the other here.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132836), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132836), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -546,7 +546,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap commandprompt_FV_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132872), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132872), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -557,7 +557,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap company_logo_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132918), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132918), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -568,7 +568,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap compressed_file_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(132956), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(132956), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -579,7 +579,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap copy_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133010), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133010), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -590,7 +590,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap countPrefix_btn_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133042), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133042), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -601,7 +601,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap create_new_folder_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133086), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133086), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -612,7 +612,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap customFileReport_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133144), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133144), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -623,7 +623,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap customReport_dialog_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133200), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133200), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -634,7 +634,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap customSearch_dialogbox_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133262), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133262), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -645,7 +645,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap CustomSearchBtn_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133330), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133330), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -656,7 +656,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap dap_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133374), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133374), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -669,7 +669,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // dap_title_personal and dap_title_pro are separate entries and so are their _2dpi
                 // forms. Nothing in this class decides which title is shown.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133404), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133404), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -680,7 +680,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap dap_title_personal_2dpi {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133444), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133444), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -691,7 +691,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap dap_title_pro {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133494), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133494), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -702,7 +702,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap dap_title_pro_2dpi {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133524), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133524), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -716,7 +716,7 @@ namespace DiskAnalyzerPro.Properties {
                 // dapnewtrue is read as a Bitmap while dapnewtrue1, next, is read as an Icon. They
                 // are different entries with different stored types, so swapping their arguments
                 // makes both casts throw.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133564), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133564), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -729,7 +729,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Read as System.Drawing.Icon; the cast throws InvalidCastException if the entry
                 // under this key holds a bitmap.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133588), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133588), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
@@ -742,7 +742,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The left, middle and right pieces of each button background are independent
                 // lookups, so one piece can be null while the others load.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133614), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133614), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -753,7 +753,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap default_btn_gray_middle_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133670), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133670), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -764,7 +764,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap default_btn_gray_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133730), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133730), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -777,7 +777,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The default_btn_*_2 pieces are separate entries from the default_btn_gray_*_dpi2
                 // pieces; a missing one does not fall back to the other set.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133788), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133788), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -788,7 +788,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap default_btn_middle_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133828), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133828), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -799,7 +799,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap default_btn_right_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133872), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133872), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -810,7 +810,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap delete_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133914), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133914), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -821,7 +821,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap DeleteFile_FV {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133950), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133950), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -832,7 +832,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap DeleteFile_FV_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(133980), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(133980), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -845,7 +845,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // A string entry. Null when the name is missing; InvalidOperationException when
                 // the entry exists but is not text.
-                return ResourceManager.GetString(StringTable.StringLookup.eyvMzXMTDW(134020), resourceCulture);
+                return ResourceManager.GetString(StringTable.StringLookup.GetString(134020), resourceCulture);
             }
         }
         
@@ -855,7 +855,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap disconnectDrive_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134056), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134056), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -866,7 +866,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap disconnectDrive_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134108), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134108), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -880,7 +880,7 @@ namespace DiskAnalyzerPro.Properties {
                 // The three DLG_NAG_AFTER_UPDATE_OFFER strings are separate entries with separate
                 // keys. Each follows the Culture rule on its own, so a translation can exist for
                 // one and not for the others.
-                return ResourceManager.GetString(StringTable.StringLookup.eyvMzXMTDW(134152), resourceCulture);
+                return ResourceManager.GetString(StringTable.StringLookup.GetString(134152), resourceCulture);
             }
         }
         
@@ -892,7 +892,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Null when the entry is missing; the other two offer strings are not used in its
                 // place.
-                return ResourceManager.GetString(StringTable.StringLookup.eyvMzXMTDW(134216), resourceCulture);
+                return ResourceManager.GetString(StringTable.StringLookup.GetString(134216), resourceCulture);
             }
         }
         
@@ -904,7 +904,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Same rules as the two strings above: null when missing,
                 // InvalidOperationException when the entry is not text.
-                return ResourceManager.GetString(StringTable.StringLookup.eyvMzXMTDW(134280), resourceCulture);
+                return ResourceManager.GetString(StringTable.StringLookup.GetString(134280), resourceCulture);
             }
         }
         
@@ -914,7 +914,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap down_arrow {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134342), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134342), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -925,7 +925,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap down_arrow_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134366), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134366), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -938,7 +938,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // drive_icon, driveIcon and windows_driveIcon are separate entries. Their similar
                 // names do not make them interchangeable, and nothing here maps one to another.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134400), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134400), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -949,7 +949,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap drive_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134424), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134424), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -963,7 +963,7 @@ namespace DiskAnalyzerPro.Properties {
                 // Unlike the properties around it, this argument is not part of the rising run of
                 // numbers. It must not be renumbered to fit its position, because the argument
                 // alone decides which name is looked up.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(67096), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(67096), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -976,7 +976,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The arguments go back to the rising run here. driveIcon_dpi2 is found through
                 // its own key, not through driveIcon's.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134458), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134458), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -987,7 +987,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap dropdown_arrow {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134490), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134490), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -998,7 +998,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap DropDownarrow {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134522), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134522), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1009,7 +1009,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap duplicateFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134552), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134552), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1022,7 +1022,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Another Icon entry; the cast throws if the stored type is a bitmap and returns
                 // null if the name is missing.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134602), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134602), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
@@ -1035,7 +1035,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The _dis entries are separate images from their enabled counterparts. This class
                 // does not produce a disabled look from the normal image.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134624), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134624), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1046,7 +1046,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap emptyRecyclebin_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134676), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134676), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1059,7 +1059,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The Enter_, purchase_ and Quit_ button sets each have their own left, middle and
                 // right entries, and every piece is fetched independently.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134720), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134720), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1070,7 +1070,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Enter_default_btn_middle_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134772), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134772), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1081,7 +1081,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Enter_default_btn_right_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134828), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134828), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1092,7 +1092,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap exit {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134882), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134882), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1105,7 +1105,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Read as an Icon. A caller that wants a Bitmap has to convert it, because this
                 // property does not.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134894), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134894), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
@@ -1118,7 +1118,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Each ExplorerBtn piece is a separate lookup, so a missing piece affects only
                 // that piece.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134914), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134914), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1129,7 +1129,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap ExplorerBtn_MidImage_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(134970), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(134970), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1140,7 +1140,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap ExplorerBtn_RightImage_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135024), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135024), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1151,7 +1151,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap exportAnalysis_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135082), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135082), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1162,7 +1162,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap exportAnalysis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135132), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135132), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1173,7 +1173,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap exportReport_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135174), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135174), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1184,7 +1184,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap exportReport_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135220), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135220), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1195,7 +1195,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap ExportReport_FV {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135258), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135258), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1206,7 +1206,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap ExportReport_FV_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135292), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135292), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1219,7 +1219,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The name states a pixel size, but nothing here checks the dimensions of the
                 // image that comes back; the stored entry alone decides them.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135336), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135336), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1230,7 +1230,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap file_list_new_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135370), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135370), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1241,7 +1241,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap file_list_new_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135418), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135418), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1252,7 +1252,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap file_rename_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135458), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135458), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1263,7 +1263,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap file_viewer_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135494), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135494), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1274,7 +1274,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap filesizePrefix_btn_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135530), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135530), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1285,7 +1285,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap fileType_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135580), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135580), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1296,7 +1296,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Filter_FV {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135620), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135620), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1307,7 +1307,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Filter_FV_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135642), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135642), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1321,7 +1321,7 @@ namespace DiskAnalyzerPro.Properties {
                 // The first_, second_ and last_ groups keep hover, normal and select images as
                 // separate entries. Switching state means reading a different property, and each
                 // state can be null on its own.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135674), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135674), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1332,7 +1332,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_hover_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135704), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135704), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1343,7 +1343,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_hover_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135744), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135744), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1354,7 +1354,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_hover_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135774), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135774), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1367,7 +1367,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // first_normal has three numbered entries while hover and select have two. Code
                 // that indexes by number must not assume the same count for every state.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135814), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135814), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1378,7 +1378,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_normal_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135846), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135846), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1389,7 +1389,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_normal_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135888), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135888), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1400,7 +1400,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_normal_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135920), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135920), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1411,7 +1411,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_normal_3 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135962), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135962), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1422,7 +1422,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_normal_3_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(135994), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(135994), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1433,7 +1433,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_select_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136036), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136036), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1444,7 +1444,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_select_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136068), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136068), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1455,7 +1455,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_select_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136110), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136110), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1466,7 +1466,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap first_select_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136142), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136142), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1477,7 +1477,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap flags_strip {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136184), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136184), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1488,7 +1488,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap folder_icon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136210), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136210), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1499,7 +1499,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap folder_icon_new {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136236), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136236), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1510,7 +1510,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap folder_icon_new_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136270), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136270), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1521,7 +1521,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap footer_popup {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136314), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136314), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1532,7 +1532,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap footer_popup_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136342), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136342), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1543,7 +1543,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap footer_popup_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136374), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136374), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1554,7 +1554,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap gb_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136412), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136412), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1565,7 +1565,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap heading_icon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136430), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136430), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1576,7 +1576,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap heading_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136458), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136458), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1587,7 +1587,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap help {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136496), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136496), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1598,7 +1598,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap help_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136508), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136508), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1609,7 +1609,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap help_icon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136530), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136530), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1620,7 +1620,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap help_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136552), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136552), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1631,7 +1631,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap home_hover {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136584), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136584), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1642,7 +1642,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap home_normal {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136608), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136608), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1653,7 +1653,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap home_select {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136634), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136634), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1664,7 +1664,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap imageFile_Icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136660), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136660), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1675,7 +1675,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap internetTempFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136702), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136702), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1686,7 +1686,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap junkFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136758), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136758), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1697,7 +1697,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap kb_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136798), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136798), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1708,7 +1708,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap key_ico {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136816), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136816), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1719,7 +1719,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap key_ico_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136834), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136834), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1730,7 +1730,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_hover_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136862), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136862), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1741,7 +1741,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_hover_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136890), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136890), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1755,7 +1755,7 @@ namespace DiskAnalyzerPro.Properties {
                 // The _uk entries are separate from the plain ones. This class does not pick
                 // between them by culture; that choice belongs to the caller, apart from any
                 // satellite override of the same name.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136928), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136928), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1766,7 +1766,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_hover_1_uk_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(136962), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(136962), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1777,7 +1777,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_hover_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137006), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137006), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1788,7 +1788,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_hover_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137034), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137034), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1799,7 +1799,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_hover_2_uk {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137072), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137072), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1810,7 +1810,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_hover_2_uk_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137106), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137106), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1821,7 +1821,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137150), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137150), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1832,7 +1832,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137180), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137180), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1843,7 +1843,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_1_uk {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137220), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137220), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1854,7 +1854,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_1_uk_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137256), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137256), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1865,7 +1865,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137302), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137302), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1876,7 +1876,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137332), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137332), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1887,7 +1887,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_2_uk {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137372), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137372), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1898,7 +1898,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_2_uk_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137408), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137408), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1909,7 +1909,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_3 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137454), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137454), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1920,7 +1920,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_3_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137484), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137484), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1931,7 +1931,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_3_uk {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137524), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137524), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1942,7 +1942,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_normal_3_uk_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137560), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137560), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1953,7 +1953,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_select_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137606), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137606), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1964,7 +1964,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_select_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137636), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137636), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1975,7 +1975,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_select_1_uk {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137676), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137676), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1986,7 +1986,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_select_1_uk_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137712), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137712), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1997,7 +1997,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_select_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137758), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137758), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2008,7 +2008,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_select_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137788), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137788), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2019,7 +2019,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_select_2_uk {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137828), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137828), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2030,7 +2030,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap last_select_2_uk_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137864), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137864), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2043,7 +2043,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // left, left_2 and left_dpi2 are three separate entries with no fallback among
                 // them.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137910), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137910), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2054,7 +2054,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap left_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137922), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137922), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2065,7 +2065,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap left_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137938), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137938), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2076,7 +2076,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap leftBorderFooter_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(137960), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(137960), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2089,7 +2089,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Each legend image and its _dpi2 form are separate entries. A missing legend
                 // returns null without affecting the other legends.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138006), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138006), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2100,7 +2100,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_document_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138040), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138040), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2111,7 +2111,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_ebooks {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138084), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138084), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2122,7 +2122,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_ebooks_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138114), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138114), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2133,7 +2133,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_financial {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138154), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138154), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2144,7 +2144,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_financial_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138190), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138190), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2155,7 +2155,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_music {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138236), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138236), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2166,7 +2166,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_music_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138264), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138264), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2177,7 +2177,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_other {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138302), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138302), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2188,7 +2188,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_other_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138330), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138330), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2199,7 +2199,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_picture {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138368), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138368), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2210,7 +2210,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_picture_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138400), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138400), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2221,7 +2221,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_videos {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138442), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138442), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2232,7 +2232,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap legend_videos_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138472), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138472), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2245,7 +2245,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Read through GetObject as a Bitmap like the others; the cast neither checks nor
                 // changes whether the stored image has more than one frame.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138512), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138512), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2256,7 +2256,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap lock_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138530), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138530), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2267,7 +2267,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Logo {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138552), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138552), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2278,7 +2278,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap map_drive_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138564), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138564), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2289,7 +2289,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap map_drive_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138604), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138604), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2302,7 +2302,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // max_btn, mini_btn and Restore_btn each have a _2 entry of their own, and a
                 // missing one yields null without substitution.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138636), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138636), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2313,7 +2313,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap max_btn_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138654), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138654), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2324,7 +2324,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap mb_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138676), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138676), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2335,7 +2335,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap mini_btn {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138694), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138694), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2346,7 +2346,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap mini_btn_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138714), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138714), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2357,7 +2357,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap minimize_blue_button_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138738), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138738), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2368,7 +2368,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap move_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138792), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138792), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2379,7 +2379,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap new_bottom_left_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138824), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138824), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2390,7 +2390,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap new_bottom_right_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138862), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138862), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2401,7 +2401,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap new_top_left_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138902), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138902), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2412,7 +2412,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap new_top_right_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138934), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138934), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2423,7 +2423,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap noPrefix_btn_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(138968), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(138968), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2434,7 +2434,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap oldFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139006), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139006), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2445,7 +2445,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Open_folder_search_icon_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139044), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139044), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2456,7 +2456,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap openFile_FV {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139112), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139112), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2467,7 +2467,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap openFile_FV_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139138), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139138), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2478,7 +2478,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap OS_Drive_icon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139174), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139174), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2489,7 +2489,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap OS_Drive_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139204), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139204), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2500,7 +2500,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap percentPrefix_btn_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139244), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139244), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2512,7 +2512,7 @@ namespace DiskAnalyzerPro.Properties {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 // PieChartGray01 and its _dpi2 form are two separate lookups.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139292), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139292), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2523,7 +2523,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap PieChartGray01_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139324), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139324), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2534,7 +2534,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap popup_bottom_left {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139366), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139366), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2547,7 +2547,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // This name has a double underscore before dpi2, and that spelling belongs only to
                 // this property. The argument, not the property name, decides which entry is read.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139404), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139404), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2558,7 +2558,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap popup_bottom_left_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139454), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139454), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2569,7 +2569,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap popup_bottom_right {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139496), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139496), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2580,7 +2580,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap popup_bottom_right_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139536), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139536), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2591,7 +2591,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap popup_bottom_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139580), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139580), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2602,7 +2602,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap pr_icon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139630), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139630), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2613,7 +2613,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap progress_bar {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139648), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139648), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2624,7 +2624,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap purchase_default_btn_left_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139676), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139676), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2635,7 +2635,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap purchase_default_btn_middle_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139734), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139734), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2646,7 +2646,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap purchase_default_btn_right_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139796), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139796), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2657,7 +2657,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Quit_default_btn_left_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139856), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139856), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2668,7 +2668,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Quit_default_btn_middle_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139906), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139906), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2679,7 +2679,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Quit_default_btn_right_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(139960), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(139960), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2690,7 +2690,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap rb_img {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140012), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140012), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2703,7 +2703,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // A string entry. Null when missing; InvalidOperationException when the entry
                 // holds something other than text.
-                return ResourceManager.GetString(StringTable.StringLookup.eyvMzXMTDW(140028), resourceCulture);
+                return ResourceManager.GetString(StringTable.StringLookup.GetString(140028), resourceCulture);
             }
         }
         
@@ -2713,7 +2713,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap refresh_left_btn_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140038), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140038), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2724,7 +2724,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap register_btn_left {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140084), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140084), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2735,7 +2735,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap register_btn_left_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140122), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140122), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2746,7 +2746,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap register_btn_mid {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140170), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140170), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2757,7 +2757,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap register_btn_mid_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140206), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140206), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2768,7 +2768,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap register_btn_right {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140252), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140252), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2779,7 +2779,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap register_btn_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140292), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140292), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2790,7 +2790,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap registration_icon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140342), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140342), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2801,7 +2801,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap registration_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140380), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140380), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2812,7 +2812,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap report_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140428), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140428), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2823,7 +2823,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Restore_btn {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140464), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140464), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2834,7 +2834,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Restore_btn_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140490), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140490), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2845,7 +2845,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap results {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140520), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140520), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2856,7 +2856,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap results1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140538), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140538), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2869,7 +2869,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // results is a Bitmap, results1 a Bitmap and results11 an Icon, each under its own
                 // key. Because the stored types differ, their arguments cannot be exchanged.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140558), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140558), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
@@ -2882,7 +2882,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Read as an Icon; null if missing and InvalidCastException if the stored entry is
                 // a bitmap.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140580), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140580), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
@@ -2893,7 +2893,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap right {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140600), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140600), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2904,7 +2904,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap right_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140614), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140614), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2915,7 +2915,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140632), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140632), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2926,7 +2926,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap rightBorderFooter_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140656), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140656), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2937,7 +2937,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap saveAnalysis_icon_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140704), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140704), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2948,7 +2948,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap saveAnalysis_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140760), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140760), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2959,7 +2959,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap scan_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140808), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140808), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2970,7 +2970,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap scan1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140840), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140840), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -2983,7 +2983,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // scan1 is a Bitmap and this is an Icon. They are separate entries and neither
                 // falls back to the other.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140854), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140854), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
@@ -2994,7 +2994,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap search_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140870), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140870), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3005,7 +3005,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap search_icon_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140896), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140896), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3016,7 +3016,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap search_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140940), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140940), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3027,7 +3027,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_hover_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(140976), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(140976), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3038,7 +3038,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_hover_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141008), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141008), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3049,7 +3049,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_hover_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141050), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141050), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3060,7 +3060,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_hover_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141082), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141082), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3071,7 +3071,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_normal_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141124), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141124), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3082,7 +3082,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_normal_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141158), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141158), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3093,7 +3093,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_normal_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141202), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141202), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3104,7 +3104,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_normal_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141236), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141236), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3115,7 +3115,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_normal_3 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141280), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141280), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3126,7 +3126,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_normal_3_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141314), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141314), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3139,7 +3139,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // second_normal has four numbered entries while second_select has three and
                 // second_hover two; the counts differ per state.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141358), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141358), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3150,7 +3150,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_normal_4_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141392), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141392), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3161,7 +3161,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_select_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141436), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141436), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3172,7 +3172,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_select_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141470), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141470), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3183,7 +3183,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_select_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141514), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141514), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3194,7 +3194,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_select_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141548), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141548), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3205,7 +3205,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_select_3 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141592), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141592), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3216,7 +3216,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap second_select_3_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141626), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141626), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3227,7 +3227,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap selectAll_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141670), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141670), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3238,7 +3238,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap setting_dialog_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141712), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141712), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3249,7 +3249,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap setting_ico {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141764), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141764), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3260,7 +3260,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap setting_icon_sm {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141790), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141790), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3271,7 +3271,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap setting_icon_sm_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141824), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141824), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3282,7 +3282,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap sizeUnit_dis_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141868), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141868), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3293,7 +3293,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap sizeUnit_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141906), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141906), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3304,7 +3304,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap sortBySize_Desc_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141936), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141936), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3315,7 +3315,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap sortName_btn_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(141980), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(141980), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3326,7 +3326,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap sortSize_btn_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142018), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142018), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3337,7 +3337,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap startSearch_btn_left_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142056), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142056), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3348,7 +3348,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap startSearch_btn_middle_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142110), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142110), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3359,7 +3359,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap startSearch_btn_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142168), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142168), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3371,7 +3371,7 @@ namespace DiskAnalyzerPro.Properties {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 // The stop button's left, middle and right backgrounds are separate lookups.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142224), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142224), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3382,7 +3382,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap stop_btn_bg_middle_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142270), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142270), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3393,7 +3393,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap stop_btn_bg_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142320), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142320), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3404,7 +3404,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap tab_bg {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142368), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142368), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3415,7 +3415,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap tab_bg_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142384), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142384), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3427,7 +3427,7 @@ namespace DiskAnalyzerPro.Properties {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 // tab_bg and tab_bg_uk, each with a _dpi2 form, are four independent entries.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142410), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142410), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3438,7 +3438,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap tab_bg_uk_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142432), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142432), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3449,7 +3449,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap tempFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142464), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142464), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3460,7 +3460,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_button_bg_left {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142504), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142504), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3471,7 +3471,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_button_bg_left_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142544), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142544), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3482,7 +3482,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_button_bg_middle {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142594), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142594), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3493,7 +3493,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_button_bg_middle_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142638), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142638), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3504,7 +3504,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_button_bg_right {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142692), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142692), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3515,7 +3515,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_button_bg_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142734), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142734), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3528,7 +3528,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // top_left, top_mid and top_right each come in plain, _2 and _dpi2 forms, and all
                 // nine are fetched independently.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142786), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142786), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3539,7 +3539,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_left_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142806), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142806), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3550,7 +3550,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_left_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142830), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142830), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3561,7 +3561,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_mid {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142860), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142860), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3572,7 +3572,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_mid_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142878), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142878), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3583,7 +3583,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_mid_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142900), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142900), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3594,7 +3594,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_right {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142928), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142928), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3605,7 +3605,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_right_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142950), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142950), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3616,7 +3616,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap top_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(142976), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(142976), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3627,7 +3627,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap Top_sub_header {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143008), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143008), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3638,7 +3638,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_hover_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143040), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143040), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3649,7 +3649,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_hover_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143064), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143064), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3660,7 +3660,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_hover_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143098), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143098), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3671,7 +3671,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_hover_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143122), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143122), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3682,7 +3682,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_normal_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143156), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143156), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3693,7 +3693,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_normal_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143182), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143182), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3704,7 +3704,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_normal_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143218), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143218), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3715,7 +3715,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_normal_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143244), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143244), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3726,7 +3726,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_normal_3 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143280), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143280), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3737,7 +3737,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_normal_3_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143306), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143306), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3750,7 +3750,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The four uk_round_ract corners are separate entries; any one can be null while
                 // the others load.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143342), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143342), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3761,7 +3761,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_round_ract_left_top_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143406), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143406), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3772,7 +3772,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_round_ract_right_bottom_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143464), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143464), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3783,7 +3783,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_round_ract_right_top_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143530), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143530), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3794,7 +3794,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_select_1 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143590), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143590), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3805,7 +3805,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_select_1_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143616), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143616), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3816,7 +3816,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_select_2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143652), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143652), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3827,7 +3827,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap uk_select_2_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143678), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143678), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3838,7 +3838,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap unselect_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143714), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143714), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3849,7 +3849,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap update_icon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143754), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143754), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3860,7 +3860,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap update_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143780), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143780), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3873,7 +3873,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The upgrade_btn and upgrade_button_bg pieces are two distinct sets of left,
                 // middle and right images, each piece with its own key.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143816), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143816), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3884,7 +3884,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_btn_left_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143852), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143852), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3895,7 +3895,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_btn_mid {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143898), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143898), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3906,7 +3906,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_btn_mid_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143932), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143932), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3917,7 +3917,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_btn_right {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(143976), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(143976), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3928,7 +3928,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_btn_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144014), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144014), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3939,7 +3939,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_button_bg_left {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144062), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144062), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3950,7 +3950,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_button_bg_left_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144110), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144110), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3961,7 +3961,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_button_bg_middle {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144168), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144168), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3972,7 +3972,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_button_bg_middle_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144220), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144220), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3983,7 +3983,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_button_bg_right {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144282), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144282), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -3994,7 +3994,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap upgrade_button_bg_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144332), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144332), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4007,7 +4007,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // Named with _2dpi rather than _dpi2. The spelling changes nothing here, since the
                 // argument alone selects the entry.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144392), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144392), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4018,7 +4018,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap userManual {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144444), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144444), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4029,7 +4029,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap userManual_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144468), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144468), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4040,7 +4040,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap videoFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144502), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144502), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4053,7 +4053,7 @@ namespace DiskAnalyzerPro.Properties {
             get {
                 // The property name uses "lef" for the left piece; the argument, not the spelling,
                 // decides which entry is read.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144544), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144544), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4064,7 +4064,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap view_files_bg_middle_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144592), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144592), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4075,7 +4075,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap view_files_bg_right_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144646), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144646), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4086,7 +4086,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap view_hover {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144698), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144698), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4097,7 +4097,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap view_normal {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144722), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144722), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4108,7 +4108,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap view_select {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144748), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144748), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4119,7 +4119,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap windows_driveIcon {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144774), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144774), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4130,7 +4130,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap windows_driveIcon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144812), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144812), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4141,7 +4141,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap zeroSizeFile_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144860), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144860), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4152,7 +4152,7 @@ namespace DiskAnalyzerPro.Properties {
         internal static global::System.Drawing.Bitmap zip_dialog_icon_dpi2 {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144908), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144908), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -4166,7 +4166,7 @@ namespace DiskAnalyzerPro.Properties {
                 // The last property in the class. Like every image accessor above, it returns null
                 // for a missing entry and throws InvalidCastException for a stored type other than
                 // Bitmap.
-                object obj = ResourceManager.GetObject(StringTable.StringLookup.eyvMzXMTDW(144952), resourceCulture);
+                object obj = ResourceManager.GetObject(StringTable.StringLookup.GetString(144952), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }

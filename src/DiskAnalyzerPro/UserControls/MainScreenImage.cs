@@ -98,24 +98,24 @@ namespace DiskAnalyzerPro.UserControls
             // 
             // DAPTitleLbl
             // 
-            this.DAPTitleLbl.Font = new Font(StringTable.StringLookup.eyvMzXMTDW(8466), 26F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(0)));
+            this.DAPTitleLbl.Font = new Font(StringTable.StringLookup.GetString(8466), 26F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(0)));
             this.DAPTitleLbl.ForeColor = Color.FromArgb(68, 80, 100);
             this.DAPTitleLbl.Location = new Point(1, 103);
             this.DAPTitleLbl.Name = "DAPTitleLbl";
             this.DAPTitleLbl.Size = new Size(488, 30);
             this.DAPTitleLbl.TabIndex = 1;
-            this.DAPTitleLbl.Text = StringTable.StringLookup.eyvMzXMTDW(174210);
+            this.DAPTitleLbl.Text = StringTable.StringLookup.GetString(174210);
             this.DAPTitleLbl.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // DAP_EmptyScreenLbl
             // 
-            this.DAP_EmptyScreenLbl.Font = new Font(StringTable.StringLookup.eyvMzXMTDW(8466), 12F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(0)));
+            this.DAP_EmptyScreenLbl.Font = new Font(StringTable.StringLookup.GetString(8466), 12F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(0)));
             this.DAP_EmptyScreenLbl.ForeColor = Color.FromArgb(68, 80, 100);
             this.DAP_EmptyScreenLbl.Location = new Point(48, 136);
             this.DAP_EmptyScreenLbl.Name = "DAP_EmptyScreenLbl";
             this.DAP_EmptyScreenLbl.Size = new Size(400, 43);
             this.DAP_EmptyScreenLbl.TabIndex = 2;
-            this.DAP_EmptyScreenLbl.Text = StringTable.StringLookup.eyvMzXMTDW(174288);
+            this.DAP_EmptyScreenLbl.Text = StringTable.StringLookup.GetString(174288);
             this.DAP_EmptyScreenLbl.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // startSearchBtn

@@ -113,7 +113,7 @@ namespace DiskAnalyzerPro.UserControls
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(15604), ex, false);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(15604), ex, false);
 			}
 		}
 
@@ -143,7 +143,7 @@ namespace DiskAnalyzerPro.UserControls
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(15604), ex, false);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(15604), ex, false);
 			}
 		}
 
@@ -176,7 +176,7 @@ namespace DiskAnalyzerPro.UserControls
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(15628), ex, false);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(15628), ex, false);
 			}
 		}
 
@@ -191,7 +191,7 @@ namespace DiskAnalyzerPro.UserControls
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(15706), ex, false);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(15706), ex, false);
 			}
 			return string.Empty;
 		}
@@ -225,7 +225,7 @@ namespace DiskAnalyzerPro.UserControls
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(15790), ex, false);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(15790), ex, false);
 			}
 		}
 
@@ -264,7 +264,7 @@ namespace DiskAnalyzerPro.UserControls
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(15884), ex, false);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(15884), ex, false);
 			}
 		}
 
@@ -299,7 +299,7 @@ namespace DiskAnalyzerPro.UserControls
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(15980), ex, false);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(15980), ex, false);
 			}
 		}
 
