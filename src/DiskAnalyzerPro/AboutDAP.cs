@@ -359,7 +359,7 @@ namespace DiskAnalyzerPro
             pnlContent.Controls.Add(lblVersion);
             pnlContent.Controls.Add(lblCaption);
             pnlContent.Location = new Point(5, 34);
-            pnlContent.Name = "erGupfdr8w";
+            pnlContent.Name = "pnlContent";
             pnlContent.Size = new Size(461, 231);
             pnlContent.TabIndex = 1;
 
@@ -378,15 +378,15 @@ namespace DiskAnalyzerPro
             btnOk.IconLeft = 0f;
             btnOk.IconTop = 0f;
             btnOk.ImageContainsDisableImage = false;
-            btnOk.LeftImage = (Image)resources.GetObject("pIXuzBZw8Q.LeftImage");
+            btnOk.LeftImage = (Image)resources.GetObject("btnOk.LeftImage");
             btnOk.Location = new Point(266, 137);
-            btnOk.MiddleImage = (Image)resources.GetObject("pIXuzBZw8Q.MiddleImage");
+            btnOk.MiddleImage = (Image)resources.GetObject("btnOk.MiddleImage");
             btnOk.MinimumFontSize = 7f;
-            btnOk.Name = "pIXuzBZw8Q";
+            btnOk.Name = "btnOk";
             btnOk.NormalFont = null;
             btnOk.NormalForeColor = Color.Empty;
             btnOk.NormalIcon = null;
-            btnOk.RightImage = (Image)resources.GetObject("pIXuzBZw8Q.RightImage");
+            btnOk.RightImage = (Image)resources.GetObject("btnOk.RightImage");
             btnOk.Size = new Size(100, 32);
             btnOk.TabIndex = 21;
             btnOk.TabStop = false;
@@ -416,15 +416,15 @@ namespace DiskAnalyzerPro
             btnWebsite.IconLeft = 0f;
             btnWebsite.IconTop = 0f;
             btnWebsite.ImageContainsDisableImage = false;
-            btnWebsite.LeftImage = (Image)resources.GetObject("kh6cJ3Cjfo.LeftImage");
+            btnWebsite.LeftImage = (Image)resources.GetObject("btnWebsite.LeftImage");
             btnWebsite.Location = new Point(353, 185);
-            btnWebsite.MiddleImage = (Image)resources.GetObject("kh6cJ3Cjfo.MiddleImage");
+            btnWebsite.MiddleImage = (Image)resources.GetObject("btnWebsite.MiddleImage");
             btnWebsite.MinimumFontSize = 7f;
-            btnWebsite.Name = "kh6cJ3Cjfo";
+            btnWebsite.Name = "btnWebsite";
             btnWebsite.NormalFont = null;
             btnWebsite.NormalForeColor = Color.Empty;
             btnWebsite.NormalIcon = null;
-            btnWebsite.RightImage = (Image)resources.GetObject("kh6cJ3Cjfo.RightImage");
+            btnWebsite.RightImage = (Image)resources.GetObject("btnWebsite.RightImage");
             btnWebsite.Size = new Size(100, 32);
             btnWebsite.TabIndex = 20;
             btnWebsite.TabStop = false;
@@ -440,7 +440,7 @@ namespace DiskAnalyzerPro
 
             lblCopyright.AutoSize = true;
             lblCopyright.Location = new Point(19, 165);
-            lblCopyright.Name = "uiUcN8iFKn";
+            lblCopyright.Name = "lblCopyright";
             lblCopyright.Size = new Size(175, 13);
             lblCopyright.TabIndex = 19;
             lblCopyright.Text = "Design Resource";
@@ -448,28 +448,28 @@ namespace DiskAnalyzerPro
             lblInfo.AutoSize = true;
             lblInfo.Location = new Point(19, 82);
             lblInfo.MaximumSize = new Size(400, 0);
-            lblInfo.Name = "LS8cZCFxro";
+            lblInfo.Name = "lblInfo";
             lblInfo.Size = new Size(394, 52);
             lblInfo.TabIndex = 18;
-            lblInfo.Text = resources.GetString("LS8cZCFxro.Text");
+            lblInfo.Text = resources.GetString("lblInfo.Text");
 
             lblFramework.AutoSize = true;
             lblFramework.Location = new Point(19, 55);
-            lblFramework.Name = "h6bcukUbmU";
+            lblFramework.Name = "lblFramework";
             lblFramework.Size = new Size(263, 13);
             lblFramework.TabIndex = 17;
             lblFramework.Text = "Framework version=4.7.2";
 
             lblVersion.AutoSize = true;
             lblVersion.Location = new Point(19, 32);
-            lblVersion.Name = "TcdccOjQvq";
+            lblVersion.Name = "lblVersion";
             lblVersion.Size = new Size(60, 13);
             lblVersion.TabIndex = 16;
             lblVersion.Text = "label3";
 
             lblCaption.AutoSize = true;
             lblCaption.Location = new Point(19, 17);
-            lblCaption.Name = "NNec8MqUUV";
+            lblCaption.Name = "lblCaption";
             lblCaption.Size = new Size(231, 13);
             lblCaption.TabIndex = 15;
             lblCaption.Text = "About Disk Analyzer Pro";
@@ -477,14 +477,14 @@ namespace DiskAnalyzerPro
             mainBorder.Dock = DockStyle.Fill;
             mainBorder.Font = new Font("Segoe UI", 8.25f);
             mainBorder.Location = new Point(0, 0);
-            mainBorder.Name = "ADbuQfUEbk";
+            mainBorder.Name = "mainBorder";
             mainBorder.Size = new Size(471, 270);
             mainBorder.TabIndex = 0;
 
             lnkEmail.ActiveLinkColor = Color.Blue;
             lnkEmail.AutoSize = true;
             lnkEmail.Location = new Point(20, 194);
-            lnkEmail.Name = "kc5cLqqycC";
+            lnkEmail.Name = "lnkEmail";
             lnkEmail.Size = new Size(48, 13);
             lnkEmail.TabIndex = 22;
             lnkEmail.TabStop = true;
@@ -497,7 +497,7 @@ namespace DiskAnalyzerPro
             lblSeparator1.ImeMode = ImeMode.NoControl;
             lblSeparator1.Location = new Point(70, 194);
             lblSeparator1.MainFont = null;
-            lblSeparator1.Name = "BgmcDULJKw";
+            lblSeparator1.Name = "lblSeparator1";
             lblSeparator1.Size = new Size(12, 13);
             lblSeparator1.TabIndex = 81;
             lblSeparator1.Text = "y";
@@ -507,7 +507,7 @@ namespace DiskAnalyzerPro
             lblSeparator2.ImeMode = ImeMode.NoControl;
             lblSeparator2.Location = new Point(125, 194);
             lblSeparator2.MainFont = null;
-            lblSeparator2.Name = "raqcoUgPnJ";
+            lblSeparator2.Name = "lblSeparator2";
             lblSeparator2.Size = new Size(12, 13);
             lblSeparator2.TabIndex = 83;
             lblSeparator2.Text = "y";
@@ -515,7 +515,7 @@ namespace DiskAnalyzerPro
             lnkEula.ActiveLinkColor = Color.Blue;
             lnkEula.AutoSize = true;
             lnkEula.Location = new Point(83, 194);
-            lnkEula.Name = "aZ2cTpYqQ8";
+            lnkEula.Name = "lnkEula";
             lnkEula.Size = new Size(35, 13);
             lnkEula.TabIndex = 82;
             lnkEula.TabStop = true;
@@ -536,7 +536,7 @@ namespace DiskAnalyzerPro
             lnkPrivacyPolicy.ActiveLinkColor = Color.Blue;
             lnkPrivacyPolicy.AutoSize = true;
             lnkPrivacyPolicy.Location = new Point(140, 194);
-            lnkPrivacyPolicy.Name = "DlbcB2Toyf";
+            lnkPrivacyPolicy.Name = "lnkPrivacyPolicy";
             lnkPrivacyPolicy.Size = new Size(73, 13);
             lnkPrivacyPolicy.TabIndex = 84;
             lnkPrivacyPolicy.TabStop = true;
@@ -547,7 +547,7 @@ namespace DiskAnalyzerPro
             lnkUninstall.ActiveLinkColor = Color.Blue;
             lnkUninstall.AutoSize = true;
             lnkUninstall.Location = new Point(231, 194);
-            lnkUninstall.Name = "l1EcvujDP6";
+            lnkUninstall.Name = "lnkUninstall";
             lnkUninstall.Size = new Size(98, 13);
             lnkUninstall.TabIndex = 86;
             lnkUninstall.TabStop = true;
