@@ -621,11 +621,11 @@ namespace DAPLibrary
                         if (fileInfo.Exists)
                         {
                             //  get filenfo
-                            ulFileSize = (long)fileInfo.Length;
+                            ulFileSize = fileInfo.Length;
                             // The attributes are stored as flag-enum text, for example "ReadOnly,
                             // Archive". On the find branch the raw numeric value is converted to
                             // text instead.
-                            stringAttr = ((System.IO.FileAttributes)fileInfo.Attributes).ToString();
+                            stringAttr = fileInfo.Attributes.ToString();
                             dtFileCreationTime = fileInfo.CreationTime;
                             dtFileAccessedTime = fileInfo.LastAccessTime;
                             dtFileWriteTime = fileInfo.LastWriteTime;
@@ -699,8 +699,8 @@ namespace DAPLibrary
                         if (fileInfo.Exists)
                         {
                             //  get filenfo
-                            ulFileSize = (long)fileInfo.Length;
-                            stringAttr = ((System.IO.FileAttributes)fileInfo.Attributes).ToString();
+                            ulFileSize = fileInfo.Length;
+                            stringAttr = fileInfo.Attributes.ToString();
                             dtFileCreationTime = fileInfo.CreationTime;
                             dtFileAccessedTime = fileInfo.LastAccessTime;
                             dtFileWriteTime = fileInfo.LastWriteTime;
@@ -763,8 +763,8 @@ namespace DAPLibrary
                         if (fileInfo.Exists)
                         {
                             //  get filenfo
-                            ulFileSize = (long)fileInfo.Length;
-                            stringAttr = ((System.IO.FileAttributes)fileInfo.Attributes).ToString();
+                            ulFileSize = fileInfo.Length;
+                            stringAttr = fileInfo.Attributes.ToString();
                             dtFileCreationTime = fileInfo.CreationTime;
                             dtFileAccessedTime = fileInfo.LastAccessTime;
                             dtFileWriteTime = fileInfo.LastWriteTime;

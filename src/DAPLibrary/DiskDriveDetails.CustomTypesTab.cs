@@ -407,7 +407,7 @@ namespace DAPLibrary
 								}
 								// The cutoff is inclusive, so a file exactly at the boundary
 								// counts as old. The file time is compared against local "now".
-								if (fileTime <= DateTime.Now.AddDays((double)(-period)))
+								if (fileTime <= DateTime.Now.AddDays(-period))
 								{
 									oldFiles.Add(fileInfo);
 								}
@@ -501,7 +501,7 @@ namespace DAPLibrary
 									fileTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
 									dataField = null;
 								}
-								if (fileTime <= DateTime.Now.AddDays((double)(-period)))
+								if (fileTime <= DateTime.Now.AddDays(-period))
 								{
 									oldFiles.Add(fileInfo);
 								}

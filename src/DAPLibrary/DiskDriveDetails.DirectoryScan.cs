@@ -125,7 +125,7 @@ namespace DAPLibrary
                         string path11 = fi11.GetValue(file).ToString();
 
                         WIN32_FIND_DATA info;
-                        sizeInBytes = (long)GetFindFileSize(path11, out info);
+                        sizeInBytes = GetFindFileSize(path11, out info);
                         fi11 = null;
                     }
                 }
@@ -420,7 +420,7 @@ namespace DAPLibrary
                         string path11 = fi11.GetValue(file).ToString();
 
                         WIN32_FIND_DATA info;
-                        sizeInBytes = (long)GetFindFileSize(path11, out info);
+                        sizeInBytes = GetFindFileSize(path11, out info);
 
 
                         attributes = info.dwFileAttributes.ToString();
@@ -698,7 +698,7 @@ namespace DAPLibrary
                 if (result != INVALID_HANDLE_VALUE)
                 {
                     if ((lpFindFileData.dwFileAttributes & FileAttributes.Directory) == 0)
-                        val = (uint)lpFindFileData.nFileSizeLow + (uint)lpFindFileData.nFileSizeHigh * 0x100000000;
+                        val = lpFindFileData.nFileSizeLow + lpFindFileData.nFileSizeHigh * 0x100000000;
                 }
             }
             catch (Exception exp)

@@ -98,7 +98,7 @@ namespace DAPLibrary
                             // 5000-byte file takes (5000 + 4095) / 4096 = 2 clusters = 8192 bytes,
                             // and an empty file takes 0. A cluster size of 0 throws here and ends
                             // the report through the catch below.
-                            lSOD = lSOD + (long)ClusterSize * (long)(((long)lFSize + (long)ClusterSize - (long)1) / ((long)ClusterSize));
+                            lSOD = lSOD + ClusterSize * ((lFSize + ClusterSize - 1) / ClusterSize);
                         }
                     }
 
@@ -147,7 +147,7 @@ namespace DAPLibrary
                     // the day of the month instead. For example, on the 5th with i = 7, it goes
                     // back 5 days, to the last day of the previous month. On the 20th with i = 15,
                     // it goes back a full 15 days, to the 5th.
-                    if ((int)(iToday - i) >= 0)
+                    if (iToday - i >= 0)
                     {
                         dtCurrentdate = System.DateTime.Now.AddDays(-i);
                     }
@@ -181,7 +181,7 @@ namespace DAPLibrary
                         {
                             iRecordcount = iRecordcount + 1;
                             lSize = lSize + lFSize;
-                            lSOD = lSOD + (long)ClusterSize * (long)(((long)lFSize + (long)ClusterSize - (long)1) / (long)ClusterSize);
+                            lSOD = lSOD + ClusterSize * ((lFSize + ClusterSize - 1) / ClusterSize);
                         }
                     }
 
@@ -241,7 +241,7 @@ namespace DAPLibrary
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;
-                                    lSOD = lSOD + (long)ClusterSize * (long)(((long)lFSize + (long)ClusterSize - (long)1) / ((long)ClusterSize));
+                                    lSOD = lSOD + ClusterSize * ((lFSize + ClusterSize - 1) / ClusterSize);
 
                                 }
                                 break;
@@ -267,7 +267,7 @@ namespace DAPLibrary
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;
-                                    lSOD = lSOD + (long)ClusterSize * (long)(((long)lFSize + (long)ClusterSize - (long)1) / ((long)ClusterSize));
+                                    lSOD = lSOD + ClusterSize * ((lFSize + ClusterSize - 1) / ClusterSize);
 
                                 }
                                 break;
@@ -287,7 +287,7 @@ namespace DAPLibrary
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;
-                                    lSOD = lSOD + (long)ClusterSize * (long)(((long)lFSize + (long)ClusterSize - (long)1) / ((long)ClusterSize));
+                                    lSOD = lSOD + ClusterSize * ((lFSize + ClusterSize - 1) / ClusterSize);
 
                                 }
                                 break;
@@ -354,7 +354,7 @@ namespace DAPLibrary
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;
-                                    lSOD = lSOD + (long)ClusterSize * (long)(((long)lFSize + (long)ClusterSize - (long)1) / ((long)ClusterSize));
+                                    lSOD = lSOD + ClusterSize * ((lFSize + ClusterSize - 1) / ClusterSize);
 
                                 }
                                 break;
@@ -365,7 +365,7 @@ namespace DAPLibrary
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;
-                                    lSOD = lSOD + (long)ClusterSize * (long)(((long)lFSize + (long)ClusterSize - (long)1) / ((long)ClusterSize));
+                                    lSOD = lSOD + ClusterSize * ((lFSize + ClusterSize - 1) / ClusterSize);
 
                                 }
                                 break;
@@ -377,7 +377,7 @@ namespace DAPLibrary
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;
-                                    lSOD = lSOD + (long)ClusterSize * (long)(((long)lFSize + (long)ClusterSize - (long)1) / ((long)ClusterSize));
+                                    lSOD = lSOD + ClusterSize * ((lFSize + ClusterSize - 1) / ClusterSize);
 
                                 }
                                 break;

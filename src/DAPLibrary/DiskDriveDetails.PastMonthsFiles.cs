@@ -111,14 +111,14 @@ namespace DAPLibrary
                                     // 4095) / 4096 = 2 clusters, so 8192. Exactly 4096 stays 4096,
                                     // and 0 bytes gives 0.
                                     dataRow[4] = ToFileSize(clusterSize * ((fileSize + clusterSize - 1) / clusterSize));
-                                    dataRow[5] = (DateTime)lastWriteTime;
+                                    dataRow[5] = lastWriteTime;
                                     dataRow[6] = attributesText;
-                                    dataRow[7] = (DateTime)creationTime;
-                                    dataRow[8] = (DateTime)lastAccessTime;
-                                    dataRow[9] = (long)fileSize;
+                                    dataRow[7] = creationTime;
+                                    dataRow[8] = lastAccessTime;
+                                    dataRow[9] = fileSize;
                                     // Repeats the rounding above so the sortable byte column
                                     // matches the displayed size on disk.
-                                    dataRow[10] = (long)(clusterSize * ((fileSize + clusterSize - 1) / clusterSize));
+                                    dataRow[10] = clusterSize * ((fileSize + clusterSize - 1) / clusterSize);
                                     dataTable.Rows.Add(dataRow);
                                 }
                             }
@@ -164,12 +164,12 @@ namespace DAPLibrary
                                     dataRow2[2] = item2.Extension.ToUpper().TrimStart('.') + " File";
                                     dataRow2[3] = ToFileSize(fileSize2);
                                     dataRow2[4] = ToFileSize(clusterSize * ((fileSize2 + clusterSize - 1) / clusterSize));
-                                    dataRow2[5] = (DateTime)lastWriteTime;
+                                    dataRow2[5] = lastWriteTime;
                                     dataRow2[6] = attributesText;
-                                    dataRow2[7] = (DateTime)creationTime;
-                                    dataRow2[8] = (DateTime)lastAccessTime;
-                                    dataRow2[9] = (long)fileSize2;
-                                    dataRow2[10] = (long)(clusterSize * ((fileSize2 + clusterSize - 1) / clusterSize));
+                                    dataRow2[7] = creationTime;
+                                    dataRow2[8] = lastAccessTime;
+                                    dataRow2[9] = fileSize2;
+                                    dataRow2[10] = clusterSize * ((fileSize2 + clusterSize - 1) / clusterSize);
                                     dataTable.Rows.Add(dataRow2);
                                 }
                             }
@@ -214,12 +214,12 @@ namespace DAPLibrary
                                     dataRow3[2] = item3.Extension.ToUpper().TrimStart('.') + " File";
                                     dataRow3[3] = ToFileSize(fileSize3);
                                     dataRow3[4] = ToFileSize(clusterSize * ((fileSize3 + clusterSize - 1) / clusterSize));
-                                    dataRow3[5] = (DateTime)lastWriteTime;
+                                    dataRow3[5] = lastWriteTime;
                                     dataRow3[6] = attributesText;
-                                    dataRow3[7] = (DateTime)creationTime;
-                                    dataRow3[8] = (DateTime)lastAccessTime;
-                                    dataRow3[9] = (long)fileSize3;
-                                    dataRow3[10] = (long)(clusterSize * ((fileSize3 + clusterSize - 1) / clusterSize));
+                                    dataRow3[7] = creationTime;
+                                    dataRow3[8] = lastAccessTime;
+                                    dataRow3[9] = fileSize3;
+                                    dataRow3[10] = clusterSize * ((fileSize3 + clusterSize - 1) / clusterSize);
                                     dataTable.Rows.Add(dataRow3);
                                 }
                             }
@@ -315,12 +315,12 @@ namespace DAPLibrary
                                     // Rounds up to whole clusters. With 4096-byte clusters, 1 byte
                                     // takes 4096 and 4097 bytes take 8192.
                                     dataRow[4] = ToFileSize(clusterSize * ((fileSize + clusterSize - 1) / clusterSize));
-                                    dataRow[5] = (DateTime)lastWriteTime;
+                                    dataRow[5] = lastWriteTime;
                                     dataRow[6] = attributesText;
-                                    dataRow[7] = (DateTime)creationTime;
-                                    dataRow[8] = (DateTime)lastAccessTime;
-                                    dataRow[9] = (long)fileSize;
-                                    dataRow[10] = (long)(clusterSize * ((fileSize + clusterSize - 1) / clusterSize));
+                                    dataRow[7] = creationTime;
+                                    dataRow[8] = lastAccessTime;
+                                    dataRow[9] = fileSize;
+                                    dataRow[10] = clusterSize * ((fileSize + clusterSize - 1) / clusterSize);
                                     dataTable.Rows.Add(dataRow);
                                 }
                             }
@@ -371,8 +371,8 @@ namespace DAPLibrary
                                     dataRow2[6] = attributesText;
                                     dataRow2[7] = creationTime;
                                     dataRow2[8] = lastAccessTime;
-                                    dataRow2[9] = (long)fileSize2;
-                                    dataRow2[10] = (long)(clusterSize * ((fileSize2 + clusterSize - 1) / clusterSize));
+                                    dataRow2[9] = fileSize2;
+                                    dataRow2[10] = clusterSize * ((fileSize2 + clusterSize - 1) / clusterSize);
                                     dataTable.Rows.Add(dataRow2);
                                 }
                             }
@@ -416,12 +416,12 @@ namespace DAPLibrary
                                     dataRow3[2] = item3.Extension.ToUpper().TrimStart('.') + " File";
                                     dataRow3[3] = ToFileSize(fileSize3);
                                     dataRow3[4] = ToFileSize(clusterSize * ((fileSize3 + clusterSize - 1) / clusterSize));
-                                    dataRow3[5] = (DateTime)lastWriteTime;
+                                    dataRow3[5] = lastWriteTime;
                                     dataRow3[6] = attributesText;
-                                    dataRow3[7] = (DateTime)creationTime;
-                                    dataRow3[8] = (DateTime)lastAccessTime;
-                                    dataRow3[9] = (long)fileSize3;
-                                    dataRow3[10] = (long)(clusterSize * ((fileSize3 + clusterSize - 1) / clusterSize));
+                                    dataRow3[7] = creationTime;
+                                    dataRow3[8] = lastAccessTime;
+                                    dataRow3[9] = fileSize3;
+                                    dataRow3[10] = clusterSize * ((fileSize3 + clusterSize - 1) / clusterSize);
                                     dataTable.Rows.Add(dataRow3);
                                 }
                             }

@@ -47,7 +47,7 @@ namespace DAPLibrary
 				}
 				else
 				{
-					dt = DateTime.Now.AddDays((double)(-day));
+					dt = DateTime.Now.AddDays(-day);
 				}
 				// A null or unmatched column name leaves the table with its columns but no rows.
 				// Only the creation, access and write column names select a filter; each branch

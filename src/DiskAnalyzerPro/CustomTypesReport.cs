@@ -297,7 +297,7 @@ namespace DiskAnalyzerPro
                     this.closeBtn.LeftImage = Resources.default_btn_gray_left_dpi2;
                     this.closeBtn.RightImage = Resources.default_btn_gray_right_dpi2;
                     this.closeBtn.MiddleImage = Resources.default_btn_gray_middle_dpi2;
-                    pictureBox1.Image = (Image)Resources.customReport_dialog_icon_dpi2;
+                    pictureBox1.Image = Resources.customReport_dialog_icon_dpi2;
                 }
             }
             catch (Exception ex)

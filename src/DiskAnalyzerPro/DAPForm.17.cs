@@ -278,7 +278,7 @@ namespace DiskAnalyzerPro
 
                         // The same table instance is assigned back to the grid, which makes the
                         // grid show the rewritten values.
-                        OverviewLegendGrid.DataSource = (DataTable)nDS;
+                        OverviewLegendGrid.DataSource = nDS;
 
                         DataTable ods = (DataTable)OverviewFilesGrid.DataSource;
                         foreach (DataRow ds1 in ods.Rows)
@@ -287,13 +287,13 @@ namespace DiskAnalyzerPro
                             ds1["JalraNo_DriveDetails_Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, DAPLibrary.DiskDriveDetails.DiskRptDisplayUnit);
                         }
 
-                        OverviewFilesGrid.DataSource = (DataTable)ods;
+                        OverviewFilesGrid.DataSource = ods;
                         break;
 
                     case (int)cEnums.eFileTypesTab_Index.NONE:
                         // The explorer case converts FileExplorerDT, the form's own table, rather
                         // than the grid's DataSource, and then binds that table back to the grid.
-                        DataTable ds = (DataTable)FileExplorerDT;
+                        DataTable ds = FileExplorerDT;
                         foreach (DataRow ds1 in ds.Rows)
                         {
                             long fileSize = Convert.ToInt64(ds1["SIZE_BYTES"].ToString());
@@ -303,7 +303,7 @@ namespace DiskAnalyzerPro
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                             ds1["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
-                        FileExplorerGrid.DataSource = (DataTable)ds;
+                        FileExplorerGrid.DataSource = ds;
                         // FileExplorerDT is stored again so later code sees the converted table.
                         FileExplorerDT = ds;
                         // Checks the file explorer radio button to keep it in step with the
@@ -320,7 +320,7 @@ namespace DiskAnalyzerPro
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                             ds1["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
-                        fileTypesGrid.DataSource = (DataTable)ds2;
+                        fileTypesGrid.DataSource = ds2;
                         break;
 
                     case (int)cEnums.eFileTypesTab_Index.FILE_ATTR:
@@ -332,7 +332,7 @@ namespace DiskAnalyzerPro
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                             ds1["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
-                        attributesGrid.DataSource = (DataTable)ds3;
+                        attributesGrid.DataSource = ds3;
                         break;
 
                     case (int)cEnums.eFileTypesTab_Index.FILE_SIZE:
@@ -344,7 +344,7 @@ namespace DiskAnalyzerPro
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                             ds1["Allocated"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
-                        FileSizeGrid.DataSource = (DataTable)ds4;
+                        FileSizeGrid.DataSource = ds4;
                         break;
 
                     case (int)cEnums.eFileTypesTab_Index.FILE_DATE:
@@ -356,7 +356,7 @@ namespace DiskAnalyzerPro
                             ds1[StringTable.StringLookup.GetString(11798)] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                             ds1[StringTable.StringLookup.GetString(52812)] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
-                        FileDateGrid.DataSource = (DataTable)ds5;
+                        FileDateGrid.DataSource = ds5;
                         break;
 
                     case (int)cEnums.eFileTypesTab_Index.FILE_TIME:
@@ -368,7 +368,7 @@ namespace DiskAnalyzerPro
                             ds1["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                             ds1["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
-                        FileTimeGrid.DataSource = (DataTable)ds6;
+                        FileTimeGrid.DataSource = ds6;
                         break;
 
                     case (int)cEnums.eFileTypesTab_Index.FILE_OWNERSHIP:
@@ -380,7 +380,7 @@ namespace DiskAnalyzerPro
                             ds1["SizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                             ds1["Size"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
-                        FileOwnershipGrid.DataSource = (DataTable)ds7;
+                        FileOwnershipGrid.DataSource = ds7;
                         break;
 
                     case (int)cEnums.eFileTypesTab_Index.CUSTOM_FILE_TYPES_SUMMARY:
@@ -392,7 +392,7 @@ namespace DiskAnalyzerPro
                             ds1["FileSize"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                             ds1["FileSizeOnDisk"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
-                        CustomTypesSummaryGrid.DataSource = (DataTable)ds8;
+                        CustomTypesSummaryGrid.DataSource = ds8;
                         break;
 
                     case (int)cEnums.eFileTypesTab_Index.FOLDER_SUBFOLDER:
@@ -404,7 +404,7 @@ namespace DiskAnalyzerPro
                             ds1["FSL"] = diskDriveDetails.convertFileSizeToDesiredUnit(fileSize, "");
                             ds1["FSOD"] = diskDriveDetails.convertFileSizeToDesiredUnit(occupiedSize, "");
                         }
-                        FoldersSubFoldersGrid.DataSource = (DataTable)ds9;
+                        FoldersSubFoldersGrid.DataSource = ds9;
                         break;
                 }
             }

@@ -640,7 +640,7 @@ namespace DiskAnalyzerPro
                     FolderInfo folderInfo = (FolderInfo)tn.Tag; //tn.Tag is folder data
                     foreach (FileInfo fileInfoItem in folderInfo.filesInfo)
                     {
-                        if ((string)fileInfoItem.FullName == FilePath)
+                        if (fileInfoItem.FullName == FilePath)
                         {
                             // The loop breaks right after Remove, because changing the collection
                             // while it is being enumerated would throw on the next step.

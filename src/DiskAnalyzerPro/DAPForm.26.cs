@@ -72,8 +72,8 @@ namespace DiskAnalyzerPro
                 // The bar sits 1 px in from the cell's left and top and ends 2 px short of its
                 // right and bottom, so the grid lines stay visible. A cell 103 px wide gives a 100
                 // px bar.
-                int barWidth = (int)cellBounds.Width - 3;
-                int barHeight = (int)cellBounds.Height - 3;
+                int barWidth = cellBounds.Width - 3;
+                int barHeight = cellBounds.Height - 3;
                 int left = cellBounds.X + 1;
                 int top = cellBounds.Y + 1;
 
@@ -158,8 +158,8 @@ namespace DiskAnalyzerPro
                     value, formattedValue, errorText, cellStyle, advancedBorderStyle,
                     paintParts & ~DataGridViewPaintParts.ContentForeground);
 
-                int barWidth = (int)cellBounds.Width - 3;
-                int barHeight = (int)cellBounds.Height - 3;
+                int barWidth = cellBounds.Width - 3;
+                int barHeight = cellBounds.Height - 3;
                 int left = cellBounds.X + 1;
                 int top = cellBounds.Y + 1;
 

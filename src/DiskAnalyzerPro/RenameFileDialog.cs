@@ -110,7 +110,7 @@ namespace DiskAnalyzerPro
                     btnCancel.LeftImage = Properties.Resources.default_btn_gray_left_dpi2;
                     btnCancel.RightImage = Properties.Resources.default_btn_gray_right_dpi2;
                     btnCancel.MiddleImage = Properties.Resources.default_btn_gray_middle_dpi2;
-                    pictureBox1.Image = (Image)Resources.file_rename_dpi2;
+                    pictureBox1.Image = Resources.file_rename_dpi2;
                    
                 }
             }

@@ -139,7 +139,7 @@ namespace DiskAnalyzerPro
         }
         catch (Exception ex)
         {
-          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147612), (object) this, (object) ex.Message), false);
+          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147612), this, ex.Message), false);
         }
         try
         {
@@ -151,23 +151,23 @@ namespace DiskAnalyzerPro
           string[] valueNames = registryKey.GetValueNames();
           // A missing key or a missing matching value name ends the method quietly, without
           // logging.
-          if (string.IsNullOrEmpty(System.Linq.Enumerable.FirstOrDefault<string>((IEnumerable<string>) valueNames, (Func<string, bool>) (valueName =>
+          if (string.IsNullOrEmpty(System.Linq.Enumerable.FirstOrDefault<string>(valueNames, valueName =>
           {
             string name = valueName;
             return name != null && name.ToLower() == StringTable.StringLookup.GetString(148108);
-          }))))
+          })))
             return;
           registryKey.SetValue(StringTable.StringLookup.GetString(147576), (object) this.LanguageCode, RegistryValueKind.String);
           registryKey.SetValue(StringTable.StringLookup.GetString(147596), (object) this.LanguageID, RegistryValueKind.DWord);
         }
         catch (Exception ex)
         {
-          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147720), (object) this, (object) ex.Message), false);
+          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147720), this, ex.Message), false);
         }
       }
       catch (Exception ex)
       {
-        cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147826), (object) this, (object) ex.Message), false);
+        cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147826), this, ex.Message), false);
       }
     }
 
@@ -190,8 +190,8 @@ namespace DiskAnalyzerPro
           {
             // A missing value yields an empty string and ID 0 rather than the default, because the
             // defaults passed to GetValue are empty and 0.
-            str = Convert.ToString(registryKey1.GetValue(StringTable.StringLookup.GetString(147576), (object) string.Empty));
-            num = Convert.ToInt32(registryKey1.GetValue(StringTable.StringLookup.GetString(147596), (object) 0));
+            str = Convert.ToString(registryKey1.GetValue(StringTable.StringLookup.GetString(147576), string.Empty));
+            num = Convert.ToInt32(registryKey1.GetValue(StringTable.StringLookup.GetString(147596), 0));
             // Assigned here as well, so the machine values stay set even if reading the
             // current-user key throws later.
             this.LanguageID = num;
@@ -200,20 +200,20 @@ namespace DiskAnalyzerPro
         }
         catch (Exception ex)
         {
-          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147908), (object) this, (object) ex.Message), false);
+          cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(147908), this, ex.Message), false);
         }
         RegistryKey registryKey2 = Registry.CurrentUser.OpenSubKey(cGlobalSettings.VersionIndependentCommonRootRegKeyNoHive + StringTable.StringLookup.GetString(147562), false);
         if (registryKey2 != null)
         {
           string[] valueNames = registryKey2.GetValueNames();
-          if (!string.IsNullOrEmpty(System.Linq.Enumerable.FirstOrDefault<string>((IEnumerable<string>) valueNames, (Func<string, bool>) (valueName =>
+          if (!string.IsNullOrEmpty(System.Linq.Enumerable.FirstOrDefault<string>(valueNames, valueName =>
           {
             string name = valueName;
             return name != null && name.ToLower() == StringTable.StringLookup.GetString(148108);
-          }))))
+          })))
           {
-            str = Convert.ToString(registryKey2.GetValue(StringTable.StringLookup.GetString(147576), (object) string.Empty));
-            num = Convert.ToInt32(registryKey2.GetValue(StringTable.StringLookup.GetString(147596), (object) 0));
+            str = Convert.ToString(registryKey2.GetValue(StringTable.StringLookup.GetString(147576), string.Empty));
+            num = Convert.ToInt32(registryKey2.GetValue(StringTable.StringLookup.GetString(147596), 0));
           }
         }
         // Runs whether or not either key was found. With no keys, this restores the default code
@@ -223,7 +223,7 @@ namespace DiskAnalyzerPro
       }
       catch (Exception ex)
       {
-        cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(148026), (object) this, (object) ex.Message), false);
+        cGlobalSettings.oLogger.WriteLog(string.Format(StringTable.StringLookup.GetString(148026), this, ex.Message), false);
       }
     }
   }

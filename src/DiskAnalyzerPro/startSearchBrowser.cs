@@ -277,13 +277,13 @@ namespace DiskAnalyzerPro
             ucMainBorder1.TabIndex = 0;
 
             pContainer.BackColor = System.Drawing.Color.White;
-            pContainer.Controls.Add((System.Windows.Forms.Control)btnCancel);
-            pContainer.Controls.Add((System.Windows.Forms.Control)btnBrowse);
-            pContainer.Controls.Add((System.Windows.Forms.Control)explorertreeview);
-            pContainer.Controls.Add((System.Windows.Forms.Control)searchPathComboBox);
-            pContainer.Controls.Add((System.Windows.Forms.Control)lblTextBoxLabel);
-            pContainer.Controls.Add((System.Windows.Forms.Control)lblInstruction);
-            pContainer.Controls.Add((System.Windows.Forms.Control)lblHeading);
+            pContainer.Controls.Add(btnCancel);
+            pContainer.Controls.Add(btnBrowse);
+            pContainer.Controls.Add(explorertreeview);
+            pContainer.Controls.Add(searchPathComboBox);
+            pContainer.Controls.Add(lblTextBoxLabel);
+            pContainer.Controls.Add(lblInstruction);
+            pContainer.Controls.Add(lblHeading);
             pContainer.Location = new System.Drawing.Point(5, 35);
             pContainer.Name = "pContainer";
             pContainer.Size = new System.Drawing.Size(356, 423);
@@ -409,9 +409,9 @@ namespace DiskAnalyzerPro
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             ClientSize = new System.Drawing.Size(366, 463);
             ControlBox = false;
-            base.Controls.Add((System.Windows.Forms.Control)pictureBox3);
-            base.Controls.Add((System.Windows.Forms.Control)pContainer);
-            base.Controls.Add((System.Windows.Forms.Control)ucMainBorder1);
+            base.Controls.Add(pictureBox3);
+            base.Controls.Add(pContainer);
+            base.Controls.Add(ucMainBorder1);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -62,7 +62,7 @@ namespace DiskAnalyzerPro.Forms
 			PicProgress.TabStop = false;
 
 			lblDownloading.AutoSize = true;
-			lblDownloading.Font = new Font("ProximaNova", 10f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+			lblDownloading.Font = new Font("ProximaNova", 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			lblDownloading.ForeColor = Color.FromArgb(83, 83, 83);
 			lblDownloading.Location = new Point(48, 187);
 			lblDownloading.Name = "lblDownloading";
@@ -71,7 +71,7 @@ namespace DiskAnalyzerPro.Forms
 			lblDownloading.Text = "Downloading bundled software...";
 			lblDownloading.TextAlign = ContentAlignment.MiddleCenter;
 			lblPleaseWait.AutoSize = true;
-			lblPleaseWait.Font = new Font("ProximaNova", 10f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+			lblPleaseWait.Font = new Font("ProximaNova", 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			lblPleaseWait.ForeColor = Color.FromArgb(17, 17, 17);
 			lblPleaseWait.Location = new Point(190, 217);
 			lblPleaseWait.Name = "lblPleaseWait";
@@ -92,7 +92,7 @@ namespace DiskAnalyzerPro.Forms
 			PicAppIcon.TabIndex = 4;
 			PicAppIcon.TabStop = false;
 			lblAppName.AutoSize = true;
-			lblAppName.Font = new Font("ProximaNova", 10f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+			lblAppName.Font = new Font("ProximaNova", 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			lblAppName.ForeColor = Color.FromArgb(17, 17, 17);
 			lblAppName.Location = new Point(226, 187);
 			lblAppName.Name = "lblAppName";

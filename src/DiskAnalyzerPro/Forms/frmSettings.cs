@@ -1043,7 +1043,7 @@ namespace DiskAnalyzerPro.Forms
 
                     // The thread only walks the nodes. Each relabel is marshalled back to the UI
                     // thread by the Edit methods, because TreeNode may only be touched there.
-                    backgroundThread = new Thread((ThreadStart)(() =>
+                    backgroundThread = new Thread(() =>
                     {
                         try
                         {
@@ -1092,7 +1092,7 @@ namespace DiskAnalyzerPro.Forms
                             // block above.
                             Program.oMainReference.show_HideAvi(false);
                         }
-                    }));
+                    });
 
                     backgroundThread.Start();
                 }

@@ -20,7 +20,7 @@ namespace DiskAnalyzerPro.Forms
     [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
     public class frmUpdateOffer_ASP : Form
     {
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         private WebBrowser navigateASptop;
         private bool _opendownload = false;
 
@@ -78,7 +78,7 @@ namespace DiskAnalyzerPro.Forms
                 this.navigateASptop.WebBrowserShortcutsEnabled = false;
                 // Page script can call the public members of this form: Download, CloseMain,
                 // EULAClick and PPClick.
-                this.navigateASptop.ObjectForScripting = (object)this;
+                this.navigateASptop.ObjectForScripting = this;
                 this.navigateASptop.ScriptErrorsSuppressed = false;
                 this.navigateASptop.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(frmUpdateOffer_ASP_DocumentCompleted);
                 // Setting DocumentText loads the page, and DocumentCompleted then runs the
@@ -184,8 +184,8 @@ namespace DiskAnalyzerPro.Forms
                 string str1 = System.Convert.ToString(ConfigurationManager.AppSettings["DownACExeURL"]);
                 // The path is joined directly after the configured base with no separator, so the
                 // base value has to supply any trailing slash itself.
-                string str2 = string.Format("{0}/EULA.rtf", (object)cGlobalSettings.oScanSettings.LanguageCode.ToString());
-                Process.Start(string.Format("{0}{1}", (object)str1, (object)str2));
+                string str2 = string.Format("{0}/EULA.rtf", cGlobalSettings.oScanSettings.LanguageCode.ToString());
+                Process.Start(string.Format("{0}{1}", str1, str2));
             }
             catch (Exception ex)
             {

@@ -50,7 +50,7 @@ namespace System.Drawing {
 
         public void Dispose() {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
 
         protected virtual void Dispose(bool disposing) {

@@ -1021,7 +1021,7 @@ namespace System.Windows.Forms
                 {
                     // Every part of this is integer arithmetic, so odd sizes round down before the
                     // cast. With Height 25 and an icon 16 high, Y is 12 - 8 = 4.
-                    location.Y = (float) ((base.Height / 2) - (this.currentIcon.Height / 2));
+                    location.Y = (base.Height / 2) - (this.currentIcon.Height / 2);
                 }
                 if (this.useIconLeft)
                 {
@@ -1029,7 +1029,7 @@ namespace System.Windows.Forms
                 }
                 else
                 {
-                    location.X = (float) ((base.Width / 2) - (this.currentIcon.Width / 2));
+                    location.X = (base.Width / 2) - (this.currentIcon.Width / 2);
                 }
                 // Draws at the icon's own pixel size, so an icon larger than the control is
                 // clipped and never scaled.

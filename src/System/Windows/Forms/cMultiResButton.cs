@@ -975,7 +975,7 @@ namespace System.Windows.Forms
 				// The state is first reset through OnMouseUp with a null argument, then the down
 				// look is applied. Because OnMouseUp clears isOtherButtonDown, this call is only
 				// reached on a left press.
-				this.OnMouseUp((MouseEventArgs)null);
+				this.OnMouseUp(null);
 				this.isDown = true;
 				if (!this.downForeColor.IsEmpty)
 				{
@@ -1108,7 +1108,7 @@ namespace System.Windows.Forms
 		{
 			// Losing focus while pressed drops the down state, so the button does not stay stuck
 			// pressed.
-			this.OnMouseUp((MouseEventArgs)null);
+			this.OnMouseUp(null);
 			base.OnLostFocus(e);
 		}
 
@@ -1227,7 +1227,7 @@ namespace System.Windows.Forms
 				{
 					// Centring uses integer division, so odd sizes round the icon up by half a
 					// pixel.
-					iconLocation.Y = (float)(base.Height / 2 - this.currentIcon.Height / 2);
+					iconLocation.Y = base.Height / 2 - this.currentIcon.Height / 2;
 				}
 				if (this.useIconLeft)
 				{
@@ -1235,7 +1235,7 @@ namespace System.Windows.Forms
 				}
 				else
 				{
-					iconLocation.X = (float)(base.Width / 2 - this.currentIcon.Width / 2);
+					iconLocation.X = base.Width / 2 - this.currentIcon.Width / 2;
 				}
 				pe.Graphics.DrawImage(this.currentIcon, new System.Drawing.RectangleF(iconLocation.X, iconLocation.Y, (float)this.currentIcon.Width, (float)this.currentIcon.Height));
 			}
@@ -1299,7 +1299,7 @@ namespace System.Windows.Forms
 				{
 					// The vertical centre uses the measured height from the last measurement,
 					// which after fitting is the height at the fitted font.
-					textLocation.Y = (float)(base.Height / 2) - textSize.Height / 2f;
+					textLocation.Y = base.Height / 2 - textSize.Height / 2f;
 				}
 				if (this.useTextLeft)
 				{
@@ -1307,7 +1307,7 @@ namespace System.Windows.Forms
 				}
 				else
 				{
-					textLocation.X = (float)(base.Width / 2) - textSize.Width / 2f;
+					textLocation.X = base.Width / 2 - textSize.Width / 2f;
 				}
 				// While pressed, the text is nudged by the down-shift offsets to give a pressed
 				// look. The icon is not shifted.
