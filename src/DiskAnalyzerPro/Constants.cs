@@ -1,15 +1,15 @@
 namespace DiskAnalyzerPro
 {
     /// <summary>
-    /// Markup and key strings of the report export (DAPForm.15.cs), the folder-tree text
-    /// (DAPForm.13.cs), the duplicate-file kinds (DiskDriveDetails.DuplicatesAndBrowse.cs) and the tracking pixel
-    /// (DAPForm.22.cs).
+    /// Markup and key strings of the report export (DAPForm.HtmlCsvExport.cs), the folder-tree text
+    /// (DAPForm.TreeNodeLabels.cs), the duplicate-file kinds (DiskDriveDetails.DuplicatesAndBrowse.cs) and the tracking pixel
+    /// (DAPForm.TabSwitching.cs).
     /// </summary>
     public static class Constants
     {
         // Duplicate-file kinds passed to DiskDriveDetails.GetDuplicateFiles: the strings its
-        // callers pass (DAPForm.9.cs "fileName" / "fileSize", DAPForm.10.cs "DuplicateFiles");
-        // the tree menu's three sets (DAPForm.12.cs) pass the constants.
+        // callers pass (DAPForm.FileCategoryLinks.cs "fileName" / "fileSize", DAPForm.ExplorerContextMenu.cs "DuplicateFiles");
+        // the tree menu's three sets (DAPForm.TreeContextMenu.cs) pass the constants.
         public const string DuplicateContent = "fileName";
         public const string DuplicateSizeNName = "fileSize";
         public const string DuplicateSizeNDate = "DuplicateFiles";

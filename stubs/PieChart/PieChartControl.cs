@@ -1,5 +1,5 @@
 // Stand-in for the 3-D pie chart control library (System.Drawing.PieChart, not available here):
-// PieChartControl and EdgeColorType with the members DAPForm.24.cs sets. Draws the slices as an
+// PieChartControl and EdgeColorType with the members DAPForm.OverviewTab.cs sets. Draws the slices as an
 // elliptic pie with a darker side band (SliceRelativeHeight), pulls slices out by their relative
 // displacement, writes the slice texts and shows the slice tooltip under the mouse.
 using System.Drawing.Drawing2D;

@@ -18,7 +18,7 @@ namespace Xceed.Compression
 
 namespace Xceed.Compression.Formats
 {
-    // Named only by `using Xceed.Compression.Formats;` (DiskDriveDetails.YesterdayWeekFiles.cs, DAPForm.15.cs);
+    // Named only by `using Xceed.Compression.Formats;` (DiskDriveDetails.YesterdayWeekFiles.cs, DAPForm.HtmlCsvExport.cs);
     // a namespace needs one type to exist.
     internal static class FormatsNamespace
     {

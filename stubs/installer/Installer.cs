@@ -1,5 +1,5 @@
 // Stand-in for the installers the program downloads and starts: the application update
-// (cUpdator.InstallApplicationUpdate), the offer installers (DAPForm.5.cs DownloadAndRunUpdate)
+// (cUpdator.InstallApplicationUpdate), the offer installers (DAPForm.UpdateDownload.cs DownloadAndRunUpdate)
 // and the Utility Kit products (ucProducts.cs). It installs nothing: it appends one line with its
 // own path and its arguments to $DAP_INSTALLER_LOG (default ~/dap-installer-runs.log) and exits 0.
 // stubs/server/serve.py builds it with Mono's mcs and serves its bytes under every installer name.

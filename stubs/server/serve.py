@@ -38,7 +38,7 @@ INSTALLER_SRC = os.path.join(HERE, "..", "installer", "Installer.cs")
 
 # The update installer named in the update INI (lower case: the program lower-cases the INI).
 UPDATE_INSTALLER = "/download/app-setup.exe"
-# The offer installers (App.config keys of DAPForm.5.cs DownloadAndRunUpdate).
+# The offer installers (App.config keys of DAPForm.UpdateDownload.cs DownloadAndRunUpdate).
 OFFER_INSTALLERS = ["/download/update-setup.exe", "/download/schedule-setup.exe", "/download/upgrade-setup.exe"]
 
 # Made-up Utility Kit products: (slug, name, title, three key features, image colour).
