@@ -9,14 +9,14 @@ namespace DiskAnalyzerPro
     {
         public string folderBrowserSelectedPath
         {
-            get { return currentLanguage; }
-            set { currentLanguage = value; }
+            get { return folderBrowserSelectedPathValue; }
+            set { folderBrowserSelectedPathValue = value; }
         }
 
         public string newFileName
         {
-            get { return defaultLanguage; }
-            set { defaultLanguage = value; }
+            get { return newFileNameValue; }
+            set { newFileNameValue = value; }
         }
 
         public string newFolderFullName

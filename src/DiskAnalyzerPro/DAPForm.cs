@@ -499,8 +499,8 @@ namespace DiskAnalyzerPro
         public LinkLabel lnkLanguage2;
         #endregion
 
-        private string currentLanguage;
-        private string defaultLanguage;
+        private string folderBrowserSelectedPathValue;
+        private string newFileNameValue;
         private string folderFullNameValue;
 
         #region DLL Imports
