@@ -208,7 +208,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(166224), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(166224), ex);
 			}
 			return sHashValue;
 		}
@@ -232,25 +232,25 @@ namespace DiskAnalyzerPro
 				// Prefixes are stripped in a fixed order and each only once, so a key carrying two
 				// prefixes loses them only if they come in this order. The length check keeps a
 				// key made of only the prefix from becoming empty.
-				if (sNewKeyWithoutSuffix.StartsWith(StringTable.StringLookup.GetString(166262)) && sNewKeyWithoutSuffix.Length > 3)
+				if (sNewKeyWithoutSuffix.StartsWith(StringTable.StringLookup.eyvMzXMTDW(166262)) && sNewKeyWithoutSuffix.Length > 3)
 				{
 					sNewKeyWithoutSuffix = sNewKeyWithoutSuffix.Substring(3);
 				}
 
-				if (sNewKeyWithoutSuffix.StartsWith(StringTable.StringLookup.GetString(166272)) && sNewKeyWithoutSuffix.Length > 4)
+				if (sNewKeyWithoutSuffix.StartsWith(StringTable.StringLookup.eyvMzXMTDW(166272)) && sNewKeyWithoutSuffix.Length > 4)
 				{
 					sNewKeyWithoutSuffix = sNewKeyWithoutSuffix.Substring(4);
 				}
 
 
-				if (sNewKeyWithoutSuffix.StartsWith(StringTable.StringLookup.GetString(166284)) && sNewKeyWithoutSuffix.Length > 4)
+				if (sNewKeyWithoutSuffix.StartsWith(StringTable.StringLookup.eyvMzXMTDW(166284)) && sNewKeyWithoutSuffix.Length > 4)
 				{
 					sNewKeyWithoutSuffix = sNewKeyWithoutSuffix.Substring(4);
 				}
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(166296), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(166296), ex);
 			}
 			return sNewKeyWithoutSuffix;
 		}
@@ -292,7 +292,7 @@ namespace DiskAnalyzerPro
 
 				int iRet = 0;
 
-				cGlobalSettings.oLogger.WriteLog(StringTable.StringLookup.GetString(166332) + cWin32APIs.IsInternetConnected(), false);
+				cGlobalSettings.oLogger.WriteLog(StringTable.StringLookup.eyvMzXMTDW(166332) + cWin32APIs.IsInternetConnected(), false);
 
 				// Without a connection no server call is made and the result is failure, so an
 				// offline check never changes the stored state.
@@ -340,11 +340,11 @@ namespace DiskAnalyzerPro
 					// ByValTStr fields are fixed size; a key longer than 95 characters is cut when
 					// marshalled, as the last slot holds the terminator.
 					oData.KeyValue = sKey;
-					oData.StatusText = cGlobalSettings.cRegDetails.IsRegistered ? StringTable.StringLookup.GetString(166394) : StringTable.StringLookup.GetString(166380);
+					oData.StatusText = cGlobalSettings.cRegDetails.IsRegistered ? StringTable.StringLookup.eyvMzXMTDW(166394) : StringTable.StringLookup.eyvMzXMTDW(166380);
 					oData.OwnerBuffer = string.Empty;
 					// The registry key name is lower-cased before the substring is removed, so the
 					// removed text only matches in its lower-case form.
-					oData.RegistryKeyName = cGlobalSettings.VersionIndependentRegKey.ToLower().Replace(StringTable.StringLookup.GetString(166418), "");
+					oData.RegistryKeyName = cGlobalSettings.VersionIndependentRegKey.ToLower().Replace(StringTable.StringLookup.eyvMzXMTDW(166418), "");
 					oData.Buffer3 = string.Empty;
 					oData.Buffer4 = string.Empty;
 					oData.AppDataPath = cGlobalSettings.getCommonAppDataApplicationPath();
@@ -361,7 +361,7 @@ namespace DiskAnalyzerPro
 					// outside the enum. A parse failure lands in the catch and the method returns
 					// ACTIVATION_CHECK_FAILED.
 					oKeyStatus = (cEnums.eKeyActionToTake)Enum.Parse(typeof(cEnums.eKeyActionToTake), oData.KeyStatus.ToString());
-					cGlobalSettings.oLogger.WriteLog(StringTable.StringLookup.GetString(166458) + oKeyStatus, false);
+					cGlobalSettings.oLogger.WriteLog(StringTable.StringLookup.eyvMzXMTDW(166458) + oKeyStatus, false);
 
 					cEnums.eKeyActionToTake oKeyActionToTake = (cEnums.eKeyActionToTake)Enum.Parse(typeof(cEnums.eKeyActionToTake), oData.ActionToTake.ToString());
 
@@ -402,7 +402,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(166296), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(166296), ex);
 			}
 			return (int)ACTIVATION_CHECK_FAILED;
 		}
@@ -543,10 +543,10 @@ namespace DiskAnalyzerPro
 				case cEnums.eKeyActionToTake.KEY_BAD_EXPIRE_IT_OPEN_BROWSER:
 				case cEnums.eKeyActionToTake.KEY_BAD_DOWNLOAD_EXE_AND_EXEC_SILENT:
 				case cEnums.eKeyActionToTake.KEY_BAD_EXPIRE_IT_DOWNLOAD_EXE_AND_EXEC_SILENT:
-					sMsg = cResourceManager.LoadString(StringTable.StringLookup.GetString(166514));
+					sMsg = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166514));
 					break;
 				case cEnums.eKeyActionToTake.KEY_GOOD_BUT_DO_NOT_ALLOW_REGISTRATION:
-					sMsg = cResourceManager.LoadString(StringTable.StringLookup.GetString(166572));
+					sMsg = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166572));
 					break;
 				case cEnums.eKeyActionToTake.KEY_RESERVED:
 					break;
@@ -563,7 +563,7 @@ namespace DiskAnalyzerPro
 				case cEnums.eKeyActionToTake.EXTEND_KEY_EXPIRY_DAYS:
 					break;
 				default:
-					sMsg = cResourceManager.LoadString(StringTable.StringLookup.GetString(166514));
+					sMsg = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166514));
 					break;
 			}
 
@@ -589,49 +589,49 @@ namespace DiskAnalyzerPro
 						strMessage = string.Empty;
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_KEY_PIRATED:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166630));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166630));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_KEY_FALSE:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166672));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166672));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_KEY_BLOCKED:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166710));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166710));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_KEY_REFUND:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166710));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166710));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_KEY_EXPIRED:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166752));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166752));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_KEY_LIMIT_EXCEEDED:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166794));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166794));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_KEY_ALREADY_NOT_IN_DB:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166672));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166672));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_KEY_FOUND_FOR_OTHER_PRODUCT:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166672));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166672));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_AUTO_EXPIRE_AFTER_TIME:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166752));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166752));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_REFUND:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166710));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166710));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_CHARGEBACK:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166710));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166710));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_EXCEED_DOWNLOAD:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166710));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166710));
 						break;
 					case cEnums.ACTIVATION_MESSAGES.MSG_MISUSED:
-						strMessage = cResourceManager.LoadString(StringTable.StringLookup.GetString(166710));
+						strMessage = cResourceManager.LoadString(StringTable.StringLookup.eyvMzXMTDW(166710));
 						break;
 				}
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(166850), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(166850), ex);
 			}
 
 			return strMessage;
@@ -650,7 +650,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(166898), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(166898), ex);
 			}
 			return bIsRegistered;
 		}
@@ -671,7 +671,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(166930), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(166930), ex);
 			}
 			return sName;
 		}
@@ -704,7 +704,7 @@ namespace DiskAnalyzerPro
 			string sKey = string.Empty;
 			try
 			{
-				sKey = Convert.ToString(cGlobalSettings.GetUserAppDataRegistryValue(StringTable.StringLookup.GetString(166954), null));
+				sKey = Convert.ToString(cGlobalSettings.GetUserAppDataRegistryValue(StringTable.StringLookup.eyvMzXMTDW(166954), null));
 
 				if (string.IsNullOrEmpty(sKey))
 				{
@@ -728,7 +728,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(166964), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(166964), ex);
 			}
 			return sKey;
 		}
@@ -747,7 +747,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(166986), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(166986), ex);
 			}
 			return iDays;
 		}
@@ -784,7 +784,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167010), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167010), ex);
 			}
 
 			return bExpired;
@@ -802,7 +802,7 @@ namespace DiskAnalyzerPro
 				string AppDataPathToBeDeleted;
 				try
 				{
-					AppDataPathToBeDeleted = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StringTable.StringLookup.GetString(167032));
+					AppDataPathToBeDeleted = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StringTable.StringLookup.eyvMzXMTDW(167032));
 
 					if (Directory.Exists(AppDataPathToBeDeleted))
 					{
@@ -811,41 +811,41 @@ namespace DiskAnalyzerPro
 				}
 				catch (Exception ex)
 				{
-					cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167046), ex);
+					cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167046), ex);
 				}
 
-				RegistryKey reg = Registry.LocalMachine.OpenSubKey(string.Format(StringTable.StringLookup.GetString(123310), StringTable.StringLookup.GetString(167070), StringTable.StringLookup.GetString(167032).ToLower()));
+				RegistryKey reg = Registry.LocalMachine.OpenSubKey(string.Format(StringTable.StringLookup.eyvMzXMTDW(123310), StringTable.StringLookup.eyvMzXMTDW(167070), StringTable.StringLookup.eyvMzXMTDW(167032).ToLower()));
 				// The first OpenSubKey only tests that the subkey exists; the writable parent is
 				// opened separately to delete it.
 				if (reg != null)
 				{
-					RegistryKey reg2 = Registry.LocalMachine.OpenSubKey(StringTable.StringLookup.GetString(167070), true);
-					reg2.DeleteSubKeyTree(StringTable.StringLookup.GetString(167032).ToLower());
+					RegistryKey reg2 = Registry.LocalMachine.OpenSubKey(StringTable.StringLookup.eyvMzXMTDW(167070), true);
+					reg2.DeleteSubKeyTree(StringTable.StringLookup.eyvMzXMTDW(167032).ToLower());
 					reg2.Close();
 					reg.Close();
 				}
 
-				reg = Registry.CurrentUser.OpenSubKey(string.Format(StringTable.StringLookup.GetString(123310), StringTable.StringLookup.GetString(167070), StringTable.StringLookup.GetString(167032).ToLower()));
+				reg = Registry.CurrentUser.OpenSubKey(string.Format(StringTable.StringLookup.eyvMzXMTDW(123310), StringTable.StringLookup.eyvMzXMTDW(167070), StringTable.StringLookup.eyvMzXMTDW(167032).ToLower()));
 				if (reg != null)
 				{
-					RegistryKey reg2 = Registry.CurrentUser.OpenSubKey(StringTable.StringLookup.GetString(167070), true);
-					reg2.DeleteSubKeyTree(StringTable.StringLookup.GetString(167032).ToLower());
+					RegistryKey reg2 = Registry.CurrentUser.OpenSubKey(StringTable.StringLookup.eyvMzXMTDW(167070), true);
+					reg2.DeleteSubKeyTree(StringTable.StringLookup.eyvMzXMTDW(167032).ToLower());
 					reg2.Close();
 					reg.Close();
 				}
 
 				// Opened writable because a value is deleted from it; DeleteValue throws if the
 				// value is absent, which ends the method in the catch.
-				reg = Registry.LocalMachine.OpenSubKey(string.Format(StringTable.StringLookup.GetString(167090), StringTable.StringLookup.GetString(167070), cGlobalSettings.GetCompanyName(), cGlobalSettings.GetProductNameFromDesc_AlwaysPro()), true);
+				reg = Registry.LocalMachine.OpenSubKey(string.Format(StringTable.StringLookup.eyvMzXMTDW(167090), StringTable.StringLookup.eyvMzXMTDW(167070), cGlobalSettings.GetCompanyName(), cGlobalSettings.GetProductNameFromDesc_AlwaysPro()), true);
 				if (reg != null)
 				{
-					reg.DeleteValue(StringTable.StringLookup.GetString(164060));
+					reg.DeleteValue(StringTable.StringLookup.eyvMzXMTDW(164060));
 					reg.Close();
 				}
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167046), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167046), ex);
 			}
 		}
 
@@ -866,7 +866,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167116), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167116), ex);
 			}
 			return bret;
 		}
@@ -884,7 +884,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167148), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167148), ex);
 			}
 			return bRet;
 		}
@@ -903,7 +903,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167148), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167148), ex);
 			}
 			return bRet;
 		}
@@ -918,7 +918,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167176), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167176), ex);
 			}
 			return bRet;
 		}
@@ -936,7 +936,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167208), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167208), ex);
 			}
 			return bRet;
 		}
@@ -951,7 +951,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167236), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167236), ex);
 			}
 			return bRet;
 		}
@@ -982,7 +982,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167278), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167278), ex);
 			}
 			// sUserString is always set, empty on failure, so callers can read it without checking
 			// the result first.
@@ -1001,7 +1001,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167330), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167330), ex);
 			}
 			return bRet;
 		}
@@ -1020,7 +1020,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167382), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167382), ex);
 			}
 			return iDays;
 		}
@@ -1043,7 +1043,7 @@ namespace DiskAnalyzerPro
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.GetString(167436), ex);
+				cGlobalSettings.oLogger.WriteLogException(StringTable.StringLookup.eyvMzXMTDW(167436), ex);
 			}
 			return strEnvPath;
 		}
