@@ -482,9 +482,9 @@ namespace DiskAnalyzerPro
                         if (FileTypesTabControl.SelectedIndex == 0)
                         {
                             // DataTables.Add throws ArgumentException when the table already
-                            // belongs to another DataSet. The Clear call after the write, or in
-                            // the finally block when the write fails, detaches the grid's table
-                            // again, so the same tab can be exported to XML more than once.
+                            // belongs to another DataSet. The Clear call in the finally block,
+                            // after the write or its failure, detaches the grid's table again, so
+                            // the same tab can be exported to XML more than once.
                             dataSet.Tables.Add((DataTable)OverviewFilesGrid.DataSource);
                             dataSet.WriteXml(sfd.FileName);
                         }
@@ -533,10 +533,6 @@ namespace DiskAnalyzerPro
                             dataSet.Tables.Add((DataTable)FoldersSubFoldersGrid.DataSource);
                             dataSet.WriteXml(sfd.FileName);
                         }
-                        // Clear must run before the DataSet is dropped. Otherwise the grid table
-                        // stays attached to it and the next XML export of this tab fails.
-                        dataSet.Tables.Clear();
-                        dataSet = null;
                         break;
                 }
             }
@@ -549,6 +545,8 @@ namespace DiskAnalyzerPro
             }
             finally
             {
+                // Clear must run before the DataSet is dropped. Otherwise the grid table stays
+                // attached to it and the next XML export of this tab fails.
                 if (dataSet != null)
                 {
                     dataSet.Tables.Clear();

@@ -155,8 +155,7 @@ namespace DiskAnalyzerPro
         {
             // The text is set and the label refreshed through UIThread so worker threads can call
             // this.
-            this.Image_Label.UIThread(delegate { this.Image_Label.Text = sMessage; });            
-            this.Image_Label.UIThread(delegate { this.Image_Label.Refresh(); });
+            this.Image_Label.UIThread(delegate { this.Image_Label.Text = sMessage; this.Image_Label.Refresh(); });
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
