@@ -541,12 +541,12 @@ namespace DiskAnalyzerPro
                 }
                 if (this.attributesGrid.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("attributeName"))
                 {
-                    this.attributesGrid.Sort(valueName, ascending);
+                    this.attributesGrid.Sort(propertyName, ascending);
                     sessionCounter++;
                 }
                 else if (this.attributesGrid.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("attributeValue"))
                 {
-                    this.attributesGrid.Sort(propertyName, ascending);
+                    this.attributesGrid.Sort(valueName, ascending);
                     sessionCounter++;
                 }
             }
@@ -587,13 +587,13 @@ namespace DiskAnalyzerPro
                 }
                 else if (this.FileSizeGrid.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("Size"))
                 {
-                    this.FileSizeGrid.Sort(successorName, ascending);
+                    this.FileSizeGrid.Sort(size, ascending);
                     sessionCounter++;
 
                 }
                 else if (this.FileSizeGrid.Columns[e.ColumnIndex].HeaderText == cResourceManager.LoadString("Type"))
                 {
-                    this.FileSizeGrid.Sort(size, ascending);
+                    this.FileSizeGrid.Sort(successorName, ascending);
                     sessionCounter++;
                 }
             }
