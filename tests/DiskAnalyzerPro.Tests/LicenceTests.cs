@@ -196,6 +196,17 @@ namespace DiskAnalyzerPro.Tests
             DAPForm form = StartForm();
             try
             {
+                // The title bar's close button draws its single image over its own background,
+                // with no red fill showing through the image's clear pixels.
+                Ui.Run(() =>
+                {
+                    cMultiResButton close = form.mainBorder.btn_close;
+                    using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(close.Width, close.Height))
+                    {
+                        close.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, close.Width, close.Height));
+                        Assert.NotEqual(System.Drawing.Color.Red.ToArgb(), shot.GetPixel(close.Width / 2, close.Height / 2).ToArgb());
+                    }
+                });
                 frmExitScreenNew exit = OpenExitScreen(form);
                 Ui.Run(() => Invoke(exit, "imgClose_Click", null, EventArgs.Empty));
                 Assert.True(Ui.WaitFor(() => !exit.Visible, 5000));

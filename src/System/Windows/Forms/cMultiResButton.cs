@@ -1192,8 +1192,6 @@ namespace System.Windows.Forms
 			}
 			else if (this.middleImage != null)
 			{
-				// The area is filled with red before the single image is drawn over it.
-				pe.Graphics.Clear(Color.Red);
 				ImageAttributes tileAttributes = new ImageAttributes();
 				tileAttributes.SetWrapMode(WrapMode.Tile);
 				int count = 3;
