@@ -340,7 +340,7 @@ namespace DAPLibrary
                     string str = Convert.ToString(registryKey.GetValue(cResourceManager.LoadString("prpTemporaryAdobeFlas"), ""));
                     str = str.TrimStart(new char[] { '*' });
                     string txt = str.ToLower();
-                    list = txt.Split(new string[] { "*." }, StringSplitOptions.RemoveEmptyEntries).ToList<string>();
+                    list = txt.Split(new string[] { "*" }, StringSplitOptions.RemoveEmptyEntries).ToList<string>();
                 }
                 foreach (FileInfo fileInfo in this.AllFilesInfo)
                 {

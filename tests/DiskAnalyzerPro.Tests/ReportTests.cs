@@ -444,6 +444,8 @@ namespace DiskAnalyzerPro.Tests
                         key.SetValue(cResourceManager.LoadString(StringTable.StringLookup.GetString(list.Key)), list.Value);
                 using (RegistryKey key = Registry.CurrentUser.CreateSubKey(tempKey))
                     key.SetValue(cResourceManager.LoadString("prpTemporaryTemp"), "*.tmp*.temp");
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(tempKey))
+                    key.SetValue(cResourceManager.LoadString("prpTemporaryAdobeFlas"), "*.swf*.flv");
                 action();
             }
             finally
@@ -480,7 +482,10 @@ namespace DiskAnalyzerPro.Tests
         [Fact]
         public void Custom_types_report_dialog_opens_the_files_of_the_chosen_type()
         {
-            DAPForm form = Start(MakeTree("report"));
+            string path = MakeTree("report");
+            Write(path, "a.swf", 10);
+            Write(path, "b.flv", 10);
+            DAPForm form = Start(path);
             try
             {
                 WithTypeFilters(() =>
@@ -491,6 +496,9 @@ namespace DiskAnalyzerPro.Tests
                     // The item named for images must open the images.
                     Ui.Run(() => { ListBox list = Field<ListBox>(report, "fileTypeSelectionListBox"); list.SelectedIndex = list.Items.IndexOf("Image Files"); });
                     Assert.Equal(new[] { "pic.jpg" }, Viewer(() => Call(report, "openBtn_Click", null, EventArgs.Empty)));
+                    // The Flash item lists the files of each extension in its filter, not the first alone.
+                    Ui.Run(() => { ListBox list = Field<ListBox>(report, "fileTypeSelectionListBox"); list.SelectedIndex = list.Items.IndexOf(cResourceManager.LoadString("LSID_FileType_12")); });
+                    Assert.Equal(new[] { "a.swf", "b.flv" }, Viewer(() => Call(report, "openBtn_Click", null, EventArgs.Empty)));
                     Ui.Run(() => report.Close());
                     dialog.Wait(10000);
                 });
