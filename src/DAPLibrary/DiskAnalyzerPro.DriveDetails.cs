@@ -454,11 +454,11 @@ namespace DAPLibrary
                 if (!DiskDriveDetails.ExPathsFunctionExecuted)
                 {
                     DiskDriveDetails.ExPathsFunctionExecuted = true;
-                    // Filtering is done only when both an excluded-path list and an excluded-file
-                    // list are present. If only one of them is set, AllFilesInfo is left as it is.
-                    if (!string.IsNullOrEmpty(DiskDriveDetails.ExPaths) && !string.IsNullOrEmpty(DiskDriveDetails.Exfiles))
+                    // Filtering is done when an excluded-path list or an excluded-file list is
+                    // present. With no excluded paths the file patterns start from every file.
+                    if (!string.IsNullOrEmpty(DiskDriveDetails.ExPaths) || !string.IsNullOrEmpty(DiskDriveDetails.Exfiles))
                     {
-                        List<FileInfo> filteredFiles = new List<FileInfo>();
+                        List<FileInfo> filteredFiles = string.IsNullOrEmpty(DiskDriveDetails.ExPaths) ? this.AllFilesInfo : new List<FileInfo>();
                         if (!string.IsNullOrEmpty(DiskDriveDetails.ExPaths))
                         {
                             foreach (FileInfo file in this.AllFilesInfo)

@@ -264,6 +264,49 @@ namespace DiskAnalyzerPro.Tests
         }
 
         [Fact]
+        public void AnExcludedFolderWithNoFileMask_IsLeftOutOfTheReportsOfALoadedAnalysis()
+        {
+            string dir = NewScanFolder("exclude-folder");
+            Directory.CreateDirectory(Path.Combine(dir, "skip"));
+            File.WriteAllText(Path.Combine(dir, "skip", "inside.txt"), "skipped");
+            string file = Path.Combine(dir + "-out", "analysis." + StringTable.StringLookup.GetString(92878));
+            using (new SettingsRestore())
+            {
+                DAPForm form = StartMainWindow(dir);
+                try
+                {
+                    Thread save = Begin(() => Call(form, "ExportTreeClick", null, EventArgs.Empty));
+                    AnswerFileDialog(file, 2);
+                    AnswerMessageBoxesUntilDone(save);
+                    frmSettings settings = OpenSettings(form);
+                    Ui.Run(() =>
+                    {
+                        Field<ListBox>(settings, "lstExcludedFolders").Items.Add(Path.Combine(dir, "skip"));
+                        Call(settings, "btnOk_Click", null, EventArgs.Empty);
+                    });
+                    Assert.True(Ui.WaitFor(() => !settings.Visible, 10000));
+                    Assert.Equal("", RegistrySettings.GetExcludedFiles());
+
+                    // The analysis saved before the folder was excluded is the first report of a
+                    // process: its report tabs leave the excluded folder's files out.
+                    DiskDriveDetails.ExPathsFunctionExecuted = false;
+                    Thread load = Begin(() => Call(form, "OpenTreeFile", null, EventArgs.Empty));
+                    AnswerFileDialog(file, 0);
+                    Assert.True(load.Join(15000), "load dialog");
+                    Assert.True(Ui.WaitFor(() => form.treeView1.Nodes.Count == 2, 15000), "loaded tree");
+                    Ui.Run(() => { form.treeView1.SelectedNode = form.treeView1.Nodes[1]; form.FileTypesTabControl.SelectedIndex = 2; });
+                    List<FileInfo> files = Ui.Run(() => Field<DiskDriveDetails>(form, "diskDriveDetails").AllFilesInfo);
+                    Assert.Contains(files, f => f.Name == "small.txt");
+                    Assert.DoesNotContain(files, f => f.Name == "inside.txt");
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
         public void SettingsDefaults_RestoresTheStoredValues()
         {
             string dir = NewScanFolder("defaults");
