@@ -564,6 +564,9 @@ namespace DAPLibrary
                 folderInfo.parent = di.Parent.FullName;
             }
 
+            // Exclude reparse point folders
+            if ((di.Attributes & FileAttributes.ReparsePoint) == FileAttributes.ReparsePoint) return folderInfo;
+
             // Loop through them to see if they have any other directories
             try
             {

@@ -655,6 +655,8 @@ namespace DiskAnalyzerPro.Tests
         public void Custom_search_scans_only_the_matching_files()
         {
             string root = MakeFolder("custom");
+            // A link back to the searched folder is not followed, so each file is found once.
+            Process.Start("ln", "-s " + root + " " + Path.Combine(root, "back")).WaitForExit();
             DAPForm main = StartProgram(root);
             FileViewerForm v = null;
             try
