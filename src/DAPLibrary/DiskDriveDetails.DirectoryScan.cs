@@ -607,9 +607,10 @@ namespace DAPLibrary
 
             // Loop through them to get the size
             DiskDriveDetails.FileInfoContext fileContext = new DiskDriveDetails.FileInfoContext();
-            // GetFiles is outside any try here, so a denied file listing in a subfolder ends the
-            // whole recursion with an exception.
-            FileInfo[] dirFiles = di.GetFiles();
+            // A file listing that fails is logged, and the folder keeps its subfolders.
+            FileInfo[] dirFiles = new FileInfo[0];
+            try { dirFiles = di.GetFiles(); }
+            catch (Exception exp) { cGlobalSettings.oLogger.WriteLogException("DiskDriveDetails.getCustomDirectoryInfo()", exp, false); }
             for (int i = 0; i < dirFiles.Length; i++)
             {
                 fileContext.SourceFile = dirFiles[i];
