@@ -100,8 +100,8 @@ namespace DAPLibrary
 
                 foreach (string exfile in sFiles)
                 {
-                    // At the root, exclusions are applied before sizing, so excluded root files
-                    // add neither bytes nor count, unlike in subfolders.
+                    // Exclusions are applied before sizing, so excluded files add neither bytes
+                    // nor count.
                     files = FindFilesEmulator(exfile, files);
                 }
             }
@@ -240,6 +240,19 @@ namespace DAPLibrary
             {
                 DiskDriveDetails.FileCaptureState fileCapture = new DiskDriveDetails.FileCaptureState();
                 FileInfo[] dirFiles = di.GetFiles();
+
+                // Exclude files
+                if (!string.IsNullOrEmpty(Exfiles))
+                {
+                    string[] sFiles = Exfiles.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+
+                    foreach (string exfile in sFiles)
+                    {
+                        // Exclusion patterns are applied before the sizes are summed, so excluded
+                        // files add neither bytes nor count, as at the root.
+                        dirFiles = FindFilesEmulator(exfile, dirFiles);
+                    }
+                }
                 for (int i = 0; i < dirFiles.Length; i++)
                 {
                     fileCapture.CurrentFile = dirFiles[i];
@@ -295,19 +308,6 @@ namespace DAPLibrary
                 cGlobalSettings.oLogger.WriteLogException("DiskDriveDetails.getDirectoryInfo()", exp, false);
             }
 
-            // Exclude files
-            if (!string.IsNullOrEmpty(Exfiles))
-            {
-                string[] sFiles = Exfiles.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-
-                foreach (string exfile in sFiles)
-                {
-                    // Exclusion patterns are applied after the sizes are summed, so excluded files
-                    // drop out of the list and the file count but their bytes stay in the folder
-                    // totals.
-                    files1 = FindFilesEmulator(exfile, files1.ToArray()).ToList<FileInfo>();
-                }
-            }
             // The file count is added after the subfolder counts, so noOfFiles ends up as this
             // folder's remaining files plus all descendants.
             folderInfo.noOfFiles += files1.Count;
@@ -611,6 +611,16 @@ namespace DAPLibrary
             FileInfo[] dirFiles = new FileInfo[0];
             try { dirFiles = di.GetFiles(); }
             catch (Exception exp) { cGlobalSettings.oLogger.WriteLogException("DiskDriveDetails.getCustomDirectoryInfo()", exp, false); }
+
+            if (!string.IsNullOrEmpty(Exfiles))
+            {
+                string[] sFiles = Exfiles.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+
+                foreach (string exfile in sFiles)
+                {
+                    dirFiles = FindFilesEmulator(exfile, dirFiles);
+                }
+            }
             for (int i = 0; i < dirFiles.Length; i++)
             {
                 fileContext.SourceFile = dirFiles[i];
@@ -666,16 +676,6 @@ namespace DAPLibrary
                 catch (Exception exp)
                 {
                     cGlobalSettings.oLogger.WriteLogException("DiskDriveDetails.getCustomDirectoryInfo()", exp, false);
-                }
-            }
-
-            if (!string.IsNullOrEmpty(Exfiles))
-            {
-                string[] sFiles = Exfiles.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-
-                foreach (string exfile in sFiles)
-                {
-                    files1 = FindFilesEmulator(exfile, files1.ToArray()).ToList<FileInfo>();
                 }
             }
 
