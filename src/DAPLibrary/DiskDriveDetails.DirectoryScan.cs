@@ -703,6 +703,7 @@ namespace DAPLibrary
                 {
                     if ((lpFindFileData.dwFileAttributes & FileAttributes.Directory) == 0)
                         val = lpFindFileData.nFileSizeLow + lpFindFileData.nFileSizeHigh * 0x100000000;
+                    FindClose(result);
                 }
             }
             catch (Exception exp)

@@ -59,6 +59,9 @@ namespace DAPLibrary
         /// </summary>
         [DllImport("kernel32", CharSet = CharSet.Unicode)]
         public static extern IntPtr FindFirstFile(string lpFileName, out WIN32_FIND_DATA lpFindFileData);
+
+        [DllImport("kernel32")]
+        public static extern bool FindClose(IntPtr hFindFile);
         /***********************END*************************/
 
         public static string ExPaths;
