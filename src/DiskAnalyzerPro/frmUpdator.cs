@@ -173,12 +173,12 @@ namespace DiskAnalyzerPro
                         oUpdator.StartDownloadUpdates();
                         break;
                     case cEnums.eUpdateStatus.UptoDate:
-                        // When the application is up to date
-                        lblSubHeading.UIThread(delegate { lblSubHeading.Text = cResourceManager.LoadString("Updator.StatusUpdatesAvailable"); });
+                        // When the application is up to date: the text the main window shows for it
+                        lblSubHeading.UIThread(delegate { lblSubHeading.Text = cResourceManager.LoadString("RESEARCHING_ARTICLES_ONLINE"); });
                         break;
                     case cEnums.eUpdateStatus.ConnectionError:
-                        // When the connection could not be established
-                        lblSubHeading.UIThread(delegate { lblSubHeading.Text = cResourceManager.LoadString("Updator.StatusUpdatesAvailable"); });
+                        // When the connection could not be established: the main window's text for it
+                        lblSubHeading.UIThread(delegate { lblSubHeading.Text = cResourceManager.LoadString("QUARANTINING_FILE"); });
                         break;
                     case cEnums.eUpdateStatus.NewAppUpDateOpenBrowser:
                     case cEnums.eUpdateStatus.NewAppUpDateOpenBrowserMandatory:

@@ -273,6 +273,22 @@ namespace DiskAnalyzerPro.Tests
         }
 
         [Fact]
+        public void UpdaterWhoseOwnCheckFindsNoNewerVersion_SaysUpToDate()
+        {
+            StartServer("--version", "1.1.0.0");
+            DAPForm form = Start();
+            // The newer version found by the start-up check is gone when the updater checks again.
+            WaitForm(MessageBoxType);
+            StopServer();
+            StartServer("--version", "1.0.0.0");
+            Answer(DialogResult.OK);
+            Label heading = Field<Label>(WaitForm(typeof(frmUpdator).FullName), "lblSubHeading");
+            Ui.WaitFor(() => heading.Text == cResourceManager.LoadString("RESEARCHING_ARTICLES_ONLINE"), 10000);
+            Assert.Equal(cResourceManager.LoadString("RESEARCHING_ARTICLES_ONLINE"), Ui.Run(() => heading.Text));
+            Close(form);
+        }
+
+        [Fact]
         public void ManualCheckFromHelpMenu_SaysUpToDateOrNoConnection()
         {
             StartServer("--version", "1.0.0.0");
