@@ -86,9 +86,6 @@ namespace DiskAnalyzerPro
                     fileviewer.startSearchPath_FV = selectedPath;
                     fileviewer.StartPosition = FormStartPosition.CenterParent;
                     string tempFilePath = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
-                    // This is set to the empty table before dt may be replaced below, so the
-                    // viewer keeps the empty table even when rows are loaded into the grid.
-                    fileviewer.fileViewerDt = dt;
                     // Contains checks that the current folder's path is a substring of the
                     // Internet cache path, so it only holds when the user is in the cache folder
                     // or one of its ancestors. Anywhere else dt stays the empty table made above
@@ -99,6 +96,7 @@ namespace DiskAnalyzerPro
                     }
                     if (dt.Rows.Count > 0)
                     {
+                        fileviewer.fileViewerDt = dt;
                         fileviewer.FileViewerGrid.ColumnHeadersVisible = false;
                         fileviewer.FileViewerGrid.DataSource = dt;
                         fileviewer.FileViewerGrid.ColumnHeadersVisible = true;
