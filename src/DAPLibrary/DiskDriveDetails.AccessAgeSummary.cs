@@ -286,9 +286,6 @@ namespace DAPLibrary
 
                     //  row flag and month limit of the current group
                     int jj = 0;
-                    // The lower month bound for the 3- and 6-month groups is only assigned inside
-                    // those cases.
-                    int setMonth;
 
                     //  last n month in a year
                     for (int j = 0; j <= 6; j += 3)
@@ -340,22 +337,11 @@ namespace DAPLibrary
                                         ulFileSizeOnDisk += ulClusteSize * ((ulCurrentFileSize + ulClusteSize - 1) / ulClusteSize);
                                     }
                                     break;
-                                // Months from Now.Month - 3 up to now within the current year. In
-                                // May that means February through May. Month runs 1–12, so the
-                                // clamp to 0 only applies in January and February, and then it
-                                // includes every month of this year.
+                                // From day 1 of the month three months back, across the turn of
+                                // the year, as the file list of this row counts.
                                 case 3:
                                     jj = 5;
-                                    //  now check dips then will break out if no month found
-                                    if ((DateTime.Now.Month - 3) < 0)
-                                        setMonth = 0;
-                                    //  else fine its positive
-                                    else
-                                        setMonth = DateTime.Now.Month - 3;
-
-                                    // Files accessed in earlier years never match here, even when
-                                    // they fall within three months of now.
-                                    if (dtLastAccessTime.Month >= setMonth && dtLastAccessTime.Year == DateTime.Now.Year)
+                                    if (dtLastAccessTime >= new DateTime(DateTime.Now.AddMonths(-3).Year, DateTime.Now.AddMonths(-3).Month, 1))
                                     {
                                         count++;
 
@@ -364,19 +350,10 @@ namespace DAPLibrary
                                         ulFileSizeOnDisk += ulClusteSize * ((ulCurrentFileSize + ulClusteSize - 1) / ulClusteSize);
                                     }
                                     break;
-                                // The same rule with a six-month span. In September it covers
-                                // March through September. From January to June the bound is 0 or
-                                // lower, which takes in the whole current year.
+                                // The same rule with a six-month span.
                                 case 6:
                                     jj = 6;
-                                    //  now check dips then will break out if no month found
-                                    if ((DateTime.Now.Month - 6) < 0)
-                                        setMonth = 0;
-                                    //  else fine its positive
-                                    else
-                                        setMonth = DateTime.Now.Month - 6;
-
-                                    if (dtLastAccessTime.Month >= setMonth && dtLastAccessTime.Year == DateTime.Now.Year)
+                                    if (dtLastAccessTime >= new DateTime(DateTime.Now.AddMonths(-6).Year, DateTime.Now.AddMonths(-6).Month, 1))
                                     {
                                         count++;
 

@@ -364,11 +364,10 @@ namespace DAPLibrary
                                 break;
                             case 3:
                                 TreeviewFileType = 5;
-                                // Matches files created this calendar year from month (now minus
-                                // 3) onward; before April the lower bound drops to 0, which any
-                                // month passes. In May this covers February to May, so it counts
-                                // more than three whole months.
-                                if (CreationTime.Month >= (DateTime.Now.Month < 3 ? 0 : DateTime.Now.Month - 3) && CreationTime.Year == DateTime.Now.Year)
+                                // Matches files created from day 1 of the month three months
+                                // back, across the turn of the year, as the file list of this row
+                                // counts. In May this covers February to May.
+                                if (CreationTime >= new DateTime(DateTime.Now.AddMonths(-3).Year, DateTime.Now.AddMonths(-3).Month, 1))
                                 {
                                     ++nofileof;
                                     FileSize += fileSize;
@@ -377,9 +376,8 @@ namespace DAPLibrary
                                 break;
                             case 6:
                                 TreeviewFileType = 6;
-                                // Same rule with a six-month bound; before July every month of the
-                                // current year passes.
-                                if (CreationTime.Month >= (DateTime.Now.Month < 6 ? 0 : DateTime.Now.Month - 6) && CreationTime.Year == DateTime.Now.Year)
+                                // Same rule with a six-month bound.
+                                if (CreationTime >= new DateTime(DateTime.Now.AddMonths(-6).Year, DateTime.Now.AddMonths(-6).Month, 1))
                                 {
                                     ++nofileof;
                                     FileSize += fileSize;

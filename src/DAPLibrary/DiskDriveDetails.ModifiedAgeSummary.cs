@@ -248,22 +248,9 @@ namespace DAPLibrary
 
                             case 3:
                                 k = 5;
-                                int iMinuse;
-                                // Before March the lower bound is 0, so every month of the current
-                                // year matches. In June the bound is 3, so March through June
-                                // match.
-                                if (DateTime.Now.Month < 3)
-                                {
-                                    iMinuse = 0;
-                                }
-                                else
-                                {
-                                    iMinuse = DateTime.Now.Month - 3;
-                                }
-
-                                // Only the current year is counted, so months at the end of last
-                                // year never fall in this group.
-                                if (dtFileDate.Month >= iMinuse && dtFileDate.Year == DateTime.Now.Year)
+                                // From day 1 of the month three months back, across the turn of
+                                // the year, as the file list of this row counts.
+                                if (dtFileDate >= new DateTime(DateTime.Now.AddMonths(-3).Year, DateTime.Now.AddMonths(-3).Month, 1))
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;
@@ -274,16 +261,7 @@ namespace DAPLibrary
 
                             case 6:
                                 k = 6;
-                                if (DateTime.Now.Month < 6)
-                                {
-                                    iMinuse = 0;
-                                }
-                                else
-                                {
-                                    iMinuse = DateTime.Now.Month - 6;
-                                }
-
-                                if (dtFileDate.Month >= iMinuse && dtFileDate.Year == DateTime.Now.Year)
+                                if (dtFileDate >= new DateTime(DateTime.Now.AddMonths(-6).Year, DateTime.Now.AddMonths(-6).Month, 1))
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;
