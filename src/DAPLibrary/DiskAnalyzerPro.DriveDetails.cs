@@ -94,11 +94,11 @@ namespace DAPLibrary
                                 // A FILETIME is split into two 32-bit halves. The low half is cast
                                 // to uint so that a value with its top bit set is not
                                 // sign-extended, which would corrupt the high half once combined.
-                                // The result is in UTC, while the FileInfo branch above returns
-                                // local time.
-                                CTime = System.DateTime.FromFileTimeUtc((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
-                                AT = System.DateTime.FromFileTimeUtc((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
-                                LW = System.DateTime.FromFileTimeUtc((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
+                                // The result is turned into local time, as the FileInfo branch
+                                // above returns.
+                                CTime = System.DateTime.FromFileTime((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
+                                AT = System.DateTime.FromFileTime((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
+                                LW = System.DateTime.FromFileTime((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
                             }
                             // Only calendar years are compared, not exact dates. If the current
                             // year is 2025, any file created in 2023 or earlier matches, including
@@ -152,9 +152,9 @@ namespace DAPLibrary
                             {
                                 size2 = GetFindFileSize(longPath2, out data2);
                                 _searchReason = data2.dwFileAttributes.ToString();
-                                CTime = System.DateTime.FromFileTimeUtc((((long)data2.ftCreationTime.dwHighDateTime) << 32) | (uint)data2.ftCreationTime.dwLowDateTime);
-                                AT = System.DateTime.FromFileTimeUtc((((long)data2.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data2.ftLastAccessTime.dwLowDateTime);
-                                LW = System.DateTime.FromFileTimeUtc((((long)data2.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data2.ftLastWriteTime.dwLowDateTime);
+                                CTime = System.DateTime.FromFileTime((((long)data2.ftCreationTime.dwHighDateTime) << 32) | (uint)data2.ftCreationTime.dwLowDateTime);
+                                AT = System.DateTime.FromFileTime((((long)data2.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data2.ftLastAccessTime.dwLowDateTime);
+                                LW = System.DateTime.FromFileTime((((long)data2.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data2.ftLastWriteTime.dwLowDateTime);
                             }
                             // The same year-only comparison as the creation branch, here applied
                             // to the last access time.
@@ -198,9 +198,9 @@ namespace DAPLibrary
                             {
                                 size3 = GetFindFileSize(longPath3, out data3);
                                 _searchReason = data3.dwFileAttributes.ToString();
-                                CTime = System.DateTime.FromFileTimeUtc((((long)data3.ftCreationTime.dwHighDateTime) << 32) | (uint)data3.ftCreationTime.dwLowDateTime);
-                                AT = System.DateTime.FromFileTimeUtc((((long)data3.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data3.ftLastAccessTime.dwLowDateTime);
-                                LW = System.DateTime.FromFileTimeUtc((((long)data3.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data3.ftLastWriteTime.dwLowDateTime);
+                                CTime = System.DateTime.FromFileTime((((long)data3.ftCreationTime.dwHighDateTime) << 32) | (uint)data3.ftCreationTime.dwLowDateTime);
+                                AT = System.DateTime.FromFileTime((((long)data3.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data3.ftLastAccessTime.dwLowDateTime);
+                                LW = System.DateTime.FromFileTime((((long)data3.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data3.ftLastWriteTime.dwLowDateTime);
                             }
                             // The same year-only comparison, here applied to the last write time.
                             if (LW.Year <= System.DateTime.Now.AddYears(-2).Year)

@@ -113,7 +113,7 @@ namespace DAPLibrary
                                 // to uint before the OR so a low word with its top bit set is not
                                 // sign-extended over the high half. For example, high 1 and low -1
                                 // give 0x1FFFFFFFF, not -1.
-                                dtLastAccessTime = DateTime.FromFileTimeUtc((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                                dtLastAccessTime = DateTime.FromFileTime((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
                             }
 
                             //  get last access time
@@ -238,7 +238,7 @@ namespace DAPLibrary
 
                                 //  HACK: this is speed coding because FindFirstFile(...) takes longer than FileInfo ... however not for extremely large file hierarchies
                                 ulCurrentFileSize = GetFindFileSize(strRuntimeFieldDirectoryPath, out oFindData);
-                                dtLastAccessTime = DateTime.FromFileTimeUtc((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                                dtLastAccessTime = DateTime.FromFileTime((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
                             }
 
                             //  get last access time
@@ -315,7 +315,7 @@ namespace DAPLibrary
 
                                 //  HACK: this is speed coding because FindFirstFile(...) takes longer than FileInfo ... however not for extremely large file hierarchies
                                 ulCurrentFileSize = GetFindFileSize(strRuntimeFieldDirectoryPath, out oFindData);
-                                dtLastAccessTime = DateTime.FromFileTimeUtc((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                                dtLastAccessTime = DateTime.FromFileTime((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
                             }
 
                             //  get runtime values
@@ -423,7 +423,7 @@ namespace DAPLibrary
 
                                 //  HACK: this is speed coding because FindFirstFile(...) takes longer than FileInfo ... however not for extremely large file hierarchies
                                 ulCurrentFileSize = GetFindFileSize(strRuntimeFieldDirectoryPath, out oFindData);
-                                dtLastAccessTime = DateTime.FromFileTimeUtc((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                                dtLastAccessTime = DateTime.FromFileTime((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
                             }
 
                             //  switch off runtime values
@@ -594,7 +594,7 @@ namespace DAPLibrary
                         ulFileSize = 0;
 
                         // A file that no longer exists is reported through the find lookup. Its
-                        // times come back as UTC, while FileInfo times are local.
+                        // times are turned into local time, as FileInfo gives them.
                         if (fileInfo.Exists)
                         {
                             //  get filenfo
@@ -617,9 +617,9 @@ namespace DAPLibrary
                             ulFileSize = GetFindFileSize(pathRuntimeField, out pVoid);
 
                             stringAttr = pVoid.dwFileAttributes.ToString();
-                            dtFileCreationTime = DateTime.FromFileTimeUtc(((long)pVoid.ftCreationTime.dwHighDateTime << 32 | (uint)pVoid.ftCreationTime.dwLowDateTime));
-                            dtFileAccessedTime = DateTime.FromFileTimeUtc(((long)pVoid.ftLastAccessTime.dwHighDateTime << 32 | (uint)pVoid.ftLastAccessTime.dwLowDateTime));
-                            dtFileWriteTime = DateTime.FromFileTimeUtc(((long)pVoid.ftLastWriteTime.dwHighDateTime << 32 | (uint)pVoid.ftLastWriteTime.dwLowDateTime));
+                            dtFileCreationTime = DateTime.FromFileTime(((long)pVoid.ftCreationTime.dwHighDateTime << 32 | (uint)pVoid.ftCreationTime.dwLowDateTime));
+                            dtFileAccessedTime = DateTime.FromFileTime(((long)pVoid.ftLastAccessTime.dwHighDateTime << 32 | (uint)pVoid.ftLastAccessTime.dwLowDateTime));
+                            dtFileWriteTime = DateTime.FromFileTime(((long)pVoid.ftLastWriteTime.dwHighDateTime << 32 | (uint)pVoid.ftLastWriteTime.dwLowDateTime));
                         }
 
                         //  now check the creation date
@@ -689,9 +689,9 @@ namespace DAPLibrary
                             ulFileSize = GetFindFileSize(pathRuntimeField, out pVoid);
 
                             stringAttr = pVoid.dwFileAttributes.ToString();
-                            dtFileCreationTime = DateTime.FromFileTimeUtc(((long)pVoid.ftCreationTime.dwHighDateTime << 32 | (uint)pVoid.ftCreationTime.dwLowDateTime));
-                            dtFileAccessedTime = DateTime.FromFileTimeUtc(((long)pVoid.ftLastAccessTime.dwHighDateTime << 32 | (uint)pVoid.ftLastAccessTime.dwLowDateTime));
-                            dtFileWriteTime = DateTime.FromFileTimeUtc(((long)pVoid.ftLastWriteTime.dwHighDateTime << 32 | (uint)pVoid.ftLastWriteTime.dwLowDateTime));
+                            dtFileCreationTime = DateTime.FromFileTime(((long)pVoid.ftCreationTime.dwHighDateTime << 32 | (uint)pVoid.ftCreationTime.dwLowDateTime));
+                            dtFileAccessedTime = DateTime.FromFileTime(((long)pVoid.ftLastAccessTime.dwHighDateTime << 32 | (uint)pVoid.ftLastAccessTime.dwLowDateTime));
+                            dtFileWriteTime = DateTime.FromFileTime(((long)pVoid.ftLastWriteTime.dwHighDateTime << 32 | (uint)pVoid.ftLastWriteTime.dwLowDateTime));
                         }
 
                         //  now check the access date
@@ -753,9 +753,9 @@ namespace DAPLibrary
                             ulFileSize = GetFindFileSize(pathRuntimeField, out pVoid);
 
                             stringAttr = pVoid.dwFileAttributes.ToString();
-                            dtFileCreationTime = DateTime.FromFileTimeUtc(((long)pVoid.ftCreationTime.dwHighDateTime << 32 | (uint)pVoid.ftCreationTime.dwLowDateTime));
-                            dtFileAccessedTime = DateTime.FromFileTimeUtc(((long)pVoid.ftLastAccessTime.dwHighDateTime << 32 | (uint)pVoid.ftLastAccessTime.dwLowDateTime));
-                            dtFileWriteTime = DateTime.FromFileTimeUtc(((long)pVoid.ftLastWriteTime.dwHighDateTime << 32 | (uint)pVoid.ftLastWriteTime.dwLowDateTime));
+                            dtFileCreationTime = DateTime.FromFileTime(((long)pVoid.ftCreationTime.dwHighDateTime << 32 | (uint)pVoid.ftCreationTime.dwLowDateTime));
+                            dtFileAccessedTime = DateTime.FromFileTime(((long)pVoid.ftLastAccessTime.dwHighDateTime << 32 | (uint)pVoid.ftLastAccessTime.dwLowDateTime));
+                            dtFileWriteTime = DateTime.FromFileTime(((long)pVoid.ftLastWriteTime.dwHighDateTime << 32 | (uint)pVoid.ftLastWriteTime.dwLowDateTime));
                         }
 
                         //  now check the write date

@@ -154,16 +154,15 @@ namespace DAPLibrary
                     {
                         // When FileInfo says the file does not exist, the size, attributes and
                         // times come from a find-file lookup on the stored path instead. Those
-                        // times are read as UTC, while the FileInfo branch gives local times, so
-                        // the two kinds of row are not on the same clock.
+                        // times are turned into local time, as the FileInfo branch gives them.
                         filesize = GetFindFileSize(dirLocation, out WIN32_FIND_DATA new_ClusABC);
                         attributes = new_ClusABC.dwFileAttributes.ToString();
                         // A FILETIME is split into two 32-bit halves; the high half is shifted up
                         // 32 bits and the low half is cast to uint first so a low word with its
                         // top bit set is not sign-extended over the high word.
-                        createDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftCreationTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftCreationTime.dwLowDateTime));
-                        lastAccessDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastAccessTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastAccessTime.dwLowDateTime));
-                        lastWriteDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
+                        createDate = DateTime.FromFileTime(((long)new_ClusABC.ftCreationTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftCreationTime.dwLowDateTime));
+                        lastAccessDate = DateTime.FromFileTime(((long)new_ClusABC.ftLastAccessTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastAccessTime.dwLowDateTime));
+                        lastWriteDate = DateTime.FromFileTime(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
                     }
 
                     // for displaying folder location in data grid view
@@ -391,9 +390,9 @@ namespace DAPLibrary
                             {
                                 fileSize = this.GetFindFileSize(dirLocation, out WIN32_FIND_DATA new_ClusABC);
                                 attributes = new_ClusABC.dwFileAttributes.ToString();
-                                createDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftCreationTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftCreationTime.dwLowDateTime));
-                                lastAccessDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastAccessTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastAccessTime.dwLowDateTime));
-                                lastWriteDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
+                                createDate = DateTime.FromFileTime(((long)new_ClusABC.ftCreationTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftCreationTime.dwLowDateTime));
+                                lastAccessDate = DateTime.FromFileTime(((long)new_ClusABC.ftLastAccessTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastAccessTime.dwLowDateTime));
+                                lastWriteDate = DateTime.FromFileTime(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
                             }
 
                             // Only the time of day is compared, not the date, so a range such as
@@ -445,9 +444,9 @@ namespace DAPLibrary
                         {
                             fileSize = this.GetFindFileSize(dirLocation, out WIN32_FIND_DATA new_ClusABC);
                             attributes = new_ClusABC.dwFileAttributes.ToString();
-                            createDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftCreationTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftCreationTime.dwLowDateTime));
-                            lastAccessDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastAccessTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastAccessTime.dwLowDateTime));
-                            lastWriteDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
+                            createDate = DateTime.FromFileTime(((long)new_ClusABC.ftCreationTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftCreationTime.dwLowDateTime));
+                            lastAccessDate = DateTime.FromFileTime(((long)new_ClusABC.ftLastAccessTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastAccessTime.dwLowDateTime));
+                            lastWriteDate = DateTime.FromFileTime(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
                         }
 
                         if (lastAccessDate.TimeOfDay >= startTime && lastAccessDate.TimeOfDay < endTime)
@@ -490,9 +489,9 @@ namespace DAPLibrary
                         {
                             fileSize = this.GetFindFileSize(dirLocation, out WIN32_FIND_DATA new_ClusABC);
                             attributes = new_ClusABC.dwFileAttributes.ToString();
-                            createDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftCreationTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftCreationTime.dwLowDateTime));
-                            lastAccessDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastAccessTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastAccessTime.dwLowDateTime));
-                            lastWriteDate = DateTime.FromFileTimeUtc(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
+                            createDate = DateTime.FromFileTime(((long)new_ClusABC.ftCreationTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftCreationTime.dwLowDateTime));
+                            lastAccessDate = DateTime.FromFileTime(((long)new_ClusABC.ftLastAccessTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastAccessTime.dwLowDateTime));
+                            lastWriteDate = DateTime.FromFileTime(((long)new_ClusABC.ftLastWriteTime.dwHighDateTime << 32) | ((uint)new_ClusABC.ftLastWriteTime.dwLowDateTime));
                         }
                         // used last write data/tile for this filter
                         if (lastWriteDate.TimeOfDay >= startTime && lastWriteDate.TimeOfDay < endTime)

@@ -86,8 +86,8 @@ namespace DAPLibrary
                         pr = null;
                         long fileSize = 0;
                         // When FileInfo reports no file, the values come from a find-file lookup
-                        // instead. Those timestamps are built as UTC, while the Exists branch
-                        // gives local times.
+                        // instead. Those timestamps are turned into local time, as the Exists
+                        // branch gives them.
                         if (fI.Exists)
                         {
                             fileSize = fI.Length;
@@ -103,9 +103,9 @@ namespace DAPLibrary
                             atr = wIN32_FIND_DATA.dwFileAttributes.ToString();
                             // A FILETIME is split into two 32-bit halves. The low half is cast to
                             // uint so a set top bit is not sign-extended into the high half.
-                            creationTime = DateTime.FromFileTimeUtc(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
-                            lastAccessTime = DateTime.FromFileTimeUtc(((long)wIN32_FIND_DATA.ftLastAccessTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftLastAccessTime.dwLowDateTime);
-                            lastWriteTime = DateTime.FromFileTimeUtc(((long)wIN32_FIND_DATA.ftLastWriteTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftLastWriteTime.dwLowDateTime);
+                            creationTime = DateTime.FromFileTime(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
+                            lastAccessTime = DateTime.FromFileTime(((long)wIN32_FIND_DATA.ftLastAccessTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftLastAccessTime.dwLowDateTime);
+                            lastWriteTime = DateTime.FromFileTime(((long)wIN32_FIND_DATA.ftLastWriteTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftLastWriteTime.dwLowDateTime);
                         }
                         // Cuts the path at the last occurrence of the file name to leave the
                         // folder part with its trailing separator. LastIndexOf throws if the name
@@ -236,12 +236,11 @@ namespace DAPLibrary
                             pr = null;
                             WIN32_FIND_DATA wIN32_FIND_DATA;
                             fileSize = GetFindFileSize(fullName, out wIN32_FIND_DATA);
-                            CreationTime = DateTime.FromFileTimeUtc(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
+                            CreationTime = DateTime.FromFileTime(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
                         }
                         // Pass 0 matches files created today and pass 1 files created yesterday,
-                        // comparing calendar dates only. Times from the fallback path are UTC
-                        // while FileInfo.CreationTime is local, so a file near midnight can land
-                        // in the neighbouring day.
+                        // comparing calendar dates only. Times from the fallback path are local,
+                        // as FileInfo.CreationTime is.
                         if (CreationTime.Date == DateTime.Now.Date.AddDays(-i))
                         {
                             ++nofileof;
@@ -299,7 +298,7 @@ namespace DAPLibrary
                             pr = null;
                             WIN32_FIND_DATA wIN32_FIND_DATA;
                             fileSize = GetFindFileSize(fullName, out wIN32_FIND_DATA);
-                            CreationTime = DateTime.FromFileTimeUtc(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
+                            CreationTime = DateTime.FromFileTime(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
                         }
                         if (CreationTime.Date >= timePrior.Date)
                         {
@@ -347,7 +346,7 @@ namespace DAPLibrary
                             pr = null;
                             WIN32_FIND_DATA wIN32_FIND_DATA;
                             fileSize = GetFindFileSize(fullName, out wIN32_FIND_DATA);
-                            CreationTime = DateTime.FromFileTimeUtc(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
+                            CreationTime = DateTime.FromFileTime(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
                         }
                         switch (i)
                         {
@@ -430,7 +429,7 @@ namespace DAPLibrary
                             pr = null;
                             WIN32_FIND_DATA wIN32_FIND_DATA;
                             fileSize = GetFindFileSize(fullName, out wIN32_FIND_DATA);
-                            CreationTime = DateTime.FromFileTimeUtc(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
+                            CreationTime = DateTime.FromFileTime(((long)wIN32_FIND_DATA.ftCreationTime.dwHighDateTime << 32) + (uint)wIN32_FIND_DATA.ftCreationTime.dwLowDateTime);
                         }
                         switch (i)
                         {

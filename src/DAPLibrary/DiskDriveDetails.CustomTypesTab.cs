@@ -402,7 +402,7 @@ namespace DAPLibrary
 									// FILETIME is split into two 32-bit halves. The low half is
 									// cast to uint so it does not sign-extend over the high half.
 									// For example, high 1 and low -1 combine to 0x1_FFFFFFFF.
-									fileTime = DateTime.FromFileTimeUtc((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
+									fileTime = DateTime.FromFileTime((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
 									dataField = null;
 								}
 								// The cutoff is inclusive, so a file exactly at the boundary
@@ -431,7 +431,7 @@ namespace DAPLibrary
 									string data = dataField.GetValue(fileInfo).ToString();
 									WIN32_FIND_DATA findData;
 									this.GetFindFileSize(data, out findData);
-									fileTime = DateTime.FromFileTimeUtc((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
+									fileTime = DateTime.FromFileTime((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
 									dataField = null;
 								}
 								// AddMonths keeps the day of the month where it can. If that day
@@ -462,7 +462,7 @@ namespace DAPLibrary
 									string data = dataField.GetValue(fileInfo).ToString();
 									WIN32_FIND_DATA findData;
 									this.GetFindFileSize(data, out findData);
-									fileTime = DateTime.FromFileTimeUtc((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
+									fileTime = DateTime.FromFileTime((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
 									dataField = null;
 								}
 								// AddYears moves 29 February to 28 February in years that are not
@@ -498,7 +498,7 @@ namespace DAPLibrary
 									this.GetFindFileSize(data, out findData);
 									// The access time comes from the same stored find data, using
 									// its last-access field instead of last-write.
-									fileTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
+									fileTime = DateTime.FromFileTime((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
 									dataField = null;
 								}
 								if (fileTime <= DateTime.Now.AddDays(-period))
@@ -525,7 +525,7 @@ namespace DAPLibrary
 									string data = dataField.GetValue(fileInfo).ToString();
 									WIN32_FIND_DATA findData;
 									this.GetFindFileSize(data, out findData);
-									fileTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
+									fileTime = DateTime.FromFileTime((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
 									dataField = null;
 								}
 								if (fileTime <= DateTime.Now.AddMonths(-period))
@@ -552,7 +552,7 @@ namespace DAPLibrary
 									string data = dataField.GetValue(fileInfo).ToString();
 									WIN32_FIND_DATA findData;
 									this.GetFindFileSize(data, out findData);
-									fileTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
+									fileTime = DateTime.FromFileTime((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
 									dataField = null;
 								}
 								if (fileTime <= DateTime.Now.AddYears(-period))

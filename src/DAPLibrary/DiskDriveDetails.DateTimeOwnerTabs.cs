@@ -124,9 +124,9 @@ namespace DAPLibrary
                                             fileSize = GetFindFileSize(attributes, out ffd);
                                             // A FILETIME is two 32-bit halves. The high half is
                                             // shifted up and the low half is cast to uint so it
-                                            // isn't sign-extended. The result has
-                                            // DateTimeKind.Utc.
-                                            time = DateTime.FromFileTimeUtc((((long)ffd.ftCreationTime.dwHighDateTime) << 32) | ((uint)(ffd.ftCreationTime.dwLowDateTime)));
+                                            // isn't sign-extended. The result is local
+                                            // time, as FileInfo gives it.
+                                            time = DateTime.FromFileTime((((long)ffd.ftCreationTime.dwHighDateTime) << 32) | ((uint)(ffd.ftCreationTime.dwLowDateTime)));
                                             FI = null;
                                         }
 
@@ -160,7 +160,7 @@ namespace DAPLibrary
                                             string attributes = FI.GetValue(fi).ToString();
                                             WIN32_FIND_DATA ffd;
                                             fileSize = GetFindFileSize(attributes, out ffd);
-                                            time = DateTime.FromFileTimeUtc((((long)ffd.ftLastAccessTime.dwHighDateTime) << 32) | ((uint)(ffd.ftLastAccessTime.dwLowDateTime)));
+                                            time = DateTime.FromFileTime((((long)ffd.ftLastAccessTime.dwHighDateTime) << 32) | ((uint)(ffd.ftLastAccessTime.dwLowDateTime)));
                                             FI = null;
                                         }
 
@@ -193,7 +193,7 @@ namespace DAPLibrary
                                         string attributes = FI.GetValue(fi).ToString();
                                         WIN32_FIND_DATA ffd;
                                         fileSize = GetFindFileSize(attributes, out ffd);
-                                        time = DateTime.FromFileTimeUtc((((long)ffd.ftLastWriteTime.dwHighDateTime) << 32) | ((uint)(ffd.ftLastWriteTime.dwLowDateTime)));
+                                        time = DateTime.FromFileTime((((long)ffd.ftLastWriteTime.dwHighDateTime) << 32) | ((uint)(ffd.ftLastWriteTime.dwLowDateTime)));
                                         FI = null;
                                     }
 

@@ -427,9 +427,9 @@ namespace DAPLibrary
                         // The FILETIME halves are joined into one 64-bit tick count. The low half
                         // is cast to uint first so that a set sign bit is not extended over the
                         // high half.
-                        createdDate = DateTime.FromFileTimeUtc((((long)info.ftCreationTime.dwHighDateTime << 32) | (uint)info.ftCreationTime.dwLowDateTime));
-                        lastAccessedDate = DateTime.FromFileTimeUtc((((long)info.ftLastAccessTime.dwHighDateTime << 32) | (uint)info.ftLastAccessTime.dwLowDateTime));
-                        lastModified = DateTime.FromFileTimeUtc((((long)info.ftLastWriteTime.dwHighDateTime << 32) | (uint)info.ftLastWriteTime.dwLowDateTime));
+                        createdDate = DateTime.FromFileTime((((long)info.ftCreationTime.dwHighDateTime << 32) | (uint)info.ftCreationTime.dwLowDateTime));
+                        lastAccessedDate = DateTime.FromFileTime((((long)info.ftLastAccessTime.dwHighDateTime << 32) | (uint)info.ftLastAccessTime.dwLowDateTime));
+                        lastModified = DateTime.FromFileTime((((long)info.ftLastWriteTime.dwHighDateTime << 32) | (uint)info.ftLastWriteTime.dwLowDateTime));
 
                         fi11 = null;
                     }
@@ -647,9 +647,9 @@ namespace DAPLibrary
                         WIN32_FIND_DATA findData;
                         sizeInBytes = GetFindFileSize(fullPath, out findData);
                         attributes = findData.dwFileAttributes.ToString();
-                        createdDate = DateTime.FromFileTimeUtc((((long)findData.ftCreationTime.dwHighDateTime << 32) | (uint)findData.ftCreationTime.dwLowDateTime));
-                        lastAccessedDate = DateTime.FromFileTimeUtc((((long)findData.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData.ftLastAccessTime.dwLowDateTime));
-                        lastModified = DateTime.FromFileTimeUtc((((long)findData.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData.ftLastWriteTime.dwLowDateTime));
+                        createdDate = DateTime.FromFileTime((((long)findData.ftCreationTime.dwHighDateTime << 32) | (uint)findData.ftCreationTime.dwLowDateTime));
+                        lastAccessedDate = DateTime.FromFileTime((((long)findData.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData.ftLastAccessTime.dwLowDateTime));
+                        lastModified = DateTime.FromFileTime((((long)findData.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData.ftLastWriteTime.dwLowDateTime));
 
                     }
                     // In custom scans progress counts every file looked at, whether or not it

@@ -196,9 +196,9 @@ namespace DAPLibrary
                                 // A FILETIME is two 32-bit halves; the low half is cast to uint so
                                 // that a set top bit is not sign-extended over the high half when
                                 // the two are ORed into one 64-bit tick count.
-                                fileCreationTime = DateTime.FromFileTimeUtc(((long)FindDataDetail.ftCreationTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftCreationTime.dwLowDateTime);
-                                fileLastAccessTime = DateTime.FromFileTimeUtc(((long)FindDataDetail.ftLastAccessTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastAccessTime.dwLowDateTime);
-                                fileLastWriteTime = DateTime.FromFileTimeUtc(((long)FindDataDetail.ftLastWriteTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastWriteTime.dwLowDateTime);
+                                fileCreationTime = DateTime.FromFileTime(((long)FindDataDetail.ftCreationTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftCreationTime.dwLowDateTime);
+                                fileLastAccessTime = DateTime.FromFileTime(((long)FindDataDetail.ftLastAccessTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastAccessTime.dwLowDateTime);
+                                fileLastWriteTime = DateTime.FromFileTime(((long)FindDataDetail.ftLastWriteTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastWriteTime.dwLowDateTime);
                             }
                             // Cuts the file name off the end of the full path so the column holds
                             // only the containing folder, for example "C:\Data\a.txt" gives
@@ -262,9 +262,9 @@ namespace DAPLibrary
                                 WIN32_FIND_DATA FindDataDetail;
                                 fileSizeBytes = GetFindFileSize(FullPath, out FindDataDetail);
                                 fileAttributes = FindDataDetail.dwFileAttributes.ToString();
-                                fileCreationTime = DateTime.FromFileTimeUtc(((long)FindDataDetail.ftCreationTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftCreationTime.dwLowDateTime);
-                                fileLastAccessTime = DateTime.FromFileTimeUtc(((long)FindDataDetail.ftLastAccessTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastAccessTime.dwLowDateTime);
-                                fileLastWriteTime = DateTime.FromFileTimeUtc(((long)FindDataDetail.ftLastWriteTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastWriteTime.dwLowDateTime);
+                                fileCreationTime = DateTime.FromFileTime(((long)FindDataDetail.ftCreationTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftCreationTime.dwLowDateTime);
+                                fileLastAccessTime = DateTime.FromFileTime(((long)FindDataDetail.ftLastAccessTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastAccessTime.dwLowDateTime);
+                                fileLastWriteTime = DateTime.FromFileTime(((long)FindDataDetail.ftLastWriteTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastWriteTime.dwLowDateTime);
                             }
                             FullPath = FullPath.Remove(FullPath.LastIndexOf(curRunFileSize.Name));
                             row[1] = FullPath;
@@ -317,9 +317,9 @@ namespace DAPLibrary
                                 WIN32_FIND_DATA FindDataDetail;
                                 fileSizeBytes = GetFindFileSize(FullPath, out FindDataDetail);
                                 fileAttributes = FindDataDetail.dwFileAttributes.ToString();
-                                fileCreationTime = DateTime.FromFileTimeUtc(((long)FindDataDetail.ftCreationTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftCreationTime.dwLowDateTime);
-                                fileLastAccessTime = DateTime.FromFileTimeUtc(((long)FindDataDetail.ftLastAccessTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastAccessTime.dwLowDateTime);
-                                fileLastWriteTime = DateTime.FromFileTimeUtc(((long)FindDataDetail.ftLastWriteTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastWriteTime.dwLowDateTime);
+                                fileCreationTime = DateTime.FromFileTime(((long)FindDataDetail.ftCreationTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftCreationTime.dwLowDateTime);
+                                fileLastAccessTime = DateTime.FromFileTime(((long)FindDataDetail.ftLastAccessTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastAccessTime.dwLowDateTime);
+                                fileLastWriteTime = DateTime.FromFileTime(((long)FindDataDetail.ftLastWriteTime.dwHighDateTime << 32) | (uint)FindDataDetail.ftLastWriteTime.dwLowDateTime);
                             }
                             FullPath = FullPath.Remove(FullPath.LastIndexOf(curRunFileSize.Name));
                             row[1] = FullPath;

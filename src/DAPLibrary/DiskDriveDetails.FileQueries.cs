@@ -221,15 +221,14 @@ namespace DAPLibrary
                                 // FILETIME keeps a 64-bit count as two 32-bit halves. The low half
                                 // is cast to uint before the OR so that a low word with its top
                                 // bit set is not sign-extended into the high half. The result is
-                                // read as UTC, while the FileInfo branch above returns local
-                                // times, so the two branches can disagree for the same file.
-                                fileCreationTime = DateTime.FromFileTimeUtc(
+                                // turned into local time, as the FileInfo branch above returns.
+                                fileCreationTime = DateTime.FromFileTime(
                                                                       (((Int64)fd.ftCreationTime.dwHighDateTime) << 32)
                                                                           | (uint)fd.ftCreationTime.dwLowDateTime);
-                                fileLastAccessTime = DateTime.FromFileTimeUtc(
+                                fileLastAccessTime = DateTime.FromFileTime(
                                                                       (((Int64)fd.ftLastAccessTime.dwHighDateTime) << 32)
                                                                           | (uint)fd.ftLastAccessTime.dwLowDateTime);
-                                fileLastWriteTime = DateTime.FromFileTimeUtc(
+                                fileLastWriteTime = DateTime.FromFileTime(
                                                                       (((Int64)fd.ftLastWriteTime.dwHighDateTime) << 32)
                                                                           | (uint)fd.ftLastWriteTime.dwLowDateTime);
                             }
@@ -326,13 +325,13 @@ namespace DAPLibrary
                             WIN32_FIND_DATA fd;
                             fileSize = GetFindFileSize(filePath, out fd);
                             fileAttrib = fd.dwFileAttributes;
-                            fileCreationTime = DateTime.FromFileTimeUtc(
+                            fileCreationTime = DateTime.FromFileTime(
                                                                   (((Int64)fd.ftCreationTime.dwHighDateTime) << 32)
                                                                       | (uint)fd.ftCreationTime.dwLowDateTime);
-                            fileLastAccessTime = DateTime.FromFileTimeUtc(
+                            fileLastAccessTime = DateTime.FromFileTime(
                                                                   (((Int64)fd.ftLastAccessTime.dwHighDateTime) << 32)
                                                                       | (uint)fd.ftLastAccessTime.dwLowDateTime);
-                            fileLastWriteTime = DateTime.FromFileTimeUtc(
+                            fileLastWriteTime = DateTime.FromFileTime(
                                                                   (((Int64)fd.ftLastWriteTime.dwHighDateTime) << 32)
                                                                       | (uint)fd.ftLastWriteTime.dwLowDateTime);
                         }
@@ -421,13 +420,13 @@ namespace DAPLibrary
                             WIN32_FIND_DATA fd;
                             fileSize = GetFindFileSize(filePath, out fd);
                             fileAttributes = fd.dwFileAttributes.ToString();
-                            fileCreationTime = DateTime.FromFileTimeUtc(
+                            fileCreationTime = DateTime.FromFileTime(
                                                                   (((Int64)fd.ftCreationTime.dwHighDateTime) << 32)
                                                                       | (uint)fd.ftCreationTime.dwLowDateTime);
-                            fileLastAccessTime = DateTime.FromFileTimeUtc(
+                            fileLastAccessTime = DateTime.FromFileTime(
                                                                   (((Int64)fd.ftLastAccessTime.dwHighDateTime) << 32)
                                                                       | (uint)fd.ftLastAccessTime.dwLowDateTime);
-                            fileLastWriteTime = DateTime.FromFileTimeUtc(
+                            fileLastWriteTime = DateTime.FromFileTime(
                                                                   (((Int64)fd.ftLastWriteTime.dwHighDateTime) << 32)
                                                                       | (uint)fd.ftLastWriteTime.dwLowDateTime);
                         }
@@ -529,13 +528,13 @@ namespace DAPLibrary
                                 WIN32_FIND_DATA fd;
                                 fileSize = GetFindFileSize(filePath, out fd);
                                 fileAttributes = fd.dwFileAttributes.ToString();
-                                fileCreationTime = DateTime.FromFileTimeUtc(
+                                fileCreationTime = DateTime.FromFileTime(
                                                                       (((Int64)fd.ftCreationTime.dwHighDateTime) << 32)
                                                                           | (uint)fd.ftCreationTime.dwLowDateTime);
-                                fileLastAccessTime = DateTime.FromFileTimeUtc(
+                                fileLastAccessTime = DateTime.FromFileTime(
                                                                       (((Int64)fd.ftLastAccessTime.dwHighDateTime) << 32)
                                                                           | (uint)fd.ftLastAccessTime.dwLowDateTime);
-                                fileLastWriteTime = DateTime.FromFileTimeUtc(
+                                fileLastWriteTime = DateTime.FromFileTime(
                                                                       (((Int64)fd.ftLastWriteTime.dwHighDateTime) << 32)
                                                                           | (uint)fd.ftLastWriteTime.dwLowDateTime);
                             }

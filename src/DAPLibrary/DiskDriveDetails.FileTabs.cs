@@ -128,9 +128,9 @@ namespace DAPLibrary
                             // Joins the two 32-bit halves of a FILETIME into one 64-bit tick
                             // count. The low half is cast to uint so that a set top bit is not
                             // sign-extended over the high half.
-                            creationTime = DateTime.FromFileTimeUtc(((long)win.ftCreationTime.dwHighDateTime << 32) | (uint)win.ftCreationTime.dwLowDateTime);
-                            lastAccessTime = DateTime.FromFileTimeUtc(((long)win.ftLastAccessTime.dwHighDateTime << 32) | (uint)win.ftLastAccessTime.dwLowDateTime);
-                            lastWriteTime = DateTime.FromFileTimeUtc(((long)win.ftLastWriteTime.dwHighDateTime << 32) | (uint)win.ftLastWriteTime.dwLowDateTime);
+                            creationTime = DateTime.FromFileTime(((long)win.ftCreationTime.dwHighDateTime << 32) | (uint)win.ftCreationTime.dwLowDateTime);
+                            lastAccessTime = DateTime.FromFileTime(((long)win.ftLastAccessTime.dwHighDateTime << 32) | (uint)win.ftLastAccessTime.dwLowDateTime);
+                            lastWriteTime = DateTime.FromFileTime(((long)win.ftLastWriteTime.dwHighDateTime << 32) | (uint)win.ftLastWriteTime.dwLowDateTime);
                             // The field handle is looked up again on each file that takes this
                             // path.
                             fi = null;

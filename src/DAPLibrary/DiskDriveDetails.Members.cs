@@ -103,9 +103,9 @@ namespace DAPLibrary
                         WIN32_FIND_DATA oFindData;
                         lFileSize = GetFindFileSize(sLongFullPath, out oFindData);
                         sFileAttributes = oFindData.dwFileAttributes.ToString();
-                        dtCreationTime = DateTime.FromFileTimeUtc((long)oFindData.ftCreationTime.dwHighDateTime << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
-                        dtLastAccessTime = DateTime.FromFileTimeUtc((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
-                        dtLastWriteTime = DateTime.FromFileTimeUtc((long)oFindData.ftLastWriteTime.dwHighDateTime << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
+                        dtCreationTime = DateTime.FromFileTime((long)oFindData.ftCreationTime.dwHighDateTime << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
+                        dtLastAccessTime = DateTime.FromFileTime((long)oFindData.ftLastAccessTime.dwHighDateTime << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                        dtLastWriteTime = DateTime.FromFileTime((long)oFindData.ftLastWriteTime.dwHighDateTime << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
                     }
 
                     DateTime dtCompared = dtLastWriteTime;

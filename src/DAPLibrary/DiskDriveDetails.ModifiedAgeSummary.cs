@@ -84,9 +84,8 @@ namespace DAPLibrary
                             lFSize = this.GetFindFileSize(fullPath, out fd);
                             // FILETIME is split into two 32-bit halves. The low half is cast to
                             // uint so a value with its top bit set is not sign-extended over the
-                            // high half. This date is UTC, while the other branch gives local
-                            // time.
-                            dtFileDate = System.DateTime.FromFileTimeUtc(((long)fd.ftLastWriteTime.dwHighDateTime) << 32 | (uint)fd.ftLastWriteTime.dwLowDateTime);
+                            // high half. This date is local time, as the other branch gives.
+                            dtFileDate = System.DateTime.FromFileTime(((long)fd.ftLastWriteTime.dwHighDateTime) << 32 | (uint)fd.ftLastWriteTime.dwLowDateTime);
                         }
 
                         // An exact calendar date match: i = 0 is today and i = 1 is yesterday.
@@ -172,7 +171,7 @@ namespace DAPLibrary
                             string fullPath = fi.GetValue(fileinfo).ToString();
                             fi = null;
                             lFSize = this.GetFindFileSize(fullPath, out fd);
-                            dtFileDate = System.DateTime.FromFileTimeUtc(((long)fd.ftLastWriteTime.dwHighDateTime) << 32 | (uint)fd.ftLastWriteTime.dwLowDateTime);
+                            dtFileDate = System.DateTime.FromFileTime(((long)fd.ftLastWriteTime.dwHighDateTime) << 32 | (uint)fd.ftLastWriteTime.dwLowDateTime);
                         }
 
                         // The range is open at the newer end, so files dated today and yesterday
@@ -228,7 +227,7 @@ namespace DAPLibrary
                             string fullPath = fi.GetValue(fileinfo).ToString();
                             fi = null;
                             lFSize = this.GetFindFileSize(fullPath, out fd);
-                            dtFileDate = System.DateTime.FromFileTimeUtc(((long)fd.ftLastWriteTime.dwHighDateTime) << 32 | (uint)fd.ftLastWriteTime.dwLowDateTime);
+                            dtFileDate = System.DateTime.FromFileTime(((long)fd.ftLastWriteTime.dwHighDateTime) << 32 | (uint)fd.ftLastWriteTime.dwLowDateTime);
                         }
 
                         // k is set for each file visited, so it always matches the current i by
@@ -321,7 +320,7 @@ namespace DAPLibrary
                             string fullPath = fi.GetValue(fileinfo).ToString();
                             fi = null;
                             lFSize = this.GetFindFileSize(fullPath, out fd);
-                            dtFileDate = System.DateTime.FromFileTimeUtc(((long)fd.ftLastWriteTime.dwHighDateTime) << 32 | (uint)fd.ftLastWriteTime.dwLowDateTime);
+                            dtFileDate = System.DateTime.FromFileTime(((long)fd.ftLastWriteTime.dwHighDateTime) << 32 | (uint)fd.ftLastWriteTime.dwLowDateTime);
                         }
 
                         switch (i)

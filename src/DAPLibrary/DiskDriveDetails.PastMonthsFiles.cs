@@ -86,9 +86,9 @@ namespace DAPLibrary
                                     // bit set is not sign-extended, which would overwrite the high
                                     // half when OR-ed in. For high 1 and low 0, the tick count is
                                     // 4294967296.
-                                    creationTime = DateTime.FromFileTimeUtc(((long)findData.ftCreationTime.dwHighDateTime << 32) | (uint)findData.ftCreationTime.dwLowDateTime);
-                                    lastAccessTime = DateTime.FromFileTimeUtc(((long)findData.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData.ftLastAccessTime.dwLowDateTime);
-                                    lastWriteTime = DateTime.FromFileTimeUtc(((long)findData.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData.ftLastWriteTime.dwLowDateTime);
+                                    creationTime = DateTime.FromFileTime(((long)findData.ftCreationTime.dwHighDateTime << 32) | (uint)findData.ftCreationTime.dwLowDateTime);
+                                    lastAccessTime = DateTime.FromFileTime(((long)findData.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData.ftLastAccessTime.dwLowDateTime);
+                                    lastWriteTime = DateTime.FromFileTime(((long)findData.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData.ftLastWriteTime.dwLowDateTime);
                                 }
 
                                 // Only the creation date is tested in this branch. The other two
@@ -148,9 +148,9 @@ namespace DAPLibrary
                                 {
                                     fileSize2 = GetFindFileSize(fullPath2, out WIN32_FIND_DATA findData2);
                                     attributesText = findData2.dwFileAttributes.ToString();
-                                    creationTime = DateTime.FromFileTimeUtc(((long)findData2.ftCreationTime.dwHighDateTime << 32) | (uint)findData2.ftCreationTime.dwLowDateTime);
-                                    lastAccessTime = DateTime.FromFileTimeUtc(((long)findData2.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData2.ftLastAccessTime.dwLowDateTime);
-                                    lastWriteTime = DateTime.FromFileTimeUtc(((long)findData2.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData2.ftLastWriteTime.dwLowDateTime);
+                                    creationTime = DateTime.FromFileTime(((long)findData2.ftCreationTime.dwHighDateTime << 32) | (uint)findData2.ftCreationTime.dwLowDateTime);
+                                    lastAccessTime = DateTime.FromFileTime(((long)findData2.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData2.ftLastAccessTime.dwLowDateTime);
+                                    lastWriteTime = DateTime.FromFileTime(((long)findData2.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData2.ftLastWriteTime.dwLowDateTime);
                                 }
 
                                 // This branch keeps files by last-access date, which the file
@@ -199,9 +199,9 @@ namespace DAPLibrary
                                 {
                                     fileSize3 = GetFindFileSize(fullPath3, out WIN32_FIND_DATA findData3);
                                     attributesText = findData3.dwFileAttributes.ToString();
-                                    creationTime = DateTime.FromFileTimeUtc(((long)findData3.ftCreationTime.dwHighDateTime << 32) | (uint)findData3.ftCreationTime.dwLowDateTime);
-                                    lastAccessTime = DateTime.FromFileTimeUtc(((long)findData3.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData3.ftLastAccessTime.dwLowDateTime);
-                                    lastWriteTime = DateTime.FromFileTimeUtc(((long)findData3.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData3.ftLastWriteTime.dwLowDateTime);
+                                    creationTime = DateTime.FromFileTime(((long)findData3.ftCreationTime.dwHighDateTime << 32) | (uint)findData3.ftCreationTime.dwLowDateTime);
+                                    lastAccessTime = DateTime.FromFileTime(((long)findData3.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData3.ftLastAccessTime.dwLowDateTime);
+                                    lastWriteTime = DateTime.FromFileTime(((long)findData3.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData3.ftLastWriteTime.dwLowDateTime);
                                 }
 
                                 // This branch keeps files by last-write date.
@@ -297,9 +297,9 @@ namespace DAPLibrary
                                     attributesText = findData.dwFileAttributes.ToString();
                                     // The high half is shifted up 32 bits and the low half is cast
                                     // to uint so it does not sign-extend over the high half.
-                                    creationTime = DateTime.FromFileTimeUtc(((long)findData.ftCreationTime.dwHighDateTime << 32) | (uint)findData.ftCreationTime.dwLowDateTime);
-                                    lastAccessTime = DateTime.FromFileTimeUtc(((long)findData.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData.ftLastAccessTime.dwLowDateTime);
-                                    lastWriteTime = DateTime.FromFileTimeUtc(((long)findData.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData.ftLastWriteTime.dwLowDateTime);
+                                    creationTime = DateTime.FromFileTime(((long)findData.ftCreationTime.dwHighDateTime << 32) | (uint)findData.ftCreationTime.dwLowDateTime);
+                                    lastAccessTime = DateTime.FromFileTime(((long)findData.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData.ftLastAccessTime.dwLowDateTime);
+                                    lastWriteTime = DateTime.FromFileTime(((long)findData.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData.ftLastWriteTime.dwLowDateTime);
                                 }
                                 // Only the creation date decides inclusion in this branch.
                                 if (creationTime >= startDate)
@@ -350,9 +350,9 @@ namespace DAPLibrary
                                 {
                                     fileSize2 = GetFindFileSize(fullPath2, out WIN32_FIND_DATA findData2);
                                     attributesText = findData2.dwFileAttributes.ToString();
-                                    creationTime = DateTime.FromFileTimeUtc(((long)findData2.ftCreationTime.dwHighDateTime << 32) | (uint)findData2.ftCreationTime.dwLowDateTime);
-                                    lastAccessTime = DateTime.FromFileTimeUtc(((long)findData2.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData2.ftLastAccessTime.dwLowDateTime);
-                                    lastWriteTime = DateTime.FromFileTimeUtc(((long)findData2.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData2.ftLastWriteTime.dwLowDateTime);
+                                    creationTime = DateTime.FromFileTime(((long)findData2.ftCreationTime.dwHighDateTime << 32) | (uint)findData2.ftCreationTime.dwLowDateTime);
+                                    lastAccessTime = DateTime.FromFileTime(((long)findData2.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData2.ftLastAccessTime.dwLowDateTime);
+                                    lastWriteTime = DateTime.FromFileTime(((long)findData2.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData2.ftLastWriteTime.dwLowDateTime);
                                 }
                                 // Inclusion here depends on the last-access date alone.
                                 if (lastAccessTime >= startDate)
@@ -402,9 +402,9 @@ namespace DAPLibrary
                                 {
                                     fileSize3 = GetFindFileSize(fullPath3, out WIN32_FIND_DATA findData3);
                                     attributesText = findData3.dwFileAttributes.ToString();
-                                    creationTime = DateTime.FromFileTimeUtc(((long)findData3.ftCreationTime.dwHighDateTime << 32) | (uint)findData3.ftCreationTime.dwLowDateTime);
-                                    lastAccessTime = DateTime.FromFileTimeUtc(((long)findData3.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData3.ftLastAccessTime.dwLowDateTime);
-                                    lastWriteTime = DateTime.FromFileTimeUtc(((long)findData3.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData3.ftLastWriteTime.dwLowDateTime);
+                                    creationTime = DateTime.FromFileTime(((long)findData3.ftCreationTime.dwHighDateTime << 32) | (uint)findData3.ftCreationTime.dwLowDateTime);
+                                    lastAccessTime = DateTime.FromFileTime(((long)findData3.ftLastAccessTime.dwHighDateTime << 32) | (uint)findData3.ftLastAccessTime.dwLowDateTime);
+                                    lastWriteTime = DateTime.FromFileTime(((long)findData3.ftLastWriteTime.dwHighDateTime << 32) | (uint)findData3.ftLastWriteTime.dwLowDateTime);
                                 }
                                 // Inclusion here depends on the last-write date alone.
                                 if (lastWriteTime >= startDate)

@@ -87,12 +87,11 @@ namespace DAPLibrary
 								// FILETIME splits a 64-bit count of 100-ns ticks into two 32-bit
 								// halves. The low half is cast to uint before the OR so a value
 								// with its top bit set is not sign-extended and does not wipe out
-								// the high half. These times are UTC, while the FileInfo branch
-								// above gives local times, so rows from the two branches are
-								// compared and shown in different time kinds.
-								creationTime = DateTime.FromFileTimeUtc((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
-								lastAccessTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
-								lastWriteTime = DateTime.FromFileTimeUtc((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
+								// the high half. These times are turned into local time, as the
+								// FileInfo branch above gives them.
+								creationTime = DateTime.FromFileTime((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
+								lastAccessTime = DateTime.FromFileTime((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
+								lastWriteTime = DateTime.FromFileTime((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
 							}
 							if (creationTime.Date >= dt.Date)
 							{
@@ -148,9 +147,9 @@ namespace DAPLibrary
 								WIN32_FIND_DATA findData;
 								size = this.GetFindFileSize(path, out findData);
 								attributes = findData.dwFileAttributes.ToString();
-								creationTime = DateTime.FromFileTimeUtc((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
-								lastAccessTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
-								lastWriteTime = DateTime.FromFileTimeUtc((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
+								creationTime = DateTime.FromFileTime((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
+								lastAccessTime = DateTime.FromFileTime((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
+								lastWriteTime = DateTime.FromFileTime((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
 							}
 							if (lastAccessTime.Date >= dt.Date)
 							{
@@ -193,9 +192,9 @@ namespace DAPLibrary
 								WIN32_FIND_DATA findData;
 								size = this.GetFindFileSize(path, out findData);
 								attributes = findData.dwFileAttributes.ToString();
-								creationTime = DateTime.FromFileTimeUtc((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
-								lastAccessTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
-								lastWriteTime = DateTime.FromFileTimeUtc((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
+								creationTime = DateTime.FromFileTime((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
+								lastAccessTime = DateTime.FromFileTime((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
+								lastWriteTime = DateTime.FromFileTime((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
 							}
 							if (lastWriteTime.Date >= dt.Date)
 							{
@@ -270,9 +269,9 @@ namespace DAPLibrary
 								WIN32_FIND_DATA findData;
 								size = this.GetFindFileSize(path, out findData);
 								attributes = findData.dwFileAttributes.ToString();
-								creationTime = DateTime.FromFileTimeUtc((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
-								lastAccessTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
-								lastWriteTime = DateTime.FromFileTimeUtc((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
+								creationTime = DateTime.FromFileTime((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
+								lastAccessTime = DateTime.FromFileTime((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
+								lastWriteTime = DateTime.FromFileTime((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
 							}
 							// Month and year are both compared so that the same month in an
 							// earlier year is excluded. DateTime.Now is read again for each file,
@@ -318,9 +317,9 @@ namespace DAPLibrary
 								WIN32_FIND_DATA findData;
 								size = this.GetFindFileSize(path, out findData);
 								attributes = findData.dwFileAttributes.ToString();
-								creationTime = DateTime.FromFileTimeUtc((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
-								lastAccessTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
-								lastWriteTime = DateTime.FromFileTimeUtc((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
+								creationTime = DateTime.FromFileTime((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
+								lastAccessTime = DateTime.FromFileTime((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
+								lastWriteTime = DateTime.FromFileTime((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
 							}
 							if (lastAccessTime.Month == DateTime.Now.Month && lastAccessTime.Year == DateTime.Now.Year)
 							{
@@ -363,9 +362,9 @@ namespace DAPLibrary
 								WIN32_FIND_DATA findData;
 								size = this.GetFindFileSize(path, out findData);
 								attributes = findData.dwFileAttributes.ToString();
-								creationTime = DateTime.FromFileTimeUtc((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
-								lastAccessTime = DateTime.FromFileTimeUtc((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
-								lastWriteTime = DateTime.FromFileTimeUtc((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
+								creationTime = DateTime.FromFileTime((long)findData.ftCreationTime.dwHighDateTime << 32 | (uint)findData.ftCreationTime.dwLowDateTime);
+								lastAccessTime = DateTime.FromFileTime((long)findData.ftLastAccessTime.dwHighDateTime << 32 | (uint)findData.ftLastAccessTime.dwLowDateTime);
+								lastWriteTime = DateTime.FromFileTime((long)findData.ftLastWriteTime.dwHighDateTime << 32 | (uint)findData.ftLastWriteTime.dwLowDateTime);
 							}
 							if (lastWriteTime.Month == DateTime.Now.Month && lastWriteTime.Year == DateTime.Now.Year)
 							{

@@ -81,11 +81,11 @@ namespace DAPLibrary
 								// A FILETIME is two 32-bit halves. The high half is shifted up 32
 								// bits, and the low half is cast to uint so a set top bit is not
 								// sign-extended over the high half. For example, high 1 and low
-								// 0x80000000 give 0x180000000. These times are UTC, while the
-								// FileInfo branch yields local times.
-								ftCreationTime = DateTime.FromFileTimeUtc((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
-								ftLastAccessTime = DateTime.FromFileTimeUtc((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
-								ftLastWriteTime = DateTime.FromFileTimeUtc((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
+								// 0x80000000 give 0x180000000. These times are turned into local
+								// time, as the FileInfo branch yields them.
+								ftCreationTime = DateTime.FromFileTime((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
+								ftLastAccessTime = DateTime.FromFileTime((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
+								ftLastWriteTime = DateTime.FromFileTime((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
 							}
 
 							// DateTime.Now is read for each file, so a run that crosses midnight
@@ -143,9 +143,9 @@ namespace DAPLibrary
 							{
 								fSize = GetFindFileSize(fileFullPath, out WIN32_FIND_DATA data);
 								attributes = data.dwFileAttributes.ToString();
-								ftCreationTime = DateTime.FromFileTimeUtc((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
-								ftLastAccessTime = DateTime.FromFileTimeUtc((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
-								ftLastWriteTime = DateTime.FromFileTimeUtc((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
+								ftCreationTime = DateTime.FromFileTime((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
+								ftLastAccessTime = DateTime.FromFileTime((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
+								ftLastWriteTime = DateTime.FromFileTime((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
 							}
 
 							// Same per-file work as the "Last Access Time" case. Only the date tested
@@ -193,9 +193,9 @@ namespace DAPLibrary
 							{
 								fSize = GetFindFileSize(fileFullPath, out WIN32_FIND_DATA data);
 								attributes = data.dwFileAttributes.ToString();
-								ftCreationTime = DateTime.FromFileTimeUtc((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
-								ftLastAccessTime = DateTime.FromFileTimeUtc((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
-								ftLastWriteTime = DateTime.FromFileTimeUtc((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
+								ftCreationTime = DateTime.FromFileTime((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
+								ftLastAccessTime = DateTime.FromFileTime((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
+								ftLastWriteTime = DateTime.FromFileTime((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
 							}
 
 							// Tests the last write time, which is also what the LastModifiedDate
@@ -285,9 +285,9 @@ namespace DAPLibrary
 							{
 								fSize = GetFindFileSize(fileFullPath, out WIN32_FIND_DATA data);
 								attributes = data.dwFileAttributes.ToString();
-								ftCreationTime = DateTime.FromFileTimeUtc((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
-								ftLastAccessTime = DateTime.FromFileTimeUtc((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
-								ftLastWriteTime = DateTime.FromFileTimeUtc((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
+								ftCreationTime = DateTime.FromFileTime((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
+								ftLastAccessTime = DateTime.FromFileTime((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
+								ftLastWriteTime = DateTime.FromFileTime((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
 							}
 
 							// AddYears(-1).Year is simply the current year minus one, so any date
@@ -333,9 +333,9 @@ namespace DAPLibrary
 							{
 								fSize = GetFindFileSize(fileFullPath, out WIN32_FIND_DATA data);
 								attributes = data.dwFileAttributes.ToString();
-								ftCreationTime = DateTime.FromFileTimeUtc((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
-								ftLastAccessTime = DateTime.FromFileTimeUtc((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
-								ftLastWriteTime = DateTime.FromFileTimeUtc((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
+								ftCreationTime = DateTime.FromFileTime((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
+								ftLastAccessTime = DateTime.FromFileTime((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
+								ftLastWriteTime = DateTime.FromFileTime((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
 							}
 
 							// Filters on creation time. The row contents are identical to the
@@ -380,9 +380,9 @@ namespace DAPLibrary
 							{
 								fSize = GetFindFileSize(fileFullPath, out WIN32_FIND_DATA data);
 								attributes = data.dwFileAttributes.ToString();
-								ftCreationTime = DateTime.FromFileTimeUtc((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
-								ftLastAccessTime = DateTime.FromFileTimeUtc((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
-								ftLastWriteTime = DateTime.FromFileTimeUtc((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
+								ftCreationTime = DateTime.FromFileTime((((long)data.ftCreationTime.dwHighDateTime) << 32) | (uint)data.ftCreationTime.dwLowDateTime);
+								ftLastAccessTime = DateTime.FromFileTime((((long)data.ftLastAccessTime.dwHighDateTime) << 32) | (uint)data.ftLastAccessTime.dwLowDateTime);
+								ftLastWriteTime = DateTime.FromFileTime((((long)data.ftLastWriteTime.dwHighDateTime) << 32) | (uint)data.ftLastWriteTime.dwLowDateTime);
 							}
 
 							// Filters on last write time against the previous calendar year.

@@ -89,11 +89,11 @@ namespace DAPLibrary
                                 // to uint so it is not sign-extended before it is OR-ed into the
                                 // 64-bit tick count; high 1, low 0xFFFFFFFF gives 0x1_FFFFFFFF,
                                 // not -1.
-                                dtCreationTime = DateTime.FromFileTimeUtc(((long)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime));
+                                dtCreationTime = DateTime.FromFileTime(((long)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime));
 
-                                dtLastAccessTime = DateTime.FromFileTimeUtc(((long)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime));
+                                dtLastAccessTime = DateTime.FromFileTime(((long)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime));
 
-                                dtLastWriteTime = DateTime.FromFileTimeUtc(((long)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime));
+                                dtLastWriteTime = DateTime.FromFileTime(((long)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime));
                             }
 
                             // Only files whose creation date falls exactly on the calendar day
@@ -150,9 +150,9 @@ namespace DAPLibrary
                                 WIN32_FIND_DATA oFindData;
                                 lFileSize = GetFindFileSize(sLongFullPath, out oFindData);
                                 sFileAttributes = oFindData.dwFileAttributes.ToString();
-                                dtCreationTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
-                                dtLastAccessTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
-                                dtLastWriteTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
+                                dtCreationTime = DateTime.FromFileTime((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
+                                dtLastAccessTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                                dtLastWriteTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
                             }
 
                             // A match needs the last access date to be exactly yesterday's date.
@@ -201,9 +201,9 @@ namespace DAPLibrary
                                 WIN32_FIND_DATA oFindData;
                                 lFileSize = GetFindFileSize(sLongFullPath, out oFindData);
                                 sFileAttributes = oFindData.dwFileAttributes.ToString();
-                                dtCreationTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
-                                dtLastAccessTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
-                                dtLastWriteTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
+                                dtCreationTime = DateTime.FromFileTime((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
+                                dtLastAccessTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                                dtLastWriteTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
                             }
 
                             // A match needs the last write date to be exactly yesterday's date.
@@ -299,11 +299,11 @@ namespace DAPLibrary
                                 lFileSize = GetFindFileSize(sLongFullPath, out oFindData);
 
                                 sFileAttributes = oFindData.dwFileAttributes.ToString();
-                                dtCreationTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
+                                dtCreationTime = DateTime.FromFileTime((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
 
-                                dtLastAccessTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                                dtLastAccessTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
 
-                                dtLastWriteTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
+                                dtLastWriteTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
                             }
 
                             // The window is inclusive of the start date and has no upper bound, so
@@ -356,9 +356,9 @@ namespace DAPLibrary
                                 lFileSize = GetFindFileSize(sLongFullPath, out oFindData);
 
                                 sFileAttributes = oFindData.dwFileAttributes.ToString();
-                                dtCreationTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
-                                dtLastAccessTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
-                                dtLastWriteTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
+                                dtCreationTime = DateTime.FromFileTime((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
+                                dtLastAccessTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                                dtLastWriteTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
                             }
 
                             // Same inclusive lower bound as above, applied to the last access
@@ -411,9 +411,9 @@ namespace DAPLibrary
                                 lFileSize = GetFindFileSize(sLongFullPath, out oFindData);
 
                                 sFileAttributes = oFindData.dwFileAttributes.ToString();
-                                dtCreationTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
-                                dtLastAccessTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
-                                dtLastWriteTime = DateTime.FromFileTimeUtc((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
+                                dtCreationTime = DateTime.FromFileTime((System.Int64)(oFindData.ftCreationTime.dwHighDateTime) << 32 | (uint)oFindData.ftCreationTime.dwLowDateTime);
+                                dtLastAccessTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastAccessTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastAccessTime.dwLowDateTime);
+                                dtLastWriteTime = DateTime.FromFileTime((System.Int64)(oFindData.ftLastWriteTime.dwHighDateTime) << 32 | (uint)oFindData.ftLastWriteTime.dwLowDateTime);
                             }
 
                             // Same inclusive lower bound as above, applied to the last write date.
