@@ -341,7 +341,7 @@ namespace DAPLibrary
                                 // the year, as the file list of this row counts.
                                 case 3:
                                     jj = 5;
-                                    if (dtLastAccessTime >= new DateTime(DateTime.Now.AddMonths(-3).Year, DateTime.Now.AddMonths(-3).Month, 1))
+                                    if (dtLastAccessTime >= MonthsBackStart(3))
                                     {
                                         count++;
 
@@ -353,7 +353,7 @@ namespace DAPLibrary
                                 // The same rule with a six-month span.
                                 case 6:
                                     jj = 6;
-                                    if (dtLastAccessTime >= new DateTime(DateTime.Now.AddMonths(-6).Year, DateTime.Now.AddMonths(-6).Month, 1))
+                                    if (dtLastAccessTime >= MonthsBackStart(6))
                                     {
                                         count++;
 

@@ -366,7 +366,7 @@ namespace DAPLibrary
                                 // Matches files created from day 1 of the month three months
                                 // back, across the turn of the year, as the file list of this row
                                 // counts. In May this covers February to May.
-                                if (CreationTime >= new DateTime(DateTime.Now.AddMonths(-3).Year, DateTime.Now.AddMonths(-3).Month, 1))
+                                if (CreationTime >= MonthsBackStart(3))
                                 {
                                     ++nofileof;
                                     FileSize += fileSize;
@@ -376,7 +376,7 @@ namespace DAPLibrary
                             case 6:
                                 TreeviewFileType = 6;
                                 // Same rule with a six-month bound.
-                                if (CreationTime >= new DateTime(DateTime.Now.AddMonths(-6).Year, DateTime.Now.AddMonths(-6).Month, 1))
+                                if (CreationTime >= MonthsBackStart(6))
                                 {
                                     ++nofileof;
                                     FileSize += fileSize;

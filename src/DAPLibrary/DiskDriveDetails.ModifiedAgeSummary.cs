@@ -249,7 +249,7 @@ namespace DAPLibrary
                                 k = 5;
                                 // From day 1 of the month three months back, across the turn of
                                 // the year, as the file list of this row counts.
-                                if (dtFileDate >= new DateTime(DateTime.Now.AddMonths(-3).Year, DateTime.Now.AddMonths(-3).Month, 1))
+                                if (dtFileDate >= MonthsBackStart(3))
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;
@@ -260,7 +260,7 @@ namespace DAPLibrary
 
                             case 6:
                                 k = 6;
-                                if (dtFileDate >= new DateTime(DateTime.Now.AddMonths(-6).Year, DateTime.Now.AddMonths(-6).Month, 1))
+                                if (dtFileDate >= MonthsBackStart(6))
                                 {
                                     iRecordcount = iRecordcount + 1;
                                     lSize = lSize + lFSize;

@@ -13,6 +13,17 @@ namespace DAPLibrary
     public partial class DiskDriveDetails
     {
         /// <summary>
+        /// Midnight on day 1 of the month <paramref name="months"/> months back: where the
+        /// last-three- and last-six-months file lists start, and so where their summary rows count
+        /// from.
+        /// </summary>
+        private static DateTime MonthsBackStart(int months)
+        {
+            DateTime back = DateTime.Now.AddMonths(-months);
+            return new DateTime(back.Year, back.Month, 1);
+        }
+
+        /// <summary>
         /// Builds the table for files whose chosen date falls on or after the first day of the
         /// month three months back. The string c picks which date is tested, and must be one of the
         /// three case labels exactly. Any other value gives an empty table that still has all
@@ -43,7 +54,7 @@ namespace DAPLibrary
             // three months ago. If today is any day in month 5, the start is day 1 of month 2. In
             // month 1, AddMonths rolls back to month 10 of the previous year. The window therefore
             // covers the rest of the current month plus three whole earlier months.
-            DateTime startDate = new DateTime(DateTime.Now.AddMonths(-3).Year, DateTime.Now.AddMonths(-3).Month, 1);
+            DateTime startDate = MonthsBackStart(3);
             // Any exception is logged and the table built so far is returned. A failure partway
             // through can therefore yield a partial list with no signal to the caller beyond the
             // log.
@@ -266,7 +277,7 @@ namespace DAPLibrary
 
                 // If today is in month 8, the start is day 1 of month 2. In month 3, it rolls back
                 // to day 1 of month 9 of the previous year.
-                DateTime startDate = new DateTime(DateTime.Now.AddMonths(-6).Year, DateTime.Now.AddMonths(-6).Month, 1);
+                DateTime startDate = MonthsBackStart(6);
 
                 switch (c)
                 {
